@@ -1,0 +1,127 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data;
+using BusinessLayer;
+
+public partial class Forward_Admin_PGDetail : System.Web.UI.Page
+{
+    # region Variable Declaration
+    BidderDetails bidderDetails = new BidderDetails();
+    DataTable dt = new DataTable();
+    DataTable dt1 = new DataTable();
+    # endregion
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (Request.QueryString["PurchasinggroupId"] != string.Empty)
+        {
+            string PurchasinggroupId = Convert.ToString(Request.QueryString["PurchasinggroupId"]);
+        }
+
+        GetTotalEvntOfPGDetails();
+    }
+
+    private void GetTotalEvntOfPGDetails()
+    {
+        bidderDetails.PurchasinggroupId = Convert.ToString(Request.QueryString["PurchasinggroupId"].ToString());
+        dt = bidderDetails.GetTotalEvntOfPGDetails();
+        if (dt == null)
+        {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('There is No PG Available For This Buyer.');</script>", false);
+            return;
+        }
+
+        grvmmlist.DataSource = dt;
+        grvmmlist.DataBind();
+    }
+    protected void GrvTotalBidders_SelectedIndexChanged(object sender, EventArgs e)
+    {
+
+
+    }
+    protected void GrvTotalBidders_RowCreated(object sender, GridViewRowEventArgs e)
+    {
+
+    }
+    protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
+    {
+        string attachment = "attachment; filename=TotalBidderDetails.xls";
+        Response.ClearContent();
+        Response.AddHeader("content-disposition", attachment);
+        Response.ContentType = "application/vnd.ms-excel";
+        string tab = "";
+        foreach (DataColumn dc in dt.Columns)
+        {
+            Response.Write(tab + dc.ColumnName);
+            tab = "\t";
+
+        }
+        Response.Write("\n");
+        int i;
+        foreach (DataRow dr in dt.Rows)
+        {
+            tab = "";
+            for (i = 0; i < dt.Columns.Count; i++)
+            {
+                Response.Write(tab + dr[i].ToString());
+                tab = "\t";
+            }
+            Response.Write("\n");
+        }
+        Response.End();
+    }
+    protected void ibtnAddMore_Click(object sender, EventArgs e)
+    {
+
+        if (Request.QueryString["PurchasinggroupId"] != string.Empty)
+        {
+            string PurchasinggroupId = Convert.ToString(Request.QueryString["PurchasinggroupId"]);
+        }
+
+        Response.Redirect("NewEventCreation.aspx?Flag=1" + "&PurchasinggroupId=" + Request.QueryString["PurchasinggroupId"]);
+    }
+
+    #region grid function
+    protected void ibtndelete_Click(object sender, ImageClickEventArgs e)
+    {
+
+    }
+    protected void grvmmlist_DataBound(object sender, EventArgs e)
+    {
+
+    }
+    protected void grvmmlist_PageIndexChanging(object sender, GridViewPageEventArgs e)
+    {
+
+    }
+
+
+    protected void grvmmlist_RowCreated(object sender, GridViewRowEventArgs e)
+    {
+
+
+
+    }
+    protected void grvmmlist_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+
+    }
+
+    protected void grvmmlist_RowDeleting1(object sender, GridViewDeleteEventArgs e)
+    {
+
+    }
+
+
+    protected void grvmmlist_Sorting(object sender, GridViewSortEventArgs e)
+    {
+
+    }
+
+    protected void grvmmlist_SelectedIndexChanged(object sender, EventArgs e)
+    {
+
+    }
+    #endregion
+}

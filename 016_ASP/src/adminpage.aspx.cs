@@ -1,0 +1,137 @@
+using System;
+using System.Web;
+using System.Web.Profile;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using BusinessLayer;
+public partial class Forward_Admin_AdminPage : System.Web.UI.Page
+{
+    private const string AntiXsrfTokenKey = "__AntiXsrfToken";
+    private const string AntiXsrfUserNameKey = "__AntiXsrfUserName";
+    private string _antiXsrfTokenValue;
+
+    #region Profile Property
+
+    protected new DefaultProfile Profile
+    {
+        get
+        {
+            return ((DefaultProfile)(this.Context.Profile));
+        }
+    }
+    #endregion
+
+    #region ApplicationInstance Property
+
+    protected new ASP.global_asax ApplicationInstance
+    {
+        get
+        {
+            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+        }
+    }
+    #endregion
+
+    protected void Page_Init(object sender, EventArgs e)
+    {
+        // The code below helps to protect against XSRF attacks
+        var requestCookie = Request.Cookies[AntiXsrfTokenKey];
+        Guid requestCookieGuidValue;
+        if (requestCookie != null && Guid.TryParse(requestCookie.Value, out requestCookieGuidValue))
+        {
+            // Use the Anti-XSRF token from the cookie
+            _antiXsrfTokenValue = requestCookie.Value;
+            Page.ViewStateUserKey = _antiXsrfTokenValue;
+        }
+        else
+        {
+            // Generate a new Anti-XSRF token and save to the cookie
+            _antiXsrfTokenValue = Guid.NewGuid().ToString("N");
+            Page.ViewStateUserKey = _antiXsrfTokenValue;
+
+            var responseCookie = new HttpCookie(AntiXsrfTokenKey)
+            {
+                HttpOnly = true,
+                Value = _antiXsrfTokenValue
+            };
+            if (FormsAuthentication.RequireSSL && Request.IsSecureConnection)
+            {
+                responseCookie.Secure = true;
+            }
+            Response.Cookies.Set(responseCookie);
+        }
+
+        Page.PreLoad += Page_PreLoad;
+
+    }
+
+    protected void Page_PreLoad(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            // Set Anti-XSRF token
+            ViewState[AntiXsrfTokenKey] = Page.ViewStateUserKey;
+            ViewState[AntiXsrfUserNameKey] = Context.User.Identity.Name ?? String.Empty;
+        }
+        else
+        {
+            // Validate the Anti-XSRF token
+            if ((string)ViewState[AntiXsrfTokenKey] != _antiXsrfTokenValue
+                || (string)ViewState[AntiXsrfUserNameKey] != (Context.User.Identity.Name ?? String.Empty))
+            {
+                throw new InvalidOperationException("Validation of Anti-XSRF token failed.");
+            }
+        }
+    }
+    protected void Page_Load(object sender, EventArgs e)
+    {
+       
+    }
+    protected void lblSellerRegistrationlink_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("SellerRegistrationLink.aspx");
+    }
+    protected void lblHome_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("adminpage.aspx");
+    }
+    protected void lnkLogoff_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("adminlogin.aspx");
+    }
+    protected void lblOPenLots_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("AuctionLinks.aspx");
+    }
+    protected void lblMemberDetails_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("memberdetails.aspx");
+    }
+    protected void lblBuyerRegistrationlink_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("BuyerRegistrationLink.aspx");
+
+    }
+    protected void lblCategory_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("category.aspx");
+
+    }
+    protected void lblMarketMaker_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("MarketMaker.aspx");
+    }
+    protected void lblReports_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("Report.aspx");
+
+    }
+    protected void lblSetting_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("setting.aspx");
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Data.SqlTypes;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.SqlClient;
+using iAuctionUtility;
+
+public partial class MasterPage_Auction : System.Web.UI.MasterPage
+{
+    public UserControls_InlineError InlineError
+    {
+        get { return (UserControls_InlineError)FindControl("ucInlineError"); }
+    }
+
+    public Label CurrentPage
+    {
+        get { return (Label)FindControl("lblCurrent"); }
+    }
+
+    public HtmlForm MasterfaadminForm
+    {
+        get { return (HtmlForm)FindControl("mainForm"); }
+    }
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        // The sign-in check, name label and header binding all run only on the first GET.
+        // Postbacks skip them.
+        if(!IsPostBack)
+        {
+            // The uid value decides access. UserName only chooses the label text.
+            if (Session["uid"] != null)
+            {
+                if (Session["UserName"] != null)
+                {
+                    Label2.Text = Session["UserName"].ToString();
+                }
+                else
+                {
+                    // A signed-in uid with no UserName is shown as "admin".
+                    Label2.Text = "admin";
+                }
+            }
+            else
+            {
+                Response.Redirect("~/indexLogout.aspx");
+            }
+
+            this.Page.Header.DataBind();
+        }
+    }
+}
