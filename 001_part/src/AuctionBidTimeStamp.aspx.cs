@@ -6,7 +6,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using BusinessLayer;
 
-public class Forward_Admin_AuctionBidTimeStamp : System.Web.UI.Page
+public class Forward_Supplier_AuctionBidTimeStampByDate : System.Web.UI.Page
 {
     protected TextBox txtDateFrom;
     protected Image Image6;

@@ -8,7 +8,7 @@ using System.Data;
 using BusinessLayer;
 
 
-public partial class Forward_Buyer_AuctionDetails : System.Web.UI.Page
+public partial class Forward_Supplier_AuctionDetails : System.Web.UI.Page
 {
     private AuctionItemDetailsPreview auctionItemDetailsPreview = new AuctionItemDetailsPreview();
 

@@ -12,7 +12,6 @@ using System.Web.Security;
 using System.Collections;
 using System.Data.SqlClient;
 
-using DataAccessLayer;
 using BusinessLayer;
 using AjaxControlToolkit;
 using System.Web.Profile;

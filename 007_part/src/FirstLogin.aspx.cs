@@ -69,10 +69,11 @@ public partial class Forward_FirstLogin : System.Web.UI.Page
         BusinessLayer.UserLoginn userlogin = new BusinessLayer.UserLoginn();
 
         userlogin.Autopass = txtactivationcode.Text;//to get sure user data(autopass) is valid
+        userlogin.Email = txtemail.Text;
         string Randomstring = string.Empty;
         string password = string.Empty;
         int result = 0;
-        userlogin.CheckValidEmailid(ref Randomstring, ref password, ref result);
+        userlogin.CheckValidEmailid(out Randomstring, out password, out result);
         if (result != 0 && Randomstring != string.Empty && password != string.Empty)
         {
             Sendmail(password);

@@ -13,6 +13,7 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.HSSF.Util;
 using NPOI.HSSF.UserModel;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 
 public partial class Forward_Buyer_ExcelUploadWithPrebid : System.Web.UI.Page
 {

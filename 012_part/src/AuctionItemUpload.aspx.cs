@@ -50,7 +50,7 @@ public partial class Forward_Supplier_AuctionItemUpload : System.Web.UI.Page
     private void GetCurrencyType()
     {
         BusinessLayer.BLAuctionItemDetails TPObj = new BusinessLayer.BLAuctionItemDetails();
-        DataTable dt = TPObj.GetCurrencyType();
+        DataTable dt = (DataTable)TPObj.GetCurrencyType();
         DdlCurrency.DataSource = dt;
         DdlCurrency.DataValueField = "CurrencyId";
         DdlCurrency.DataTextField = "Currency";

@@ -24,7 +24,7 @@ public partial class MasterPage_AdminMaster : System.Web.UI.MasterPage
         {
             // The default Redirect ends the response, so DataBind is reached only when adminid is
             // set.
-            Response.Redirect("~/adminlogout.aspx");
+            Response.Redirect("~/Forward/Admin/adminlogout.aspx");
         }
         this.Page.Header.DataBind();
     }

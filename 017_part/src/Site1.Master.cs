@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using iAuctionUtility;
 
 public partial class MasterPage_Auction : System.Web.UI.MasterPage
 {

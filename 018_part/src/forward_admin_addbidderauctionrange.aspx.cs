@@ -3,7 +3,7 @@ using System.Data;
 using System.Web.UI;
 
 
-public partial class Forward_Admin_AddBidderAuctionRange : System.Web.UI.Page
+public partial class Forward_Admin_AddLimitAuctionRange : System.Web.UI.Page
 {
     BusinessLayer.BidderAuctionLimit BidAuctionLimit=new BusinessLayer.BidderAuctionLimit();
     private BusinessLayer.BLAuctionAddBidders bAddBidders = new BusinessLayer.BLAuctionAddBidders();

@@ -8,8 +8,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.DataVisualization.Charting;
 using System.Web.UI.WebControls;
-using System.Windows.UI.Master_MM_Ecollaboration;
-using static System.Windows.UI.MarketMaker_Dashboard.MasterPage_MarketMakerMaster;
+using static MasterPage_MarketMakerMaster;
 
 namespace System.Windows.UI.MarketMaker_Dashboard
 {

@@ -1,0 +1,21 @@
+public partial class Forward_Supplier_AuctionDetails
+{
+    protected System.Web.UI.WebControls.Label lblAuctionId;
+    protected System.Web.UI.WebControls.Label lblSellerName;
+    protected System.Web.UI.WebControls.Label lblDescription;
+    protected System.Web.UI.WebControls.Label lblItemCategory;
+    protected System.Web.UI.WebControls.Label lblUseOfItem;
+    protected System.Web.UI.WebControls.Label lblLocation;
+    protected System.Web.UI.WebControls.Label lblSize;
+    protected System.Web.UI.WebControls.Label lblWeight;
+    protected System.Web.UI.WebControls.Label lblqt;
+    protected System.Web.UI.WebControls.Label lblQuantity;
+    protected System.Web.UI.WebControls.Label lblUnitOfMeasurement;
+    protected System.Web.UI.WebControls.Label lblReservePrice;
+    protected System.Web.UI.WebControls.Label lblresVal;
+    protected System.Web.UI.WebControls.Label lblOpeningBid;
+    protected System.Web.UI.WebControls.Label lblopval;
+    protected System.Web.UI.WebControls.Label lblBidIncrement;
+    protected System.Web.UI.WebControls.Label lblbival;
+    protected System.Web.UI.WebControls.GridView grvAucTaxDetails;
+}

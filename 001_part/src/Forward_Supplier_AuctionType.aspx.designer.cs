@@ -1,0 +1,4 @@
+public partial class Forward_Supplier_AuctionType
+{
+    protected global::System.Web.UI.WebControls.GridView gvAuctionDetails;
+}

@@ -1,0 +1,4 @@
+public partial class Forward_Marketmaker_Default
+{
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+}

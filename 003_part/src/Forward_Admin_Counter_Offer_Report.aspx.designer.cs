@@ -1,0 +1,4 @@
+public partial class Forward_Admin_Counter_Offer_Report
+{
+    protected global::System.Web.UI.WebControls.GridView gvMultibid;
+}

@@ -1,0 +1,4 @@
+public partial class Forward_Admin_buyerDetail
+{
+    protected global::System.Web.UI.WebControls.GridView grvmmlist;
+}

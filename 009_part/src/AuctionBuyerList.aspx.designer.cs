@@ -1,0 +1,4 @@
+public partial class Forward_Buyer_AuctionBuyerList
+{
+    protected global::System.Web.UI.WebControls.GridView gvAuctionBuyerList;
+}

@@ -1,0 +1,4 @@
+public partial class Forward_Buyer_MultilinePrebidold
+{
+    protected global::System.Web.UI.WebControls.GridView gvRegisterAuction;
+}

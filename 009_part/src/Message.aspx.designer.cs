@@ -1,0 +1,4 @@
+public partial class Forward_Buyer_Message
+{
+    protected global::AjaxControlToolkit.ModalPopupExtender ModalPopupExtender1;
+}

@@ -1,0 +1,12 @@
+public partial class Forward_Buyer_MultilineAuctionprebid
+{
+    protected global::System.Web.UI.WebControls.Label lblBidderName;
+    protected global::System.Web.UI.WebControls.GridView gvRegisterAuction;
+    protected global::System.Web.UI.WebControls.HiddenField hdfValue;
+    protected global::System.Web.UI.WebControls.TextBox txtHide;
+    protected global::System.Web.UI.WebControls.Label lblstartime1;
+    protected global::System.Web.UI.WebControls.Label lblstartime;
+    protected global::System.Web.UI.WebControls.Label lblEndtime1;
+    protected global::System.Web.UI.WebControls.Label lblEndtime;
+    protected global::System.Web.UI.WebControls.Label LblUpdateServerTime;
+}

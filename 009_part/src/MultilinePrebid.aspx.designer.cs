@@ -1,0 +1,7 @@
+public partial class Forward_Buyer_MultilinePrebid
+{
+    protected global::System.Web.UI.WebControls.GridView gvRegisterAuction;
+    protected global::System.Web.UI.WebControls.HiddenField hdnTotalValues;
+    protected global::System.Web.UI.WebControls.HiddenField hdngrandtotal;
+    protected global::System.Web.UI.WebControls.HiddenField hdnPrebidCaculation;
+}

@@ -1,0 +1,7 @@
+public partial class Forward_Buyer_timeremselvaro
+{
+    protected global::System.Web.UI.WebControls.TextBox remainingtimedays;
+    protected global::System.Web.UI.WebControls.TextBox remainingtimehr;
+    protected global::System.Web.UI.WebControls.TextBox remainingtimemin;
+    protected global::System.Web.UI.WebControls.TextBox remainingtimesec;
+}

@@ -1,0 +1,6 @@
+public partial class Forward_Supplier_DutchClosedAuction
+{
+    protected global::System.Web.UI.WebControls.Label lblUserName;
+    protected global::System.Web.UI.WebControls.Label Lblofficer;
+    protected global::System.Web.UI.WebControls.GridView gvMultibid;
+}

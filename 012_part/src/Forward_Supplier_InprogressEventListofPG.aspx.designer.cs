@@ -1,0 +1,4 @@
+public partial class Forward_Supplier_InprogressEventListofPG
+{
+    protected global::System.Web.UI.WebControls.GridView grvmmlist;
+}

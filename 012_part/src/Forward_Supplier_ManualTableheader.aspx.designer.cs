@@ -1,0 +1,4 @@
+public partial class Forward_Supplier_ManualTableheader
+{
+    protected global::System.Web.UI.WebControls.PlaceHolder PlaceControls;
+}

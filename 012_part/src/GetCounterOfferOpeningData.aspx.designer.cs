@@ -1,0 +1,4 @@
+public partial class Forward_Supplier_GetCounterOfferOpeningData
+{
+    protected global::System.Web.UI.WebControls.GridView gvAuctionDetails;
+}

@@ -1,0 +1,4 @@
+public partial class Forward_Admin_ViewBuyerLoginDetails
+{
+    protected global::System.Web.UI.WebControls.GridView gvBuyerLoginDetails;
+}

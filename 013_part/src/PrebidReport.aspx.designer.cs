@@ -1,0 +1,8 @@
+public partial class Forward_Admin_PrebidReport
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl DVBidTimeStamp;
+    protected global::System.Web.UI.WebControls.ImageButton btnSubmit;
+    protected global::System.Web.UI.WebControls.GridView grvAuctionBidTimeStamp;
+    protected global::System.Web.UI.WebControls.TextBox txtFromAuction;
+    protected global::System.Web.UI.WebControls.TextBox txtToAuction;
+}

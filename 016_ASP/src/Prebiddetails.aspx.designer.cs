@@ -1,0 +1,6 @@
+public partial class Forward_Admin_Prebiddetails
+{
+    protected global::System.Web.UI.WebControls.Label LblAuction;
+    protected global::System.Web.UI.WebControls.Label LblBidder;
+    protected global::System.Web.UI.WebControls.GridView grvAuctionBidTimeStamp;
+}

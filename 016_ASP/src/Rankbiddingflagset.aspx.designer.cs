@@ -1,0 +1,4 @@
+public partial class Forward_Admin_Rankbiddingflagset
+{
+    protected global::System.Web.UI.WebControls.TextBox txtauctionid;
+}

@@ -1,0 +1,4 @@
+public partial class Forward_Buyer_BuyerMaster
+{
+    protected global::System.Web.UI.WebControls.Label lblname;
+}

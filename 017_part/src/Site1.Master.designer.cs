@@ -1,0 +1,4 @@
+public partial class MasterPage_Auction
+{
+    protected global::System.Web.UI.WebControls.Label Label2;
+}

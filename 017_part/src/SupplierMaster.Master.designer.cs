@@ -1,0 +1,4 @@
+public partial class MasterPage_SupplierMaster
+{
+    protected global::System.Web.UI.WebControls.Label lblname;
+}

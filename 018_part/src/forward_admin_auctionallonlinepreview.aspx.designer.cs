@@ -1,0 +1,4 @@
+public partial class Forward_Admin_AuctionAllOnlinePreview
+{
+    protected global::System.Web.UI.WebControls.Repeater Repeater1;
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Collections;
+using System.Configuration;
+using System.Data;
+using MySqlConnector;
+
+namespace DataLayer
+{
+    /// <summary>
+    /// Runs the program's stored procedures on MariaDB, through the connection string "Reverseauction".
+    /// The Hashtable holds the parameters as "@Name" = value.
+    /// </summary>
+    public class Dataaccess
+    {
+        MySqlCommand Command(MySqlConnection con, string procedure, Hashtable parameters)
+        {
+            MySqlCommand cmd = new MySqlCommand(procedure.Trim('[', ']'), con);
+            cmd.CommandType = CommandType.StoredProcedure;
+            if (parameters != null)
+                foreach (DictionaryEntry p in parameters)
+                    cmd.Parameters.AddWithValue(p.Key.ToString().TrimStart('@'), p.Value ?? DBNull.Value);
+            return cmd;
+        }
+
+        MySqlConnection Connection()
+        {
+            return new MySqlConnection(ConfigurationManager.ConnectionStrings["Reverseauction"].ConnectionString);
+        }
+
+        public DataSet GetDatasetExecuteStoreProcedure(string procedure, Hashtable parameters = null)
+        {
+            DataSet ds = new DataSet();
+            using (MySqlConnection con = Connection())
+                new MySqlDataAdapter(Command(con, procedure, parameters)).Fill(ds);
+            return ds;
+        }
+
+        public DataTable GetDatatableExecuteStoreProcedure(string procedure, Hashtable parameters = null)
+        {
+            DataTable dt = new DataTable();
+            using (MySqlConnection con = Connection())
+                new MySqlDataAdapter(Command(con, procedure, parameters)).Fill(dt);
+            return dt;
+        }
+
+        public int ExecuteStoreProcedureWithReturn(string procedure, Hashtable parameters = null)
+        {
+            using (MySqlConnection con = Connection())
+            {
+                con.Open();
+                return Command(con, procedure, parameters).ExecuteNonQuery();
+            }
+        }
+
+        public void ExecuteStoreProcedure(string procedure, Hashtable parameters = null)
+        {
+            ExecuteStoreProcedureWithReturn(procedure, parameters);
+        }
+    }
+}
+

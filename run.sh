@@ -1,0 +1,77 @@
+#!/usr/bin/env bash
+# ./run.sh start [--reload-db]   build, start MariaDB (if not running) and the site on http://127.0.0.1:$HTTP_PORT/
+# ./run.sh stop                  stop the site started from this folder and these ports
+# ./run.sh test                  build, load a fresh test database, start the site, run tests/, stop
+# Settings from the environment: DB_NAME (auction), HTTP_PORT (8080), FCGI_PORT (9000), SMTP_PORT (2525).
+set -euo pipefail
+shopt -s nullglob
+ROOT=$(cd "$(dirname "$0")" && pwd)
+[ "${1:-}" = test ] && DB_NAME=${DB_NAME:-auction_test}
+DB_NAME=${DB_NAME:-auction}; HTTP_PORT=${HTTP_PORT:-8080}; FCGI_PORT=${FCGI_PORT:-9000}; SMTP_PORT=${SMTP_PORT:-2525}
+RUN=/tmp/auction-run-$HTTP_PORT
+export MONO_IOMAP=all
+
+build() { dotnet build "$ROOT/Auction.csproj" -nologo -v q; }
+
+database() {  # $1 = reload: drop and load db/ (and $2.. extra SQL files) anew
+  if ! mariadb-admin ping --silent 2>/dev/null; then
+    (service mariadb start || (mysqld_safe >/dev/null 2>&1 &)) >/dev/null
+    for _ in $(seq 60); do mariadb-admin ping --silent 2>/dev/null && break; sleep 1; done
+  fi
+  mariadb -e "CREATE USER IF NOT EXISTS 'auction'@'127.0.0.1' IDENTIFIED BY 'auction'; CREATE USER IF NOT EXISTS 'auction'@'localhost' IDENTIFIED BY 'auction'; GRANT ALL ON \`$DB_NAME\`.* TO 'auction'@'127.0.0.1'; GRANT ALL ON \`$DB_NAME\`.* TO 'auction'@'localhost';"
+  local reload=$1; shift
+  if [ "$reload" = reload ] || ! mariadb -e "USE \`$DB_NAME\`" 2>/dev/null; then
+    mariadb -e "DROP DATABASE IF EXISTS \`$DB_NAME\`; CREATE DATABASE \`$DB_NAME\` CHARACTER SET utf8mb4"
+    cat "$ROOT/db/schema.sql" "$ROOT"/db/procedures/*.sql "$ROOT/db/data.sql" "$@" | mariadb "$DB_NAME"
+  fi
+}
+
+start() {
+  stop
+  mkdir -p "$RUN/mail" "$RUN/nginx"
+  WEB="$ROOT/Web"
+  if [ "$DB_NAME:$SMTP_PORT" != "auction:2525" ]; then  # another run's settings: serve a copy of Web/ with them
+    rm -rf "$RUN/Web"; cp -r "$ROOT/Web" "$RUN/Web"; WEB="$RUN/Web"
+    sed -i -e "s/Database=auction;/Database=$DB_NAME;/" -e "s/port=\"2525\"/port=\"$SMTP_PORT\"/" "$WEB/Web.config"
+  fi
+  /usr/bin/python3 -m aiosmtpd -n -l "127.0.0.1:$SMTP_PORT" -c aiosmtpd.handlers.Mailbox "$RUN/mail" >"$RUN/smtp.log" 2>&1 &
+  echo $! >"$RUN/smtp.pid"
+  LD_LIBRARY_PATH="$WEB/bin" fastcgi-mono-server4 "/applications=/:$WEB/" "/socket=tcp:127.0.0.1:$FCGI_PORT" >"$RUN/mono.log" 2>&1 &
+  echo $! >"$RUN/mono.pid"
+  cat >"$RUN/nginx.conf" <<CONF
+daemon off; pid $RUN/nginx/nginx.pid; error_log $RUN/nginx/error.log;
+events {}
+http {
+  access_log $RUN/nginx/access.log; client_body_temp_path $RUN/nginx; fastcgi_temp_path $RUN/nginx;
+  proxy_temp_path $RUN/nginx; uwsgi_temp_path $RUN/nginx; scgi_temp_path $RUN/nginx;
+  include /etc/nginx/mime.types; client_max_body_size 20m;
+  server {
+    listen 127.0.0.1:$HTTP_PORT; root $WEB;
+    location / { index Default.aspx; fastcgi_pass 127.0.0.1:$FCGI_PORT; include /etc/nginx/fastcgi_params;
+      fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_index Default.aspx; }
+  }
+}
+CONF
+  nginx -c "$RUN/nginx.conf" >"$RUN/nginx.log" 2>&1 &
+  echo $! >"$RUN/nginx.pid"
+  for _ in $(seq 90); do curl -sf -o /dev/null "http://127.0.0.1:$HTTP_PORT/Forward/Admin/AdminLogin.aspx" && break; sleep 1; done
+  echo "Site: http://127.0.0.1:$HTTP_PORT/  (database $DB_NAME, mail in $RUN/mail, logs in $RUN)"
+}
+
+stop() {
+  for p in nginx mono smtp; do
+    [ -f "$RUN/$p.pid" ] && { kill "$(cat "$RUN/$p.pid")" 2>/dev/null || true; rm -f "$RUN/$p.pid"; }
+  done
+  sleep 1
+}
+
+case "${1:-}" in
+  start) build; database "$([ "${2:-}" = --reload-db ] && echo reload || echo keep)"; start ;;
+  stop) stop ;;
+  test)
+    export DB_NAME SITE_URL="http://127.0.0.1:$HTTP_PORT" MAIL_DIR="$RUN/mail"
+    build; database reload "$ROOT"/tests/*.sql; start
+    trap stop EXIT
+    dotnet test "$ROOT/tests/Tests.csproj" -nologo ;;
+  *) sed -n '2,5p' "$0"; exit 2 ;;
+esac

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Web;
+
+/// <summary>
+/// A browser-like client of the running site: keeps cookies, follows redirects, posts forms back with their hidden
+/// fields (__VIEWSTATE, __EVENTVALIDATION ...) and reads the captcha from its image as a user would.
+/// </summary>
+public class Site
+{
+    public static readonly string Root = (Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080").TrimEnd('/') + "/";
+    readonly HttpClient http;
+    public Uri Url { get; private set; }
+    public string Html { get; private set; }
+
+    public Site()
+    {
+        http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true });
+        http.Timeout = TimeSpan.FromMinutes(2);
+    }
+
+    public string Get(string path)
+    {
+        return Read(http.GetAsync(Resolve(path)).Result);
+    }
+
+    /// <summary>Posts the page's form back as a click on <paramref name="control"/> (a button, image button or link button).</summary>
+    public string Post(string control, Dictionary<string, string> fields = null, bool linkButton = false)
+    {
+        var form = Regex.Matches(Html, "<input[^>]*>", RegexOptions.IgnoreCase).Cast<Match>()
+            .Where(m => Attr(m.Value, "type") == "hidden" && Attr(m.Value, "name") != null)
+            .ToDictionary(m => Attr(m.Value, "name"), m => Attr(m.Value, "value") ?? "");
+        foreach (var f in fields ?? new Dictionary<string, string>()) form[f.Key] = f.Value;
+        if (linkButton) { form["__EVENTTARGET"] = control; form["__EVENTARGUMENT"] = ""; }
+        else if (Regex.IsMatch(Html, "<input[^>]*type=\"image\"[^>]*name=\"" + Regex.Escape(control) + "\"")) { form[control + ".x"] = "5"; form[control + ".y"] = "5"; }
+        else form[control] = Attr(Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(control) + "\"[^>]*>").Value, "value") ?? control;
+        string action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
+        return Read(http.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result);
+    }
+
+    /// <summary>Fetches a new captcha image (which sets the code in the session) and reads it.</summary>
+    public string Captcha(string path = "~/Forward/CaptchaImage.aspx")
+    {
+        string jpg = Path.GetTempFileName(), png = jpg + ".png";
+        File.WriteAllBytes(jpg, http.GetByteArrayAsync(Resolve(path)).Result);
+        Run("convert", jpg + " -shave 3x3 -resize 400% -colorspace gray -threshold 55% -bordercolor white -border 20 " + png);
+        string text = Run("tesseract", png + " - --psm 7 -c tessedit_char_whitelist=0123456789abcdef").Trim();
+        File.Delete(jpg); File.Delete(png);
+        return text;
+    }
+
+    /// <summary>Runs a query on the site's database and returns the first column of each row.</summary>
+    public static List<string> Query(string sql)
+    {
+        string db = Environment.GetEnvironmentVariable("DB_NAME") ?? "auction_test";
+        return Run("mariadb", "-N -B " + db + " -e \"" + sql.Replace("\"", "\\\"") + "\"")
+            .Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+    }
+
+    /// <summary>"~/x" is taken from the site's root, other paths from the current page.</summary>
+    Uri Resolve(string path)
+    {
+        return path.StartsWith("~/") ? new Uri(new Uri(Root), path.Substring(2)) : new Uri(Url ?? new Uri(Root), path);
+    }
+
+    string Read(HttpResponseMessage response)
+    {
+        Url = response.RequestMessage.RequestUri;
+        Html = response.Content.ReadAsStringAsync().Result;
+        return Html;
+    }
+
+    static string Attr(string tag, string name)
+    {
+        var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+        return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+    }
+
+    static string Run(string file, string args)
+    {
+        var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+        string output = p.StandardOutput.ReadToEnd();
+        p.WaitForExit();
+        return output;
+    }
+}
