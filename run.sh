@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # ./run.sh start [--reload-db]   build, start MariaDB (if not running) and the site on http://127.0.0.1:$HTTP_PORT/
 # ./run.sh stop                  stop the site started from this folder and these ports
-# ./run.sh test                  build, load a fresh test database, start the site, run tests/, stop
+# ./run.sh test [dotnet test options]   build, load a fresh test database, start the site, run tests/, stop
 # Settings from the environment: DB_NAME (auction), HTTP_PORT (8080), FCGI_PORT (9000), SMTP_PORT (2525).
 set -euo pipefail
 shopt -s nullglob
@@ -11,7 +11,7 @@ DB_NAME=${DB_NAME:-auction}; HTTP_PORT=${HTTP_PORT:-8080}; FCGI_PORT=${FCGI_PORT
 RUN=/tmp/auction-run-$HTTP_PORT
 export MONO_IOMAP=all
 
-build() { dotnet build "$ROOT/Auction.csproj" -nologo -v q; }
+build() { flock /tmp/auction-build.lock dotnet build "$ROOT/Auction.csproj" -nologo -v q; }
 
 database() {  # $1 = reload: drop and load db/ (and $2.. extra SQL files) anew
   if ! mariadb-admin ping --silent 2>/dev/null; then
@@ -22,7 +22,7 @@ database() {  # $1 = reload: drop and load db/ (and $2.. extra SQL files) anew
   local reload=$1; shift
   if [ "$reload" = reload ] || ! mariadb -e "USE \`$DB_NAME\`" 2>/dev/null; then
     mariadb -e "DROP DATABASE IF EXISTS \`$DB_NAME\`; CREATE DATABASE \`$DB_NAME\` CHARACTER SET utf8mb4"
-    cat "$ROOT/db/schema.sql" "$ROOT"/db/procedures/*.sql "$ROOT/db/data.sql" "$@" | mariadb "$DB_NAME"
+    cat "$ROOT/db/schema.sql" "$ROOT"/db/procedures/*.sql "$ROOT"/db/data/*.sql "$@" | mariadb "$DB_NAME"
   fi
 }
 
@@ -72,6 +72,7 @@ case "${1:-}" in
     export DB_NAME SITE_URL="http://127.0.0.1:$HTTP_PORT" MAIL_DIR="$RUN/mail"
     build; database reload "$ROOT"/tests/*.sql; start
     trap stop EXIT
-    dotnet test "$ROOT/tests/Tests.csproj" -nologo ;;
+    flock /tmp/auction-build.lock dotnet build "$ROOT/tests/Tests.csproj" -nologo -v q
+    dotnet test "$ROOT/tests/Tests.csproj" -nologo --no-build "${@:2}" ;;
   *) sed -n '2,5p' "$0"; exit 2 ;;
 esac
