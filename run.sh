@@ -28,13 +28,15 @@ database() {  # $1 = reload: drop and load db/ (and $2.. extra SQL files) anew
 
 start() {
   stop
-  mkdir -p "$RUN/mail" "$RUN/nginx"
+  mkdir -p "$RUN/mail/cur" "$RUN/mail/new" "$RUN/mail/tmp" "$RUN/nginx"  # a Maildir for the SMTP sink
   WEB="$ROOT/Web"
   if [ "$DB_NAME:$SMTP_PORT" != "auction:2525" ]; then  # another run's settings: serve a copy of Web/ with them
     rm -rf "$RUN/Web"; cp -r "$ROOT/Web" "$RUN/Web"; WEB="$RUN/Web"
     sed -i -e "s/Database=auction;/Database=$DB_NAME;/" -e "s/port=\"2525\"/port=\"$SMTP_PORT\"/" "$WEB/Web.config"
   fi
-  /usr/bin/python3 -m aiosmtpd -n -l "127.0.0.1:$SMTP_PORT" -c aiosmtpd.handlers.Mailbox "$RUN/mail" >"$RUN/smtp.log" 2>&1 &
+  # the sink takes the code's long HTML lines, as real mail servers do
+  /usr/bin/python3 -c 'import sys, aiosmtpd.smtp as s, aiosmtpd.main as m; s.SMTP.line_length_limit = 1 << 20; m.main(sys.argv[1:])' \
+    -n -l "127.0.0.1:$SMTP_PORT" -c aiosmtpd.handlers.Mailbox "$RUN/mail" >"$RUN/smtp.log" 2>&1 &
   echo $! >"$RUN/smtp.pid"
   LD_LIBRARY_PATH="$WEB/bin" fastcgi-mono-server4 "/applications=/:$WEB/" "/socket=tcp:127.0.0.1:$FCGI_PORT" >"$RUN/mono.log" 2>&1 &
   echo $! >"$RUN/mono.pid"
@@ -47,8 +49,8 @@ http {
   include /etc/nginx/mime.types; client_max_body_size 20m;
   server {
     listen 127.0.0.1:$HTTP_PORT; root $WEB;
-    location / { index Default.aspx; fastcgi_pass 127.0.0.1:$FCGI_PORT; include /etc/nginx/fastcgi_params;
-      fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_index Default.aspx; }
+    location / { fastcgi_pass 127.0.0.1:$FCGI_PORT; include /etc/nginx/fastcgi_params;
+      fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_index Index.aspx; }
   }
 }
 CONF

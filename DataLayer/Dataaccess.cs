@@ -8,13 +8,14 @@ namespace DataLayer
 {
     /// <summary>
     /// Runs the program's stored procedures on MariaDB, through the connection string "Reverseauction".
-    /// The Hashtable holds the parameters as "@Name" = value.
+    /// The Hashtable holds the parameters as "@Name" = value; the procedure name is called as written (quoted, as the
+    /// [brackets] of some callers quoted it for SQL Server).
     /// </summary>
     public class Dataaccess
     {
         MySqlCommand Command(MySqlConnection con, string procedure, Hashtable parameters)
         {
-            MySqlCommand cmd = new MySqlCommand(procedure.Trim('[', ']'), con);
+            MySqlCommand cmd = new MySqlCommand("`" + procedure.Trim('[', ']') + "`", con);
             cmd.CommandType = CommandType.StoredProcedure;
             if (parameters != null)
                 foreach (DictionaryEntry p in parameters)

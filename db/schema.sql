@@ -254,6 +254,7 @@ CREATE TABLE Product (
   MemberId INT NOT NULL,
   SubCatId INT,
   DesigId INT,
+  chiefdesigid INT,
   GSTNo VARCHAR(50),
   panno VARCHAR(50),
   additionalinfo TEXT,
@@ -293,8 +294,8 @@ CREATE TABLE ProductHsCode (
 CREATE TABLE ProductZone (
   ProdId INT NOT NULL,
   ZoneId INT NOT NULL,
-  Type VARCHAR(50),
-  PRIMARY KEY (ProdId, ZoneId)
+  Type VARCHAR(50) NOT NULL,
+  PRIMARY KEY (ProdId, ZoneId, Type)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Registrations refused by a uniqueness check (the procedure the code calls "0").

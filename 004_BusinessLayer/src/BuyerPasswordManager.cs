@@ -47,7 +47,7 @@ namespace BusinessLayer
             Hashtable htBuyerDetails = new Hashtable();
             // BuyerName is sent as the login name. It and both passwords start as empty strings,
             // not null.
-            htBuyerDetails.Add("@LoginName", BuyerName);
+            htBuyerDetails.Add("@Username", BuyerName);
             htBuyerDetails.Add("@NewPassword", NewPassword);
             htBuyerDetails.Add("@OldPassword", OldPassword);
             dt = dataaccess.GetDatatableExecuteStoreProcedure("ChangeUserPassword", htBuyerDetails);

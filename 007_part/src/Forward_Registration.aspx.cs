@@ -295,6 +295,7 @@ public partial class Forward_Registration : System.Web.UI.Page
                 UniqueGST();
             }
 
+            if (ClientScript.IsStartupScriptRegistered(GetType(), "temp")) return; // a check above refused a field
             SetPageValues();
             return;
         }
@@ -711,12 +712,8 @@ public partial class Forward_Registration : System.Web.UI.Page
         try
         {
             HttpContext currentHttpContext = HttpContext.Current;
-            const string SMTPSERVER = "203.0.113.10";
 
-            System.Net.Mail.SmtpClient smtpClient = new System.Net.Mail.SmtpClient(SMTPSERVER);
-            smtpClient.UseDefaultCredentials = true;
-            smtpClient.Host = SMTPSERVER;
-            smtpClient.Port = 25;
+            System.Net.Mail.SmtpClient smtpClient = new System.Net.Mail.SmtpClient(); // host and port from Web.config's mailSettings (Mono throws on UseDefaultCredentials = true)
 
             System.Net.Mail.MailMessage mailMessage = new System.Net.Mail.MailMessage();
             mailMessage.IsBodyHtml = true;

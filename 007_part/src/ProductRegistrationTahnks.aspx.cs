@@ -13,7 +13,7 @@ public partial class Forward_ProductRegistrationTahnks : System.Web.UI.Page
         {
             if (Session["MemberId"] == null)
             {
-                Response.Redirect("index.aspx");
+                Response.Redirect("~/index.aspx");
             }
         }
     }

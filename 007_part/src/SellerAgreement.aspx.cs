@@ -19,7 +19,7 @@ public partial class Forward_Supplier_SellerAgreement : System.Web.UI.Page
                 Response.Redirect("~/otpverification.aspx");
             }
             //Agreeement Data's  
-            FileStream fs = new FileStream(Server.MapPath("Agreement\\Agreement.txt"), FileMode.Open, FileAccess.Read);
+            FileStream fs = new FileStream(Server.MapPath("~/Forward/Agreement/Agreement.txt"), FileMode.Open, FileAccess.Read);
             StreamReader sr = new StreamReader(fs);
             TxtAgreement.ReadOnly = true;
             TxtAgreement.Text = sr.ReadToEnd();
@@ -56,17 +56,17 @@ public partial class Forward_Supplier_SellerAgreement : System.Web.UI.Page
 
             if (Convert.ToInt32(dt.Rows[0][0].ToString()) > 0)
             {
-                Response.Redirect("BidderDigitalcertificate.aspx");
+                Response.Redirect("~/Forward/BidderDigitalcertificate.aspx");
 
             }
             else
             {
-                Response.Redirect("../Forward/Buyer/checkbuyerscreen.aspx");
+                Response.Redirect("~/Forward/Buyer/checkbuyerscreen.aspx");
             }
         }
         else
         {
-            Response.Redirect("../index.aspx");
+            Response.Redirect("~/index.aspx");
         }
     }
 
@@ -74,7 +74,7 @@ public partial class Forward_Supplier_SellerAgreement : System.Web.UI.Page
 
     protected void btnDisAgree_Click(object sender, ImageClickEventArgs e)
     {
-        Response.Redirect("../index.aspx");
+        Response.Redirect("~/index.aspx");
     }
 
 }

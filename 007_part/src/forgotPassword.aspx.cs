@@ -136,9 +136,7 @@ public partial class forgotPassword : System.Web.UI.Page
     private void Triggermail(string subject, string body, string useremail)
     {
         HttpContext context = HttpContext.Current;
-        System.Net.Mail.SmtpClient SmtpServer = new System.Net.Mail.SmtpClient("203.0.113.25");
-        SmtpServer.UseDefaultCredentials = true;
-        SmtpServer.Port = 25;
+        System.Net.Mail.SmtpClient SmtpServer = new System.Net.Mail.SmtpClient();
         System.Net.Mail.MailMessage mail = new System.Net.Mail.MailMessage();
         mail.IsBodyHtml = true;
         mail.From = new System.Net.Mail.MailAddress("noreply@auction.example");

@@ -76,7 +76,7 @@ public class Forward_Homepage : System.Web.UI.Page, System.Web.SessionState.IReq
     }
     protected void lblChangePassword_Click(object sender, EventArgs e)
     {
-        Response.Redirect("viewprofile.aspx");
+        Response.Redirect("buyer/viewprofile.aspx");
     }
     protected void lblOpenMultiplelots_Click(object sender, EventArgs e)
     {

@@ -79,16 +79,14 @@ public partial class Forward_Admin_ChangePassword : System.Web.UI.Page
 
     protected void ImgBack_Click(object sender, ImageClickEventArgs e)
     {
-        Response.Redirect("~/Homepage.aspx");
+        Response.Redirect("~/Forward/Homepage.aspx");
     }
 
     private void Triggermail(string subject, string body, string toAddresses)
     {
         try
         {
-            SmtpClient smtpClientObj = new SmtpClient("203.0.113.25");
-            smtpClientObj.UseDefaultCredentials = true;
-            smtpClientObj.Port = 25;
+            SmtpClient smtpClientObj = new SmtpClient();
             using (smtpClientObj)
             using (MailMessage mailMsg = new MailMessage())
             {

@@ -344,13 +344,12 @@ public partial class Forward_otpverification : System.Web.UI.Page
 
 
             MailMessage message = new MailMessage();
-            SmtpClient smtpClient = new SmtpClient("smtp.sendgrid.net");
+            SmtpClient smtpClient = new SmtpClient();
             MailAddress fromAddress = new System.Net.Mail.MailAddress("noreply@vendor.example");
             message.From = fromAddress;
             message.To.Add(useremail.ToString());
             message.Subject = subject.ToString();
             message.Body = body.ToString();
-            smtpClient.Port = 587;
 
             smtpClient.Credentials = new NetworkCredential("apikey", "<SENDGRID_API_KEY>");
             message.IsBodyHtml = true;
@@ -374,7 +373,7 @@ public partial class Forward_otpverification : System.Web.UI.Page
             string ReturnMsg = string.Empty;
 
             #region UAT EMail - Intra Network
-            SmtpClient objMail = new SmtpClient("203.0.113.25") { UseDefaultCredentials = true, Port = 25 };
+            SmtpClient objMail = new SmtpClient();
             #endregion
 
             #region QA

@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+/// <summary>
+/// Self-registration (Forward/Registration.aspx) as buyer or seller, the seller's product form, the thank-you pages,
+/// the audio captcha and the static pages. Registration.aspx slows down an IP after 20 requests a minute (RateLimiter):
+/// these tests make about 15.
+/// </summary>
+public class RegistrationTests
+{
+    static Dictionary<string, string> Form(string login, string mobile, bool seller)
+    {
+        return new Dictionary<string, string> {
+            { "ddlRegisteras", seller ? "Seller" : "Supplier" }, { "txtLogin", login }, { "txtCompanyName", login + " Co" },
+            { "ICStatus", "rbtCompany" }, { "txtYourName", "Ravi Kumar" }, { "ddlDesignation", "3" },
+            { "txtEmail", login + "@example.test" }, { "txtMobile", mobile }, { "txtPhone", "2212345678" },
+            { "txtOfficeAddress", "1 " + login + " Road" }, { "txtCity", "Pune" }, { "txtPinCode", "411001" },
+            { "ddlCountry", "54" }, { "ddlState", "21" }, { "ddlMainCategory", Id("MainCatId FROM MainCategory WHERE MainCatDesc = 'Reg Metals'") },
+            { "ddlAnnualTrunover", "2" }, { "ddlNumofEmployee", "2" }, { "ddlCurrency", "1" }, { "ddlPurchase", "2" },
+            { "ddlImports", "1" }, { "DBIRS", "rbtDBIRSNo" }, { "ddlISOCertification", "None" }, { "chkAggreement", "on" } };
+    }
+
+    /// <summary>What a browser posts with every postback of the registration form: its checked radio buttons.</summary>
+    static Dictionary<string, string> Radios(string field, string value)
+    {
+        return new Dictionary<string, string> { { "ICStatus", "rbtCompany" }, { "DBIRS", "rbtDBIRSNo" }, { field, value } };
+    }
+
+    static string Id(string select)
+    {
+        return Site.Query("SELECT " + select).FirstOrDefault();
+    }
+
+    /// <summary>Submits the registration form with the captcha read from its image (a new image on a misread).</summary>
+    static void Submit(Site site, Dictionary<string, string> fields)
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            var form = new Dictionary<string, string>(fields) { { "txtCaptcha", site.Captcha() } };
+            site.Post("btnSubmit", form);
+            if (!site.Html.Contains("alert('Invalid captcha code!')")) return;
+        }
+    }
+
+    /// <summary>The newest mail (headers and body) that the SMTP sink keeps for <paramref name="to"/>.</summary>
+    static string Mail(string to)
+    {
+        string dir = Path.Combine(Environment.GetEnvironmentVariable("MAIL_DIR") ?? "/tmp/auction-run-8080/mail", "new");
+        for (int i = 0; i < 20; i++, Thread.Sleep(500))
+        {
+            var text = Directory.GetFiles(dir).OrderBy(File.GetLastWriteTimeUtc).Select(File.ReadAllText).LastOrDefault(t => t.Contains("To: " + to));
+            if (text != null) return text;
+        }
+        return "";
+    }
+
+    /// <summary>The posted name of a control inside the master page's content (ctl00$...$id).</summary>
+    static string Name(Site site, string id)
+    {
+        return Regex.Match(site.Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"").Groups[1].Value;
+    }
+
+    [Fact]
+    public void BuyerRegistersGetsMailAndSignsIn()
+    {
+        var site = new Site();
+        site.Get("~/Forward/Registration.aspx");
+        Submit(site, Form("reg_buyer1", "9822222222", false));
+        Assert.Equal("/forward/buyer/registrationthankyou.aspx", Regex.Replace(site.Url.AbsolutePath, "/+", "/").ToLower());
+        string member = Id("MemberId FROM Member WHERE IELoginName = 'reg_buyer1' AND EMailAddress = 'reg_buyer1@example.test'");
+        Assert.Contains("LastMemberId=" + member, site.Url.Query);
+        Assert.Equal("1", Id("COUNT(*) FROM Buyer b JOIN BuyerCategory c ON c.MemberId = b.MemberId WHERE b.MemberId = " + member));
+
+        string password = Id("IEPassword FROM Member WHERE MemberId = " + member);
+        string mail = Mail("reg_buyer1@example.test");
+        Assert.Contains("Registration Details.", mail);
+        Assert.Contains("<th>reg_buyer1</th> <th>" + password + "</th>", mail);
+
+        site.Post("lnkDash", null, true);
+        Assert.Equal("/index.aspx", site.Url.AbsolutePath.ToLower());
+        site.Post("btnLogin", new Dictionary<string, string> { { "txtUserName", "reg_buyer1" }, { "txtPassword", password } });
+        Assert.EndsWith("/Forward/FirstLogin.aspx", site.Url.AbsolutePath);
+
+        var stranger = new Site();
+        stranger.Get("~/Forward/Buyer/RegistrationThankyou.aspx");
+        Assert.Equal("/index.aspx", stranger.Url.AbsolutePath.ToLower());
+    }
+
+    [Fact]
+    public void SellerRegistersAndAddsProduct()
+    {
+        var site = new Site();
+        site.Get("~/Forward/Registration.aspx");
+        var form = Form("reg_seller1", "9833333333", true);
+        form["txtPANNo"] = "REGSP5678K";
+        Submit(site, form);
+        Assert.EndsWith("/Forward/ProductRegistrationTahnks.aspx", site.Url.AbsolutePath);
+        string member = Id("MemberId FROM Member WHERE IELoginName = 'reg_seller1'");
+        Assert.Contains("LastMemberId=" + member, site.Url.Query);
+        Assert.Equal("REGSP5678K", Id("panno FROM Product WHERE MemberId = " + member));
+        Assert.Equal("0", Id("COUNT(*) FROM Buyer WHERE MemberId = " + member));
+
+        // The product form: the main category chosen lists its sub-categories; the product goes in with its zones.
+        site.Get("ProductRegistrationForm.aspx?LastMemberId=" + member);
+        foreach (string category in new[] { "Reg Plastics", "Reg Metals" })
+            site.Post(Name(site, "ddlMainCategory"), new Dictionary<string, string> {
+                { Name(site, "ddlMainCategory"), Id("MainCatId FROM MainCategory WHERE MainCatDesc = '" + category + "'") } }, true);
+        Assert.Contains("Reg Steel scrap", site.Html);
+        string copper = Id("SubCatId FROM SubCategory WHERE SubCatDesc = 'Reg Copper scrap'");
+        site.Post(Name(site, "imgbtnSumbmit"), new Dictionary<string, string> {
+            { Name(site, "ddlSubCategory"), copper }, { Name(site, "ddlTypeOfSupplier"), "Trader" },
+            { Name(site, "txtProductDesc"), "Reg steel billets" }, { Name(site, "ddlDesignation"), "3" },
+            { Name(site, "ddlHisDesignation"), "4" }, { Name(site, "txtContactPerson"), "Ravi Kumar" },
+            { Name(site, "chkDealerCoverage$0"), "1" }, { Name(site, "chkServiceCoverage$0"), "1" },
+            { Name(site, "rbExporterImportar"), "N" } });
+        Assert.EndsWith("/Forward/ProductRegistrationTahnks.aspx", site.Url.AbsolutePath);
+        string product = Id("ProdId FROM Product WHERE MemberId = " + member + " AND productdesc = 'Reg steel billets' AND SubCatId = " + copper);
+        Assert.NotNull(product);
+        Assert.Equal("D S", string.Join(" ", Site.Query("SELECT Type FROM ProductZone WHERE ZoneId = 1 AND ProdId = " + product + " ORDER BY Type")));
+
+        site.Post("lnkDash", null, true);
+        Assert.EndsWith("/Forward/FirstLogin.aspx", site.Url.AbsolutePath);
+        var stranger = new Site();
+        stranger.Get("~/Forward/ProductRegistrationTahnks.aspx");
+        Assert.Equal("/index.aspx", stranger.Url.AbsolutePath.ToLower());
+    }
+
+    [Fact]
+    public void TakenOrEmptyFieldsGetTheCodesMessages()
+    {
+        var site = new Site();
+        site.Get("~/Forward/Registration.aspx");
+        site.Post("lbtnavailable", Radios("txtLogin", "reg_taken"), true);
+        Assert.Contains("alert('Loginid is not available. Please choose another!')", site.Html);
+        site.Post("lbtnavailable", Radios("txtLogin", "reg_free"), true);
+        Assert.Contains("alert('Loginid is available. You can continue with same LoginID!')", site.Html);
+
+        // A taken mobile number is refused as soon as it is typed, and the attempt is logged.
+        var typed = Radios("txtMobile", "9811111111");
+        typed["txtCompanyName"] = "reg_dup Co";
+        site.Post("txtMobile", typed, true);
+        Assert.Contains("alert('Mobile No. already Registered , Try Different mobile No.')", site.Html);
+        Assert.Equal("Mobile", Id("Reason FROM FailedRegistration WHERE ChkFld = '9811111111' AND Comp_name = 'reg_dup Co'"));
+        site.Post("txtPANNo", Radios("txtPANNo", "REGPA1234N"), true);
+        Assert.Contains("alert('PAN No. already Registered , Try Different PAN No.')", site.Html);
+
+        // A taken login name stops the registration with its message.
+        var form = Form("reg_taken", "9844444444", false);
+        form["txtEmail"] = "reg_dup@example.test";
+        Submit(site, form);
+        Assert.Contains("alert('Login id already exist.')", site.Html);
+        Assert.Equal("0", Id("COUNT(*) FROM Member WHERE EMailAddress = 'reg_dup@example.test' OR IELoginName = ''"));
+
+        form = Form("reg_noagree", "9855555555", false);
+        form.Remove("chkAggreement");
+        site.Post("btnSubmit", form);
+        Assert.Contains("alert('You must have to accept agreement...!')", site.Html);
+
+        site.Post("btnSubmit", Form("reg_nomobile", "", false));
+        Assert.Contains("alert('Please enter valid mobile number')", site.Html);
+
+        form = Form("reg_wrongcap", "9866666666", false);
+        form["txtCaptcha"] = "zzzzz";
+        site.Post("btnSubmit", form);
+        Assert.Contains("alert('Invalid captcha code!')", site.Html);
+        Assert.Equal("0", Id("COUNT(*) FROM Member WHERE IELoginName IN ('reg_noagree', 'reg_nomobile', 'reg_wrongcap')"));
+    }
+
+    [Fact]
+    public void AudioCaptchaSpeaksTheCurrentCode()
+    {
+        var site = new Site();
+        site.Captcha();
+        site.Get("~/Forward/AudioPlayer.aspx");
+        Assert.StartsWith("RIFF", site.Html);
+        Assert.Contains("WAVE", site.Html);
+        Assert.True(site.Html.Length > 10000);
+
+        var noCaptcha = new Site();
+        noCaptcha.Get("~/Forward/AudioPlayer.aspx");
+        Assert.DoesNotContain("RIFF", noCaptcha.Html);
+    }
+
+    [Fact]
+    public void InformationPagesShow()
+    {
+        var site = new Site();
+        Assert.Contains("<h2>How it works</h2>", site.Get("~/HowItWorks.aspx"));
+        Assert.Contains("<h2>Terms and conditions</h2>", site.Get("~/termandcondition.aspx"));
+    }
+}
