@@ -7,14 +7,8 @@ public class AdminTests
     public static Site SignIn(string user = "admin", string password = "Admin@123")
     {
         var site = new Site();
-        for (int i = 0; i < 8; i++)
-        {
-            site.Get("~/Forward/Admin/AdminLogin.aspx");
-            string captcha = site.Captcha();
-            site.Post("IbtnLogin", new Dictionary<string, string> { { "txtUsername", user }, { "txtPassword", password }, { "txtCaptcha", captcha } });
-            if (!site.Html.Contains("Invalid captcha code!")) return site;
-        }
-        return site;
+        site.Get("~/Forward/Admin/AdminLogin.aspx");
+        return site.PostCaptcha("IbtnLogin", "txtCaptcha", new Dictionary<string, string> { { "txtUsername", user }, { "txtPassword", password } });
     }
 
     [Fact]

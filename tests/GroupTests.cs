@@ -12,15 +12,8 @@ public class GroupTests
     static Site MMSignIn(string user, string password)
     {
         var site = new Site();
-        for (int i = 0; i < 8; i++)
-        {
-            site.Get("~/Forward/Marketmaker/MMLogin.aspx");
-            string captcha = site.Captcha();
-            site.Post(P + "IbtnLogin", new Dictionary<string, string> { { P + "txtUsername", user },
-                { P + "txtPassword", password }, { P + "txtCaptcha", captcha } });
-            if (!site.Html.Contains("Invalid captcha code!")) return site;
-        }
-        return site;
+        site.Get("~/Forward/Marketmaker/MMLogin.aspx");
+        return site.PostCaptcha(P + "IbtnLogin", P + "txtCaptcha", new Dictionary<string, string> { { P + "txtUsername", user }, { P + "txtPassword", password } });
     }
 
     [Fact]
@@ -75,8 +68,7 @@ public class GroupTests
         Assert.EndsWith("/IndexLogout.aspx", site.Url.AbsolutePath);
 
         // The auctioneer signs in as a member; Home.aspx sends him on to the list of his purchasing groups.
-        site.Get("~/Index.aspx");
-        site.Post("btnLogin", new Dictionary<string, string> { { "txtUserName", "i_seller" }, { "txtPassword", "Seller@123" } });
+        site.SignIn("i_seller", "Seller@123");
         Assert.EndsWith("/Forward/BuyerPGList.aspx", site.Url.AbsolutePath);
         Assert.Contains("i_Paper Group", site.Html);
         string steel = Regex.Match(site.Html, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;&#39;\)"">i_Steel Group<").Groups[1].Value;

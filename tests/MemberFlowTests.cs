@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 /// <summary>
@@ -13,36 +9,6 @@ using Xunit;
 /// </summary>
 public class MemberFlowTests
 {
-    static Site SignIn(string user, string password)
-    {
-        var site = new Site();
-        site.Get("~/Index.aspx");
-        site.Post("btnLogin", new Dictionary<string, string> { { "txtUserName", user }, { "txtPassword", password } });
-        return site;
-    }
-
-    /// <summary>The OTP in the newest mail to <paramref name="to"/> that arrived after <paramref name="since"/> (read from MAIL_DIR).</summary>
-    static string MailedOtp(string to, DateTime since)
-    {
-        string dir = Path.Combine(Environment.GetEnvironmentVariable("MAIL_DIR") ?? "/tmp/auction-run-8080/mail", "new");
-        for (int i = 0; i < 20; i++)
-        {
-            var mail = Directory.Exists(dir) ? new DirectoryInfo(dir).GetFiles().Where(f => f.LastWriteTimeUtc >= since)
-                .OrderByDescending(f => f.LastWriteTimeUtc).Select(f => File.ReadAllText(f.FullName))
-                .FirstOrDefault(t => Regex.IsMatch(t, "^To: .*" + Regex.Escape(to), RegexOptions.Multiline)) : null;
-            if (mail != null)
-            {
-                string body = mail.Substring(mail.IndexOf("\n\n", StringComparison.Ordinal) is int k && k > 0 ? k : 0);
-                if (mail.Contains("Content-Transfer-Encoding: base64"))
-                    body = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Replace(body, "\\s", "")));
-                body = Regex.Replace(body.Replace("=\r\n", "").Replace("=\n", ""), "=([0-9A-F]{2})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString());
-                return Regex.Match(body, "One Time Password \\(OTP\\).*?is\\s+(\\d{4})", RegexOptions.Singleline).Groups[1].Value;
-            }
-            Thread.Sleep(500);
-        }
-        return null;
-    }
-
     static Dictionary<string, string> Otp(string email, string otp = "    ")
     {
         return new Dictionary<string, string> { { "txtMobileno", email }, { "txtOTP1", otp.Substring(0, 1).Trim() },
@@ -55,7 +21,7 @@ public class MemberFlowTests
         // With the OTP step on, the router's agreement page sends the bidder to the OTP page first.
         Site site;
         Site.Query("UPDATE SiteSetting SET OTPOnOff = 'Y' WHERE SettingId = 1");
-        try { site = SignIn("g2_bidder", "G2bid@123"); }
+        try { site = new Site().SignIn("g2_bidder", "G2bid@123"); }
         finally { Site.Query("UPDATE SiteSetting SET OTPOnOff = 'N' WHERE SettingId = 1"); }
         Assert.EndsWith("/otpverification.aspx", site.Url.AbsolutePath);
 
@@ -65,7 +31,8 @@ public class MemberFlowTests
         DateTime since = DateTime.UtcNow.AddSeconds(-2);
         site.Post("btnresend0", Otp("g2_bidder@example.test"));
         Assert.Contains("alert('OTP send successfully on Mail Id')", site.Html);
-        string otp = MailedOtp("g2_bidder@example.test", since);
+        string otp = Regex.Match(Site.Mail("g2_bidder@example.test", since),
+            "One Time Password \\(OTP\\).*?is\\s+(\\d{4})", RegexOptions.Singleline).Groups[1].Value;
         Assert.Matches("^\\d{4}$", otp);
         Assert.Equal(otp, Assert.Single(Site.Query("SELECT o.OtpValue FROM Otp o JOIN Member m ON m.MemberId = o.MemberId WHERE m.IELoginName = 'g2_bidder'")));
 
@@ -87,7 +54,7 @@ public class MemberFlowTests
     [Fact]
     public void WrongOtpFiveTimesEndsTheOtp()
     {
-        var site = SignIn("g2_otplimit", "G2lim@123");
+        var site = new Site().SignIn("g2_otplimit", "G2lim@123");
         site.Get("~/otpverification.aspx");
         site.Post("btnClick", Otp("g2_otplimit@example.test", "1234"));
         Assert.Contains("alert('Current OTP  expired, kindly regenrate OTP.')", site.Html);
@@ -110,7 +77,7 @@ public class MemberFlowTests
     [Fact]
     public void BidderRegistersDigitalCertificate()
     {
-        var site = SignIn("g2_dcbidder", "G2dc@1234");
+        var site = new Site().SignIn("g2_dcbidder", "G2dc@1234");
         Assert.EndsWith("/Forward/BidderAgreement.aspx", site.Url.AbsolutePath);
         site.Post("btnAgree");
         Assert.EndsWith("/Forward/BidderDigitalcertificate.aspx", site.Url.AbsolutePath);
@@ -140,7 +107,7 @@ public class MemberFlowTests
         anonymous.Get("~/Forward/HomepageSupplier.aspx");
         Assert.Equal("/IndexLogout.aspx", anonymous.Url.AbsolutePath, ignoreCase: true);
 
-        var bidder = SignIn("g2_menu", "G2menu@123");
+        var bidder = new Site().SignIn("g2_menu", "G2menu@123");
         foreach (var link in new Dictionary<string, string> { { "lblOPenLots", "/Forward/buyer/multibid.aspx" },
             { "lblOpenMultiplelots", "/Forward/buyer/multibiding.htm" }, { "lblCloseLots", "/Forward/buyer/closedAuction.aspx" },
             { "lblChangePassword", "/Forward/buyer/viewprofile.aspx" }, { "lnkLogoff", "/indexlogout.aspx" } })
@@ -151,7 +118,7 @@ public class MemberFlowTests
             Assert.Equal(link.Value, bidder.Url.AbsolutePath, ignoreCase: true);
         }
 
-        var seller = SignIn("g2_seller", "G2sel@123");
+        var seller = new Site().SignIn("g2_seller", "G2sel@123");
         foreach (var link in new Dictionary<string, string> { { "lblRequestedAuction", "/Forward/supplier/Requestedauctionpreview.aspx" },
             { "lblRegisteredAuction", "/Forward/supplier/ViewRegisteredAuction.aspx" }, { "lblOPenLots", "/Forward/supplier/multibiding.htm" },
             { "lblCloseLots", "/Forward/supplier/closedAuction.aspx" }, { "lblAuctionReport", "/Forward/supplier/AuctionBidTimeStampByDate.aspx" },

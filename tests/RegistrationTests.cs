@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 /// <summary>
@@ -36,48 +34,20 @@ public class RegistrationTests
         return Site.Query("SELECT " + select).FirstOrDefault();
     }
 
-    /// <summary>Submits the registration form with the captcha read from its image (a new image on a misread).</summary>
-    static void Submit(Site site, Dictionary<string, string> fields)
-    {
-        for (int i = 0; i < 5; i++)
-        {
-            var form = new Dictionary<string, string>(fields) { { "txtCaptcha", site.Captcha() } };
-            site.Post("btnSubmit", form);
-            if (!site.Html.Contains("alert('Invalid captcha code!')")) return;
-        }
-    }
-
-    /// <summary>The newest mail (headers and body) that the SMTP sink keeps for <paramref name="to"/>.</summary>
-    static string Mail(string to)
-    {
-        string dir = Path.Combine(Environment.GetEnvironmentVariable("MAIL_DIR") ?? "/tmp/auction-run-8080/mail", "new");
-        for (int i = 0; i < 20; i++, Thread.Sleep(500))
-        {
-            var text = Directory.GetFiles(dir).OrderBy(File.GetLastWriteTimeUtc).Select(File.ReadAllText).LastOrDefault(t => t.Contains("To: " + to));
-            if (text != null) return text;
-        }
-        return "";
-    }
-
-    /// <summary>The posted name of a control inside the master page's content (ctl00$...$id).</summary>
-    static string Name(Site site, string id)
-    {
-        return Regex.Match(site.Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"").Groups[1].Value;
-    }
-
     [Fact]
     public void BuyerRegistersGetsMailAndSignsIn()
     {
+        DateTime since = DateTime.UtcNow.AddSeconds(-1);
         var site = new Site();
         site.Get("~/Forward/Registration.aspx");
-        Submit(site, Form("reg_buyer1", "9822222222", false));
+        site.PostCaptcha("btnSubmit", "txtCaptcha", Form("reg_buyer1", "9822222222", false));
         Assert.Equal("/forward/buyer/registrationthankyou.aspx", Regex.Replace(site.Url.AbsolutePath, "/+", "/").ToLower());
         string member = Id("MemberId FROM Member WHERE IELoginName = 'reg_buyer1' AND EMailAddress = 'reg_buyer1@example.test'");
         Assert.Contains("LastMemberId=" + member, site.Url.Query);
         Assert.Equal("1", Id("COUNT(*) FROM Buyer b JOIN BuyerCategory c ON c.MemberId = b.MemberId WHERE b.MemberId = " + member));
 
         string password = Id("IEPassword FROM Member WHERE MemberId = " + member);
-        string mail = Mail("reg_buyer1@example.test");
+        string mail = Site.Mail("reg_buyer1@example.test", since);
         Assert.Contains("Registration Details.", mail);
         Assert.Contains("<th>reg_buyer1</th> <th>" + password + "</th>", mail);
 
@@ -98,7 +68,7 @@ public class RegistrationTests
         site.Get("~/Forward/Registration.aspx");
         var form = Form("reg_seller1", "9833333333", true);
         form["txtPANNo"] = "REGSP5678K";
-        Submit(site, form);
+        site.PostCaptcha("btnSubmit", "txtCaptcha", form);
         Assert.EndsWith("/Forward/ProductRegistrationTahnks.aspx", site.Url.AbsolutePath);
         string member = Id("MemberId FROM Member WHERE IELoginName = 'reg_seller1'");
         Assert.Contains("LastMemberId=" + member, site.Url.Query);
@@ -108,16 +78,16 @@ public class RegistrationTests
         // The product form: the main category chosen lists its sub-categories; the product goes in with its zones.
         site.Get("ProductRegistrationForm.aspx?LastMemberId=" + member);
         foreach (string category in new[] { "Reg Plastics", "Reg Metals" })
-            site.Post(Name(site, "ddlMainCategory"), new Dictionary<string, string> {
-                { Name(site, "ddlMainCategory"), Id("MainCatId FROM MainCategory WHERE MainCatDesc = '" + category + "'") } }, true);
+            site.Post(site.Field("ddlMainCategory"), new Dictionary<string, string> {
+                { site.Field("ddlMainCategory"), Id("MainCatId FROM MainCategory WHERE MainCatDesc = '" + category + "'") } }, true);
         Assert.Contains("Reg Steel scrap", site.Html);
         string copper = Id("SubCatId FROM SubCategory WHERE SubCatDesc = 'Reg Copper scrap'");
-        site.Post(Name(site, "imgbtnSumbmit"), new Dictionary<string, string> {
-            { Name(site, "ddlSubCategory"), copper }, { Name(site, "ddlTypeOfSupplier"), "Trader" },
-            { Name(site, "txtProductDesc"), "Reg steel billets" }, { Name(site, "ddlDesignation"), "3" },
-            { Name(site, "ddlHisDesignation"), "4" }, { Name(site, "txtContactPerson"), "Ravi Kumar" },
-            { Name(site, "chkDealerCoverage$0"), "1" }, { Name(site, "chkServiceCoverage$0"), "1" },
-            { Name(site, "rbExporterImportar"), "N" } });
+        site.Post(site.Field("imgbtnSumbmit"), new Dictionary<string, string> {
+            { site.Field("ddlSubCategory"), copper }, { site.Field("ddlTypeOfSupplier"), "Trader" },
+            { site.Field("txtProductDesc"), "Reg steel billets" }, { site.Field("ddlDesignation"), "3" },
+            { site.Field("ddlHisDesignation"), "4" }, { site.Field("txtContactPerson"), "Ravi Kumar" },
+            { site.Field("chkDealerCoverage$0"), "1" }, { site.Field("chkServiceCoverage$0"), "1" },
+            { site.Field("rbExporterImportar"), "N" } });
         Assert.EndsWith("/Forward/ProductRegistrationTahnks.aspx", site.Url.AbsolutePath);
         string product = Id("ProdId FROM Product WHERE MemberId = " + member + " AND productdesc = 'Reg steel billets' AND SubCatId = " + copper);
         Assert.NotNull(product);
@@ -152,7 +122,7 @@ public class RegistrationTests
         // A taken login name stops the registration with its message.
         var form = Form("reg_taken", "9844444444", false);
         form["txtEmail"] = "reg_dup@example.test";
-        Submit(site, form);
+        site.PostCaptcha("btnSubmit", "txtCaptcha", form);
         Assert.Contains("alert('Login id already exist.')", site.Html);
         Assert.Equal("0", Id("COUNT(*) FROM Member WHERE EMailAddress = 'reg_dup@example.test' OR IELoginName = ''"));
 

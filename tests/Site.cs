@@ -9,8 +9,8 @@ using System.Text.RegularExpressions;
 using System.Web;
 
 /// <summary>
-/// A browser-like client of the running site: keeps cookies, follows redirects, posts forms back with their hidden
-/// fields (__VIEWSTATE, __EVENTVALIDATION ...) and reads the captcha from its image as a user would.
+/// A browser-like client of the running site: keeps cookies, follows redirects (noting them in <see cref="Hops"/>), posts
+/// forms back with their hidden fields (__VIEWSTATE, __EVENTVALIDATION ...) and reads the captcha from its image as a user would.
 /// </summary>
 public class Site
 {
@@ -18,10 +18,12 @@ public class Site
     readonly HttpClient http;
     public Uri Url { get; private set; }
     public string Html { get; private set; }
+    /// <summary>The paths the last request was redirected to, in order.</summary>
+    public List<string> Hops { get; private set; } = new List<string>();
 
     public Site()
     {
-        http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true });
+        http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false });
         http.Timeout = TimeSpan.FromMinutes(2);
     }
 
@@ -44,6 +46,31 @@ public class Site
         return Read(http.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result);
     }
 
+    /// <summary>Signs a member in on Index.aspx.</summary>
+    public Site SignIn(string user, string password)
+    {
+        Get("~/Index.aspx");
+        Post("btnLogin", new Dictionary<string, string> { { "txtUserName", user }, { "txtPassword", password } });
+        return this;
+    }
+
+    /// <summary>Posts the form with the captcha read into <paramref name="captchaField"/>; on a misread, again with a new image.</summary>
+    public Site PostCaptcha(string control, string captchaField, Dictionary<string, string> fields)
+    {
+        for (int i = 0; i < 8; i++)
+        {
+            Post(control, new Dictionary<string, string>(fields) { [captchaField] = Captcha() });
+            if (!Html.Contains("Invalid captcha code!")) break;
+        }
+        return this;
+    }
+
+    /// <summary>The posted name of the control whose id ends in <paramref name="id"/> (ctl00$...$id inside a master page).</summary>
+    public string Field(string id)
+    {
+        return Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"").Groups[1].Value;
+    }
+
     /// <summary>Fetches a new captcha image (which sets the code in the session) and reads it.</summary>
     public string Captcha(string path = "~/Forward/CaptchaImage.aspx")
     {
@@ -63,6 +90,14 @@ public class Site
             .Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
     }
 
+    /// <summary>The newest mail to <paramref name="to"/> that the SMTP sink kept in MAIL_DIR (run.sh) since <paramref name="since"/>, or null.</summary>
+    public static string Mail(string to, DateTime since)
+    {
+        string dir = Path.Combine(Environment.GetEnvironmentVariable("MAIL_DIR") ?? "/tmp/auction-run-8080/mail", "new");
+        return new DirectoryInfo(dir).GetFiles().Where(f => f.LastWriteTimeUtc >= since).OrderByDescending(f => f.LastWriteTimeUtc)
+            .Select(f => File.ReadAllText(f.FullName)).FirstOrDefault(m => Regex.IsMatch(m, "^To: .*" + Regex.Escape(to), RegexOptions.Multiline));
+    }
+
     /// <summary>"~/x" is taken from the site's root, other paths from the current page.</summary>
     Uri Resolve(string path)
     {
@@ -71,6 +106,13 @@ public class Site
 
     string Read(HttpResponseMessage response)
     {
+        Hops = new List<string>();
+        while (new[] { 301, 302, 303 }.Contains((int)response.StatusCode) && Hops.Count < 10)
+        {
+            var uri = new Uri(response.RequestMessage.RequestUri, response.Headers.Location);
+            Hops.Add(uri.AbsolutePath);
+            response = http.GetAsync(uri).Result;
+        }
         Url = response.RequestMessage.RequestUri;
         Html = response.Content.ReadAsStringAsync().Result;
         return Html;
