@@ -27,7 +27,7 @@ public partial class Forward_Admin_sellerregistrationlink : System.Web.UI.Page
     }
     protected void lblPostAuction_Click(object sender, EventArgs e)
     {
-        Response.Redirect("PostAuctionNoticeOnline.aspx");
+        Response.Redirect("../PostAuctionNoticeOnline.aspx");
     }
     protected void lblAddmoreBidder_Click(object sender, EventArgs e)
     {

@@ -48,7 +48,7 @@ public partial class Forward_Admin_EditEvent : System.Web.UI.Page
         lblPGName.Text = dataresult.Tables[0].Rows[0]["PGName"].ToString();
         txtEventDesc.Text = dataresult.Tables[0].Rows[0]["EventDescription"].ToString();
         lbldoc.Text = dataresult.Tables[0].Rows[0]["DateOfCreation"].ToString();
-        Ddlstatus.SelectedItem.Value  = dataresult.Tables[0].Rows[0]["EventStatus"].ToString();
+        Ddlstatus.SelectedValue = dataresult.Tables[0].Rows[0]["EventStatus"].ToString();
     }
     private void BindEmptyTextBox()
     {      
