@@ -28,7 +28,7 @@ namespace BusinessLayer
             if (dtMMEmailId.Rows.Count > 0)
             {
                 // Only the first row is used if the procedure returns more than one.
-                return dtMMEmailId.Rows[0]["ieEmailAddress "].ToString();
+                return dtMMEmailId.Rows[0]["ieEmailAddress"].ToString();
             }
             else
             {
