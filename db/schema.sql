@@ -477,6 +477,11 @@ CREATE TABLE Auction (
   VAT DECIMAL(18,2),
   TCS DECIMAL(18,2),
   Sales DECIMAL(18,2),
+  GST DECIMAL(18,2),
+  CGST DECIMAL(18,2),
+  SGST DECIMAL(18,2),
+  IGST DECIMAL(18,2),
+  BaseOn VARCHAR(200),
   TransportShipping VARCHAR(500),
   Insurance VARCHAR(500),
   SpecialRequirements TEXT,
@@ -725,6 +730,24 @@ CREATE TABLE PrebidField (
   Enabled VARCHAR(10),
   Editable INT NOT NULL DEFAULT 0,
   UNIQUE KEY (AucId, Fld)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- A line of an RFQ's (or auction's) prebid sheet as its seller or admin uploaded it (InsertPrebidData): Sno in sheet
+-- order, cells under the PrebidField columns fld1..fld50. Bidders fill their copies of these lines (MultilinePrebid).
+CREATE TABLE PrebidRow (
+  AucId VARCHAR(20) NOT NULL,
+  Sno INT NOT NULL,
+  fld1 VARCHAR(250), fld2 VARCHAR(250), fld3 VARCHAR(250), fld4 VARCHAR(250), fld5 VARCHAR(250),
+  fld6 VARCHAR(250), fld7 VARCHAR(250), fld8 VARCHAR(250), fld9 VARCHAR(250), fld10 VARCHAR(250),
+  fld11 VARCHAR(250), fld12 VARCHAR(250), fld13 VARCHAR(250), fld14 VARCHAR(250), fld15 VARCHAR(250),
+  fld16 VARCHAR(250), fld17 VARCHAR(250), fld18 VARCHAR(250), fld19 VARCHAR(250), fld20 VARCHAR(250),
+  fld21 VARCHAR(250), fld22 VARCHAR(250), fld23 VARCHAR(250), fld24 VARCHAR(250), fld25 VARCHAR(250),
+  fld26 VARCHAR(250), fld27 VARCHAR(250), fld28 VARCHAR(250), fld29 VARCHAR(250), fld30 VARCHAR(250),
+  fld31 VARCHAR(250), fld32 VARCHAR(250), fld33 VARCHAR(250), fld34 VARCHAR(250), fld35 VARCHAR(250),
+  fld36 VARCHAR(250), fld37 VARCHAR(250), fld38 VARCHAR(250), fld39 VARCHAR(250), fld40 VARCHAR(250),
+  fld41 VARCHAR(250), fld42 VARCHAR(250), fld43 VARCHAR(250), fld44 VARCHAR(250), fld45 VARCHAR(250),
+  fld46 VARCHAR(250), fld47 VARCHAR(250), fld48 VARCHAR(250), fld49 VARCHAR(250), fld50 VARCHAR(250),
+  PRIMARY KEY (AucId, Sno)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- A bidder's row of a multi-line prebid (or post-bid) sheet, in the column order insertMultiPrebidData's Values give.

@@ -151,7 +151,7 @@ public partial class Forward_Supplier_UploadAucexcel : System.Web.UI.Page
             if (ext.Trim().ToLower() == ".xls" || ext.Trim().ToLower() == ".xlsx")
             {
                 string storedFileName = Guid.NewGuid().ToString("N") + ext.Trim().ToLower();
-                string filelocation = "~\\Forward\\Supplier" + "\\" + "ExcelFile" + "\\" + "Supplier" + "\\" + storedFileName;
+                string filelocation = "~/Forward/Supplier/ExcelFile/Supplier/" + storedFileName;
                 xlsUpload.SaveAs(Server.MapPath(filelocation));
                 path = Server.MapPath(filelocation);
 

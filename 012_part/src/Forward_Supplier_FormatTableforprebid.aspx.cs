@@ -26,7 +26,7 @@ public partial class Forward_Supplier_FormatTableforprebid : System.Web.UI.Page
     }
     protected void Excel_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Excelformatprebid.aspx?AuctionId=" + txtAuctionid.Text);
+        Response.Redirect("UploadAucexcel.aspx?AuctionId=" + txtAuctionid.Text);
     }
 
 

@@ -91,7 +91,7 @@ public partial class Forward_Admin_UpdateAuctionDetails : System.Web.UI.Page
             string Extention = Path.GetExtension(xlsUpload.FileName.ToString());
             if (Extention.Trim().ToLower() == ".xls")
             {
-                string path = "~\\Forward\\Admin\\ExcelFile\\Admin\\" + Path.GetFileName(xlsUpload.FileName.ToString());
+                string path = "~/Forward/Admin/ExcelFile/Admin/" + Path.GetFileName(xlsUpload.FileName.ToString());
                 xlsUpload.SaveAs(Server.MapPath(path));
                 this.path = Server.MapPath(path);
                 try
@@ -134,7 +134,7 @@ public partial class Forward_Admin_UpdateAuctionDetails : System.Web.UI.Page
                                 nblAccess.SGST = -1;
                                 nblAccess.IGST = -1;
                                 nblAccess.brand = dr[12].ToString().TrimStart().TrimEnd();
-                                nblAccess.baseon = dr[12].ToString().TrimStart().TrimEnd();
+                                nblAccess.baseon = dr[13].ToString().TrimStart().TrimEnd();
                                 DataTable dt = new DataTable();
                                 dt = nblAccess.CheckExcelAucId(ViewState["AucFromID"].ToString(), ViewState["AucToID"].ToString());
 

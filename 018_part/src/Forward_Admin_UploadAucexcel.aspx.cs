@@ -182,7 +182,7 @@ public partial class Forward_Admin_UploadAucexcel : System.Web.UI.Page
                 string fileExt = Path.GetExtension(xlsUpload.FileName.ToString());
                 if (fileExt.Trim().ToLower() == ".xls" | fileExt.Trim().ToLower() == ".xlsx")
                 {
-                    string fname = "~\\Forward\\Supplier\\ExcelFile\\Supplier\\" + Path.GetFileName(xlsUpload.FileName.ToString());
+                    string fname = "~/Forward/Admin/ExcelFile/Supplier/" + Path.GetFileName(xlsUpload.FileName.ToString());
                     xlsUpload.SaveAs(Server.MapPath(fname));
                     path = Server.MapPath(fname);
                     try
