@@ -310,9 +310,9 @@ public class Forward_Admin_AuctionTimeUpdate : System.Web.UI.Page, System.Web.Se
             // CovertToMMDDYY rearranges the text before DateTime.Parse reads it with the server
             // culture.
             DateTime startDate = DateTime.Parse(masterEntry.CovertToMMDDYY(startDateTime));
-            auctionUpdate.StartDate = Convert.ToDateTime(startDate.ToString());
+            auctionUpdate.StartDatestring = startDate.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture);
             DateTime endDate = DateTime.Parse(masterEntry.CovertToMMDDYY(endDateTime));
-            auctionUpdate.EndDate = Convert.ToDateTime(endDate.ToString());
+            auctionUpdate.EndDatestring = endDate.ToString("dd/MM/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture);
             auctionUpdate.Status = "CONTINUE";
             // The update reports success only as the exact string "true"; any other value shows
             // the error message.
