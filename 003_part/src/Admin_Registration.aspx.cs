@@ -191,12 +191,13 @@ public partial class Forward_Admin_Registration : System.Web.UI.Page
                 return;
             }
             // Each uniqueness check sends its own alert under the same "temp" key and clears the
-            // offending field. SetPageValues then runs with whatever values remain.
+            // offending field; the first alert stops the registration.
             UniqueMOB();
             UniqueEmail();
             UniquePAN();
             UniqueGST();
             UniqueAddress1();
+            if (ClientScript.IsStartupScriptRegistered(GetType(), "temp")) return; // a check above refused a field
             SetPageValues();
         }
         else
@@ -534,7 +535,7 @@ public partial class Forward_Admin_Registration : System.Web.UI.Page
 
                 // Response.Redirect ends the request here, so nothing after this call runs on this
                 // path.
-                Response.Redirect(@"..//ForWard//Buyer//RegistrationThankyou.aspx?LastMemberId=" + strResult.ToString());
+                Response.Redirect(@"../Buyer/RegistrationThankyou.aspx?LastMemberId=" + strResult.ToString());
             }
             else if (ddlRegisteras.SelectedValue == "Buyer")
             {
@@ -575,9 +576,8 @@ public partial class Forward_Admin_Registration : System.Web.UI.Page
                 objproductregistration.PRDID = strResult;
 
 
-                // The redirect target is relative to this page's folder, while the buyer path
-                // builds its target from the parent folder.
-                Response.Redirect("ProductRegistrationTahnks.aspx?LastMemberId=" + strResult.ToString());
+                // The thank-you pages are in the parent folder (Forward/), as for the buyer path.
+                Response.Redirect("../ProductRegistrationTahnks.aspx?LastMemberId=" + strResult.ToString());
 
 
 

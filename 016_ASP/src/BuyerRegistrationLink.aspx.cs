@@ -35,8 +35,7 @@ public partial class Forward_Admin_BuyerRegistrationLink : System.Web.UI.Page
     }
     protected void lblAgreement_Click(object sender, EventArgs e)
     {
-        // This is a relative path, so it resolves under the current folder.
-        Response.Redirect("forward/Agreement.aspx");
+        Response.Redirect("Agrrement.aspx");
     }
     protected void lnkLogoff_Click(object sender, EventArgs e)
     {

@@ -30,8 +30,8 @@ public partial class MasterPage_Auction : System.Web.UI.MasterPage
         // Postbacks skip them.
         if(!IsPostBack)
         {
-            // The uid value decides access. UserName only chooses the label text.
-            if (Session["uid"] != null)
+            // The admin's id (admin sign-in keeps it as adminid) decides access. UserName only chooses the label text.
+            if (Session["adminid"] != null)
             {
                 if (Session["UserName"] != null)
                 {
