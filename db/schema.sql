@@ -428,6 +428,8 @@ CREATE TABLE RFQ (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- One auction (a lot of an RFQ); AuctionId is the string the procedures build (A09030002). AccountCd is the seller's MemberId.
+-- InsertAuctionDetails: IsTemp 'Y' when made into the temporary table (tablename tbFAaucTempAuction, SiteSetting.UseAuctionTable
+-- 'N'), else 'N'; Status 'New' until posted online; ValueType is the unit of its prices (InsertPercentVal).
 CREATE TABLE Auction (
   AuctionId VARCHAR(20) PRIMARY KEY,
   RfqId VARCHAR(20),
@@ -547,6 +549,15 @@ CREATE TABLE AuctionAttachment (
   FileName VARCHAR(500) NOT NULL,
   Description VARCHAR(500),
   KEY (AuctionId)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- The taxes of an auction (InsertTax), one row a tax type; TaxAmount is -2 not applicable, -1 applicable,
+-- else the specific rate, kept as the text the pages compare.
+CREATE TABLE AuctionTax (
+  AuctionId VARCHAR(20) NOT NULL,
+  TaxId INT NOT NULL,
+  TaxAmount VARCHAR(50),
+  PRIMARY KEY (AuctionId, TaxId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Documents a seller asks bidders for (InsertaucDocument).

@@ -840,7 +840,7 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
         UpdateAuctionItem();
         
 
-        Response.Redirect("OnlineItemsPreView.aspx");
+        Response.Redirect("SellerItemsPreview.aspx");
 
 
 

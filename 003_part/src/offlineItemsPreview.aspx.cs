@@ -61,8 +61,8 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                     try
                     {
 
-                        fu1.SaveAs(Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu1.FileName));
-                        AdditionalInfoPath = Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu1.FileName);
+                        fu1.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu1.FileName));
+                        AdditionalInfoPath = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu1.FileName);
                         getauctiondetails.insertFilePath(Auctionid, "1", "Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu1.FileName, " ");
                     }
                     catch (Exception ex)
@@ -77,8 +77,8 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                     try
                     {
 
-                        fu2.SaveAs(Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu2.FileName));
-                        TechnicalReportPath = Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu2.FileName);
+                        fu2.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu2.FileName));
+                        TechnicalReportPath = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu2.FileName);
                         getauctiondetails.insertFilePath(Auctionid, "2", "Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu2.FileName, " ");
                     }
                     catch (Exception ex)
@@ -109,8 +109,8 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                 {
                     try
                     {
-                        fu4.SaveAs(Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu4.FileName));
-                        PhotoPath1 = Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu4.FileName);
+                        fu4.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu4.FileName));
+                        PhotoPath1 = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu4.FileName);
                         getauctiondetails.insertFilePath(Auctionid, "3", PhotoPath1.ToString(), txtdescription2.Text.ToString());
 
                     }
@@ -124,8 +124,8 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                 {
                     try
                     {
-                        fu5.SaveAs(Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu5.FileName));
-                        PhotoPath2 = Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu5.FileName);
+                        fu5.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu5.FileName));
+                        PhotoPath2 = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu5.FileName);
                         getauctiondetails.insertFilePath(Auctionid, "3", PhotoPath2.ToString(), txtdescription3.Text.ToString());
 
                     }
@@ -139,8 +139,8 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                 {
                     try
                     {
-                        fu6.SaveAs(Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu6.FileName));
-                        PhotoPath3 = Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu6.FileName);
+                        fu6.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu6.FileName));
+                        PhotoPath3 = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu6.FileName);
                         getauctiondetails.insertFilePath(Auctionid, "3", PhotoPath3.ToString(), txtdescription4.Text.ToString());
 
                     }
@@ -154,8 +154,8 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                 {
                     try
                     {
-                        fu7.SaveAs(Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu7.FileName));
-                        PhotoPath4 = Server.MapPath("~\\Admin\\Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu7.FileName);
+                        fu7.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu7.FileName));
+                        PhotoPath4 = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu7.FileName);
                         getauctiondetails.insertFilePath(Auctionid, "3", PhotoPath4.ToString(), txtdescription5.Text.ToString());
 
                     }
@@ -189,7 +189,7 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
         {
             if (!IsPostBack)
             {
-                if (Session["admnid"] == null)
+                if (Session["adminid"] == null)
                 {
                     Response.Redirect("~/admin.aspx");
                 }

@@ -106,7 +106,7 @@ public partial class Forward_Admin_SellerItemsPreview : System.Web.UI.Page
                 string attachmentsRoot = Path.GetFullPath(Server.MapPath(@"Attachments")).TrimEnd('\\');
                 string sellerFolder = Path.GetFullPath(Path.Combine(attachmentsRoot, ecName)).TrimEnd('\\');
                 if (!sellerFolder.Equals(attachmentsRoot, StringComparison.OrdinalIgnoreCase) &&
-                    !sellerFolder.StartsWith(attachmentsRoot + "\\", StringComparison.OrdinalIgnoreCase))
+                    !sellerFolder.StartsWith(attachmentsRoot + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
                 {
                     throw new InvalidOperationException("Invalid seller folder name.");
                 }
@@ -118,7 +118,7 @@ public partial class Forward_Admin_SellerItemsPreview : System.Web.UI.Page
                     if (IsValidFileExtension(AdditionalInfo.FileName))
                     {
                         string additionalInfoPath = "Attachments\\" + ecName + "\\" + AdditionalInfo.FileName;
-                        AdditionalInfo.SaveAs(Server.MapPath("~\\Forward\\Admin\\" + additionalInfoPath));
+                        AdditionalInfo.SaveAs(Server.MapPath("~/Forward/Admin/" + additionalInfoPath));
                         getauctiondetails.insertFilePath(AuctionID, "1", additionalInfoPath, " ");
                     }
                     else
@@ -132,7 +132,7 @@ public partial class Forward_Admin_SellerItemsPreview : System.Web.UI.Page
                     if (IsValidFileExtension(TechnicalReport.FileName))
                     {
                         string technicalReportPath = "Attachments\\" + ecName + "\\" + TechnicalReport.FileName;
-                        TechnicalReport.SaveAs(Server.MapPath("~\\Forward\\Admin\\" + technicalReportPath));
+                        TechnicalReport.SaveAs(Server.MapPath("~/Forward/Admin/" + technicalReportPath));
                         getauctiondetails.insertFilePath(AuctionID, "2", technicalReportPath, " ");
                     }
                     else
@@ -146,7 +146,7 @@ public partial class Forward_Admin_SellerItemsPreview : System.Web.UI.Page
                     if (IsValidFileExtension(Photo1.FileName))
                     {
                         string photoPath = "Attachments\\" + ecName + "\\" + Photo1.FileName;
-                        Photo1.SaveAs(Server.MapPath("~\\Forward\\Admin\\" + photoPath));
+                        Photo1.SaveAs(Server.MapPath("~/Forward/Admin/" + photoPath));
                         getauctiondetails.insertFilePath(AuctionID, "3", photoPath, txtDescription1.Text.Trim());
                     }
                     else
@@ -160,7 +160,7 @@ public partial class Forward_Admin_SellerItemsPreview : System.Web.UI.Page
                     if (IsValidFileExtension(Photo2.FileName))
                     {
                         string photoPath1 = "Attachments\\" + ecName + "\\" + Photo2.FileName;
-                        Photo2.SaveAs(Server.MapPath("~\\Forward\\Admin\\" + photoPath1));
+                        Photo2.SaveAs(Server.MapPath("~/Forward/Admin/" + photoPath1));
                         getauctiondetails.insertFilePath(AuctionID, "3", photoPath1, txtDescription2.Text.Trim());
                     }
                     else
@@ -174,7 +174,7 @@ public partial class Forward_Admin_SellerItemsPreview : System.Web.UI.Page
                     if (IsValidFileExtension(Photo3.FileName))
                     {
                         string photoPath2 = "Attachments\\" + ecName + "\\" + Photo3.FileName;
-                        Photo3.SaveAs(Server.MapPath("~\\Forward\\Admin\\" + photoPath2));
+                        Photo3.SaveAs(Server.MapPath("~/Forward/Admin/" + photoPath2));
                         getauctiondetails.insertFilePath(AuctionID, "3", photoPath2, txtDescription3.Text.Trim());
                     }
                     else
@@ -188,7 +188,7 @@ public partial class Forward_Admin_SellerItemsPreview : System.Web.UI.Page
                     if (IsValidFileExtension(Photo4.FileName))
                     {
                         string photoPath3 = "Attachments\\" + ecName + "\\" + Photo4.FileName;
-                        Photo4.SaveAs(Server.MapPath("~\\Forward\\Admin\\" + photoPath3));
+                        Photo4.SaveAs(Server.MapPath("~/Forward/Admin/" + photoPath3));
                         getauctiondetails.insertFilePath(AuctionID, "3", photoPath3, txtDescription4.Text.Trim());
                     }
                     else
@@ -202,7 +202,7 @@ public partial class Forward_Admin_SellerItemsPreview : System.Web.UI.Page
                     if (IsValidFileExtension(Photo5.FileName))
                     {
                         string photoPath4 = "Attachments\\" + ecName + "\\" + Photo5.FileName;
-                        Photo5.SaveAs(Server.MapPath("~\\Forward\\Admin\\" + photoPath4));
+                        Photo5.SaveAs(Server.MapPath("~/Forward/Admin/" + photoPath4));
                         getauctiondetails.insertFilePath(AuctionID, "3", photoPath4, txtDescription5.Text.Trim());
                     }
                     else

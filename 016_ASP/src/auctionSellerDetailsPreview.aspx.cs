@@ -403,6 +403,6 @@ public partial class Forward_Admin_SellerAuctionDetailsPreview : System.Web.UI.P
     }
     protected void ImgbtnExit_Click(object sender, ImageClickEventArgs e)
     {
-        Response.Redirect("OnlineItemsPreView.aspx");
+        Response.Redirect("SellerItemsPreview.aspx");
     }
 }

@@ -52,7 +52,7 @@ namespace ASP {
             try {
                 if ((this.IsPostBack == false)) {
                     if ((this.Session["adminid"] == null)) {
-                        this.Response.Redirect("adminlogout.aspx");
+                        this.Response.Redirect("Admin/adminlogout.aspx");
                     }
                     else {
                         this.GetpostAuctionOnline();
@@ -172,7 +172,7 @@ namespace ASP {
             }
             if ((Dt.Rows.Count > 0)) {
                 this.Session["AUCIDS"] = Dt;
-                this.Response.Redirect("AuctionSellerPostOnlineConfirm.aspx");
+                this.Response.Redirect("Admin/AuctionSellerPostOnlineConfirm.aspx");
             }
         }
         
@@ -198,7 +198,7 @@ namespace ASP {
         }
         
         protected void ImgBack_Click(object sender, System.Web.UI.ImageClickEventArgs e) {
-            this.Response.Redirect("Adminpage.aspx");
+            this.Response.Redirect("Admin/Adminpage.aspx");
         }
     }
 }
