@@ -8,6 +8,9 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Web;
 
+// libgdiplus, which draws the captchas, has crashed the site under concurrent requests: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// A browser-like client of the running site: keeps cookies, follows redirects (noting them in <see cref="Hops"/>), posts
 /// forms back with their hidden fields (__VIEWSTATE, __EVENTVALIDATION ...) and reads the captcha from its image as a user would.

@@ -15,7 +15,7 @@ public partial class Forward_Admin_sellerregistrationlink : System.Web.UI.Page
     }
     protected void lblOnlineItemDetail_Click(object sender, EventArgs e)
     {
-        Response.Redirect("OnlineItemsPreView.aspx");
+        Response.Redirect("SellerItemsPreview.aspx");
     }
     protected void lblPaymentContract_Click(object sender, EventArgs e)
     {

@@ -141,7 +141,7 @@ public partial class Forward_Admin_UpdateAuctionDetails : System.Web.UI.Page
                                 if (dt.Rows.Count >= 1)
                                 {
                                         nblAccess.UpdateAuctionDetails();
-                                        System.Web.UI.ScriptManager.RegisterStartupScript(this, GetType(), "Excel uploading", "alert('EXCEL file has been uploaded successfully!!'); window.location='OnlineItemsPreView.aspx';", true);
+                                        System.Web.UI.ScriptManager.RegisterStartupScript(this, GetType(), "Excel uploading", "alert('EXCEL file has been uploaded successfully!!'); window.location='SellerItemsPreview.aspx';", true);
                                 }
                                 else
                                 {

@@ -170,32 +170,10 @@ BEGIN
   WHERE a.AuctionId = AuctionId;
 END //
 
--- Every tax type with what a lot says of it, by TaxId (4 Excise ... 7 CGST, 8 SGST, 9 IGST, 10 GST); taxamount is
--- the saved text (-2 not applicable, -1 applicable, or the rate), NA when the lot has none
--- (AuctionItemDetailsPreview.BindAAuctionTaxDetails: the item views and updates of areas 2, 7 and 9).
-CREATE PROCEDURE GetAuctionTaxdetails(IN AuctionId VARCHAR(20))
-BEGIN
-  SELECT t.TaxId AS taxid, t.Description, COALESCE(x.TaxAmount, 'NA') AS taxamount
-  FROM TaxType t LEFT JOIN AuctionTax x ON x.TaxId = t.TaxId AND x.AuctionId = AuctionId
-  ORDER BY t.TaxId;
-END //
-
--- One tax of a lot (InsertTax): -2 not applicable, -1 applicable, else the specific rate; saving it again replaces it.
-CREATE PROCEDURE InsertTax(IN auctid VARCHAR(20), IN taxamount VARCHAR(50), IN taxid INT)
-BEGIN
-  REPLACE INTO AuctionTax (AuctionId, TaxId, TaxAmount) VALUES (auctid, taxid, taxamount);
-END //
-
 -- Whether a lot's prices are values or '%' (BLAuctionItemUpdate.GetPercentVal); always one row.
 CREATE PROCEDURE spGetPercentVal(IN AuctionId VARCHAR(20))
 BEGIN
   SELECT IFNULL((SELECT a.ValueType FROM Auction a WHERE a.AuctionId = AuctionId), '') AS ValueType;
-END //
-
--- The unit of a lot's prices, an amount or "%" (InsertPercentval; read back by spGetPercentVal).
-CREATE PROCEDURE InsertPercentVal(IN auctionId VARCHAR(20), IN valuetype VARCHAR(20))
-BEGIN
-  UPDATE Auction a SET a.ValueType = valuetype WHERE a.AuctionId = auctionId;
 END //
 
 -- Whether a lot's quantity is hidden from bidders: 1 hidden, 0 shown (BLAuctionItemUpdate.gethideqtystatus); always one row.
@@ -279,12 +257,6 @@ END //
 CREATE PROCEDURE GetPaymentType()
 BEGIN
   SELECT p.PaymentId AS paymentId, p.Type FROM PaymentType p ORDER BY p.PaymentId;
-END //
-
--- Present conditions of an item (GetPrsentCondition).
-CREATE PROCEDURE GetPresentCondition()
-BEGIN
-  SELECT ConditionId, ConditionType FROM PresentCondition ORDER BY ConditionId;
 END //
 
 -- 1 when the lot is in the auction table, 0 when only in the temp table (BLAuctionItemUpdate.GetAuctionRegistered).
