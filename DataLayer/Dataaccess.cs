@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using MySqlConnector;
@@ -20,7 +22,28 @@ namespace DataLayer
             if (parameters != null)
                 foreach (DictionaryEntry p in parameters)
                     cmd.Parameters.AddWithValue(p.Key.ToString().TrimStart('@'), p.Value ?? DBNull.Value);
+            // A parameter the procedure declares and the caller leaves out goes as NULL, as an optional "= NULL"
+            // parameter of the original procedures did (MySqlConnector refuses a call that lacks one).
+            foreach (string name in Declared(con, procedure.Trim('[', ']')))
+                if (!cmd.Parameters.Contains(name))
+                    cmd.Parameters.AddWithValue(name, DBNull.Value);
             return cmd;
+        }
+
+        static readonly ConcurrentDictionary<string, List<string>> declared = new ConcurrentDictionary<string, List<string>>();
+
+        static List<string> Declared(MySqlConnection con, string procedure)
+        {
+            return declared.GetOrAdd(procedure, p =>
+            {
+                if (con.State != ConnectionState.Open) con.Open();
+                MySqlCommand cmd = new MySqlCommand("SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() AND SPECIFIC_NAME = @p AND PARAMETER_NAME IS NOT NULL", con);
+                cmd.Parameters.AddWithValue("@p", p);
+                List<string> names = new List<string>();
+                using (MySqlDataReader r = cmd.ExecuteReader())
+                    while (r.Read()) names.Add(r.GetString(0));
+                return names;
+            });
         }
 
         MySqlConnection Connection()

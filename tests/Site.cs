@@ -32,8 +32,10 @@ public class Site
         return Read(http.GetAsync(Resolve(path)).Result);
     }
 
-    /// <summary>Posts the page's form back as a click on <paramref name="control"/> (a button, image button or link button).</summary>
-    public string Post(string control, Dictionary<string, string> fields = null, bool linkButton = false)
+    /// <summary>Posts the page's form back as a click on <paramref name="control"/> (a button, image button or link button);
+    /// with <paramref name="files"/> (field = file name and content) as multipart/form-data, as a file upload does.</summary>
+    public string Post(string control, Dictionary<string, string> fields = null, bool linkButton = false,
+        Dictionary<string, Tuple<string, byte[]>> files = null)
     {
         var form = Regex.Matches(Html, "<input[^>]*>", RegexOptions.IgnoreCase).Cast<Match>()
             .Where(m => Attr(m.Value, "type") == "hidden" && Attr(m.Value, "name") != null)
@@ -43,7 +45,15 @@ public class Site
         else if (Regex.IsMatch(Html, "<input[^>]*type=\"image\"[^>]*name=\"" + Regex.Escape(control) + "\"")) { form[control + ".x"] = "5"; form[control + ".y"] = "5"; }
         else form[control] = Attr(Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(control) + "\"[^>]*>").Value, "value") ?? control;
         string action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
-        return Read(http.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result);
+        HttpContent content = new FormUrlEncodedContent(form);
+        if (files != null)
+        {
+            var multipart = new MultipartFormDataContent();
+            foreach (var f in form) multipart.Add(new StringContent(f.Value), f.Key);
+            foreach (var f in files) multipart.Add(new ByteArrayContent(f.Value.Item2), f.Key, f.Value.Item1);
+            content = multipart;
+        }
+        return Read(http.PostAsync(new Uri(Url, action), content).Result);
     }
 
     /// <summary>Signs a member in on Index.aspx.</summary>

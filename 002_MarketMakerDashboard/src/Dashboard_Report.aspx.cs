@@ -218,7 +218,7 @@ public partial class Forward_Marketmaker_Dashboard_Report : System.Web.UI.Page
                     totalVendorCnt += item["vendorcnt"] != DBNull.Value ? Convert.ToInt32(item["vendorcnt"]) : 0;
                     totalSavings += item["savings"] != DBNull.Value ? Convert.ToDecimal(item["savings"]) : 0;
 
-                    if (item["radecision"] != DBNull.Value && Convert.ToString(item["radecision"]) == "Successful")
+                    if (item["radecision"] != DBNull.Value && Convert.ToString(item["radecision"]) == "Success")
                     {
                         successfulCount++;
                     }

@@ -605,7 +605,7 @@ public partial class Forward_Marketmaker_DigitalDash : System.Web.UI.Page
             {
                 int rowIndex = e.Row.RowIndex; // current row
                 int insertIndex = rowIndex;
-                int firstRowIndex = gvMISReport.Rows[0].RowIndex;
+                int firstRowIndex = gvMISReport.Rows.Count > 0 ? gvMISReport.Rows[0].RowIndex : 0;
                 // The inner Table's Rows include the header row, so the row's position there
                 // differs from GridViewRow.RowIndex. Inserting at this position puts the subtotal
                 // directly above the first row of the new month.

@@ -798,7 +798,7 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
             if (month != currentMonth)
             {
                 int index = e.Row.RowIndex;
-                int headerrowindex = gvMISReport.Rows[0].RowIndex;
+                int headerrowindex = gvMISReport.Rows.Count > 0 ? gvMISReport.Rows[0].RowIndex : 0;
                 // This is the row's position in the rendered table, not its data index. Inserting
                 // there places the subtotal directly above the first row of the new month.
                 int indexway = ((Table)gvMISReport.Controls[0]).Rows.GetRowIndex(e.Row);

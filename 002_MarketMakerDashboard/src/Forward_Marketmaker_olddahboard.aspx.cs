@@ -924,7 +924,7 @@ public partial class Forward_Marketmaker_olddahboard : System.Web.UI.Page
             if (rowMonth != currentMonth)
             {
                 int rowIndex = e.Row.RowIndex;
-                int headerRowIndex = gvMISReport.Rows[0].RowIndex; // row after header
+                int headerRowIndex = gvMISReport.Rows.Count > 0 ? gvMISReport.Rows[0].RowIndex : 0; // row after header
                 // This is the position of the current row in the rendered table, header included.
                 // Inserting there places the subtotal row directly above the first row of the new
                 // month.

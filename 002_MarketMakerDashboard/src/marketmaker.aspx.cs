@@ -516,7 +516,7 @@ public partial class Forward_Marketmaker_MarketMaker : System.Web.UI.Page
 
                 // Count successful and unsuccessful auctions
                 string eventStatus = row["radecision"].ToString();
-                if (eventStatus.Trim().Equals("Successful", StringComparison.OrdinalIgnoreCase))
+                if (eventStatus.Trim().Equals("Success", StringComparison.OrdinalIgnoreCase))
                 {
                     totalSuccessful++;
                 }
@@ -609,7 +609,7 @@ public partial class Forward_Marketmaker_MarketMaker : System.Web.UI.Page
 
     public void Currentstatus()
     {
-        auctionBidTimeStamps.Columnname = "SBP";
+        auctionBidTimeStamps.Columnname = "DRAROVIO";
         auctionBidTimeStamps.Pagename = "mis";
         DataTable dt = auctionBidTimeStamps.Getcurrentstatusflag();
         if (dt.Rows.Count > 0)

@@ -863,7 +863,7 @@ namespace System.Windows.UI.MarketMaker_Dashboard
                     // which already holds any subtotal rows inserted earlier, so the index stays
                     // correct.
                     int insertIndex = e.Row.RowIndex;
-                    int l = gvMISReport.Rows[0].RowIndex;
+                    int l = gvMISReport.Rows.Count > 0 ? gvMISReport.Rows[0].RowIndex : 0;
                     int rowIndex = ((Table)gvMISReport.Controls[0]).Rows.GetRowIndex(e.Row);
                     AddMonthTotalRow(currentMonth, rowIndex);
                     // Reset totals for the new month
