@@ -5,14 +5,6 @@
 -- matches every record.
 DELIMITER //
 
--- Buyers of the MIS dashboards (BidderDetails.GetTotalBuyerDetails: summaryreport, Dashboard_Report, DigitalDash,
--- Digital_Dashboard, olddahboard; also BuyerList.aspx): the buyer master, srno as MemberId, name as ICName.
-CREATE PROCEDURE BuyerDetails()
-BEGIN
-  SELECT b.srno AS MemberId, b.buyername AS ICName, b.department, b.costcenter, b.mailid, b.mobileno, b.flag
-  FROM PurchaseBuyer b WHERE b.recdelete = 'N' ORDER BY b.srno;
-END //
-
 -- Buyers of the market maker's MIS landing and saving analysis (BidderDetails.GetTotalBuyerDetailsMM: MarketMaker,
 -- Final_DashBoard): the active buyers of the buyer master.
 CREATE PROCEDURE GetTotalBuyerDetailsMM()
@@ -185,13 +177,6 @@ END //
 CREATE PROCEDURE getrfqbyeventid(IN eventid INT)
 BEGIN
   SELECT r.RfqId AS RFQId, r.rfqdescription AS Rfqdescription FROM RFQ r WHERE r.EventId = eventid ORDER BY r.RfqId;
-END //
-
--- The buyer master (UserLoginn.getbuyerdatainfo: Buyermaster.aspx, BuyerAuctionkyc.aspx); copied from area10_mm.sql.
-CREATE PROCEDURE gettbtslbuyer()
-BEGIN
-  SELECT srno, buyername, mobileno, mailid, department, costcenter, flag FROM PurchaseBuyer
-  WHERE recdelete = 'N' ORDER BY srno;
 END //
 
 -- Saves a new record for an RFQ (UserLoginn.insertbuyerauctiondata: the form and the Excel upload).
