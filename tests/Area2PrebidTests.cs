@@ -92,7 +92,7 @@ public class Area2PrebidTests
         };
         site.Post("btnUpload", Form(site, "txtfromaucid", "E2A0004", "txttoaucid", "E2A0005"),
             files: Excel("e2lots.xls", sheet));
-        Assert.Contains("alert('EXCEL file has been uploaded successfully!!'); window.location='OnlineItemsPreView.aspx';", site.Html);
+        Assert.Contains("alert('EXCEL file has been uploaded successfully!!'); window.location='SellerItemsPreview.aspx';", site.Html);
         Assert.Contains("alert('Auctionid not in range!')", site.Html);
         Assert.Equal("e2 plate 12|12 mm plate|1500.00|1.00|9.000|MT|e2 Nagpur|12.00|9.00|e2 Tata|e2 ex-works",
             Site.Query("SELECT CONCAT_WS('|', ItemName, Description, OpeningPrice, BidIncrement, Quantity, UnitOfMeasurement, Location, GST, CGST, Brand, BaseOn) FROM Auction WHERE AuctionId = 'E2A0004'").Single());
