@@ -16,7 +16,7 @@ public partial class Forward_Admin_Agrrement : System.Web.UI.Page
     private void FetchData()
     {
         //Agreeement Data's  
-        FileStream fs = new FileStream(Server.MapPath("Agreement\\Agreement.txt"), FileMode.Open, FileAccess.Read);
+        FileStream fs = new FileStream(Server.MapPath("~/Forward/Agreement/Agreement.txt"), FileMode.Open, FileAccess.Read);
         StreamReader sr = new StreamReader(fs);
         TxtAgreement.ReadOnly = true;
         TxtAgreement.Text = sr.ReadToEnd();
@@ -28,7 +28,7 @@ public partial class Forward_Admin_Agrrement : System.Web.UI.Page
         TxtAgreement.ReadOnly = false;
 
         //Agreeement Data's  
-        FileStream fs = new FileStream(Server.MapPath("Agreement\\Agreement.txt"), FileMode.Open, FileAccess.Read);
+        FileStream fs = new FileStream(Server.MapPath("~/Forward/Agreement/Agreement.txt"), FileMode.Open, FileAccess.Read);
         StreamReader sr = new StreamReader(fs);
         TxtAgreement.Text = sr.ReadToEnd();
         fs.Close();
@@ -44,7 +44,7 @@ public partial class Forward_Admin_Agrrement : System.Web.UI.Page
         {
             TxtAgreement.ReadOnly = true;
 
-            File.WriteAllText(Server.MapPath("Agreement\\Agreement.txt"), TxtAgreement.Text);
+            File.WriteAllText(Server.MapPath("~/Forward/Agreement/Agreement.txt"), TxtAgreement.Text);
 
         }
         catch (Exception ex)

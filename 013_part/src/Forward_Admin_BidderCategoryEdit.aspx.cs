@@ -62,10 +62,10 @@ public partial class Forward_Admin_BidderCategoryEdit : System.Web.UI.Page
             BindBidAmount();
             bgetbiddetails.Memberid = Convert.ToInt32(gvBidEdit.DataKeys[e.RowIndex].Value);
             DataTable dtdata = new DataTable();
-            // The bid amount is read from the session table by the grid's row index, which only
-            // lines up while that table has the same row order as the grid, and only on the first
-            // page of a paged grid.
-            dtdata = (DataTable)Session["auctiondata"];
+            // The bid amount is read from the session table BindBidAmount keeps (memberidforcat) by
+            // the grid's row index, which only lines up for a search by auction id, and only on the
+            // first page of a paged grid.
+            dtdata = (DataTable)Session["memberidforcat"];
             bgetbiddetails.bidAmount = Convert.ToDecimal(dtdata.Rows[e.RowIndex]["BidAmount"]);
             bgetbiddetails.IP = Request.ServerVariables["REMOTE_ADDR"];
             bgetbiddetails.New = "Delete";

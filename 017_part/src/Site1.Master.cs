@@ -30,8 +30,9 @@ public partial class MasterPage_Auction : System.Web.UI.MasterPage
         // Postbacks skip them.
         if(!IsPostBack)
         {
-            // The uid value decides access. UserName only chooses the label text.
-            if (Session["uid"] != null)
+            // A signed-in member (uid) or admin (adminid, the admin pages under this master) has access.
+            // UserName only chooses the label text.
+            if (Session["uid"] != null || Session["adminid"] != null)
             {
                 if (Session["UserName"] != null)
                 {
