@@ -255,16 +255,4 @@ END //
 -- ===== Copied verbatim from h1's db/procedures/area1_members.sql (bidderupdate.aspx, which opens
 -- Categoriesaddtobidder.aspx; the lead keeps one copy) =====
 
--- A member's registration for the admin's edit form (BLBidderDetails.getMemberDetails, bidderupdate.aspx):
--- Tables[0] the company and login, Tables[1] the address and phones.
-CREATE PROCEDURE GetMemberDetails(IN memberid INT)
-BEGIN
-  SELECT m.MemberId, m.ICName, m.UserName, m.IELoginName, m.IEPassword, m.EMailAddress AS emailaddress,
-         m.MajorCustomers AS majorcustomers, m.CompanyProfile AS companyprofile, m.MajorAwards AS majorawards
-  FROM Member m WHERE m.MemberId = memberid;
-  SELECT m.Address1 AS address1, m.Address2 AS address2, m.City AS city, m.PinZipCode AS pinzipcode,
-         m.Phone AS phone, m.Fax AS fax, m.Mobile AS mobile, m.StateId AS stateid
-  FROM Member m WHERE m.MemberId = memberid;
-END //
-
 DELIMITER ;

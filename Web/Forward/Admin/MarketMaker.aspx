@@ -9,8 +9,6 @@
       <li><asp:LinkButton ID="lblHome" runat="server" Text="Home" OnClick="lblHome_Click" /></li>
       <li><asp:LinkButton ID="lblManageMarketMaker" runat="server" Text="Manage Market Makers" OnClick="lblManageMarketMaker_Click" /></li>
       <li><asp:LinkButton ID="lblMarketTrends" runat="server" Text="Market Trends" OnClick="lblMarketTrends_Click" /></li>
-      <li><a href="Buyermaster.aspx">Buyer Master</a></li>
-      <li><a href="BuyerList.aspx">Buyer List</a></li>
       <li><asp:LinkButton ID="lnkLogoff" runat="server" Text="Log Off" OnClick="lnkLogoff_Click" /></li>
     </ul>
   </form>

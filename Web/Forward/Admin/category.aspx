@@ -8,8 +8,6 @@
     <ul>
       <li><asp:LinkButton ID="lblManageCategories" runat="server" Text="Manage Categories" OnClick="lblManageCategories_Click" /></li>
       <li><asp:LinkButton ID="lblManageSubCategory" runat="server" Text="Manage Sub Categories" OnClick="lblManageSubCategory_Click" /></li>
-      <li><a href="CategorywiseBidder.aspx">Category-wise bidders</a></li>
-      <li><a href="BidderCategoryEdit.aspx">Edit bidder category / delete bid</a></li>
       <li><asp:LinkButton ID="lblHome" runat="server" Text="Home" OnClick="lblHome_Click" /></li>
       <li><asp:LinkButton ID="lnkLogoff" runat="server" Text="Log Off" OnClick="lnkLogoff_Click" /></li>
     </ul>
