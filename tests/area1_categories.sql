@@ -6,14 +6,14 @@ INSERT INTO SubCategory (MainCatId, SubCatDesc)
     UNION SELECT 'B1 Plastics', 'B1 PET'
     UNION SELECT 'B1 Plastics', 'B1 PVC') s ON s.m = c.MainCatDesc;
 INSERT INTO Member (IELoginName, IEPassword, ICName, UserName, EMailAddress, Mobile, City, Firstlogin) VALUES
-  ('b1_pgowner', 'B1own@123', 'B1 PG Owner Co', 'Bina Owner', 'b1_pgowner@example.test', '9722200001', 'Pune', 'N'),
-  ('b1_bidone', 'B1one@123', 'B1 Bidder One Co', 'Bina One', 'b1_bidone@example.test', '9722200002', 'Pune', 'N'),
-  ('b1_bidtwo', 'B1two@123', 'B1 Bidder Two Co', 'Bina Two', 'b1_bidtwo@example.test', '9722200003', 'Nagpur', 'N'),
-  ('b1_catbidder', 'B1cat@123', 'B1 Cat Bidder Co', 'Bina Cat', 'b1_catbidder@example.test', '9722200004', 'Surat', 'N'),
-  ('b1_sellone', 'B1sel@123', 'B1 Seller One Co', 'Bina Sell', 'b1_sellone@example.test', '9722200005', 'Goa', 'N'),
-  ('b1_selltwo', 'B1sel@123', 'B1 Seller Two Co', 'Bina Sell', 'b1_selltwo@example.test', '9722200006', 'Goa', 'N'),
-  ('b1_otp', 'B1otp@123', 'B1 OTP Co', 'Bina Otp', 'b1_otp@example.test', '9722200007', 'Pune', 'N'),
-  ('b1_agree', 'B1agr@123', 'B1 Agree Co', 'Bina Agree', 'b1_agree@example.test', '9722200008', 'Pune', 'N');
+  ('b1_pgowner', 'B1own@123', 'B1 PG Owner Co', 'Bina Owner', 'b1_pgowner@example.test', '9744400001', 'Pune', 'N'),
+  ('b1_bidone', 'B1one@123', 'B1 Bidder One Co', 'Bina One', 'b1_bidone@example.test', '9744400002', 'Pune', 'N'),
+  ('b1_bidtwo', 'B1two@123', 'B1 Bidder Two Co', 'Bina Two', 'b1_bidtwo@example.test', '9744400003', 'Nagpur', 'N'),
+  ('b1_catbidder', 'B1cat@123', 'B1 Cat Bidder Co', 'Bina Cat', 'b1_catbidder@example.test', '9744400004', 'Surat', 'N'),
+  ('b1_sellone', 'B1sel@123', 'B1 Seller One Co', 'Bina Sell', 'b1_sellone@example.test', '9744400005', 'Goa', 'N'),
+  ('b1_selltwo', 'B1sel@123', 'B1 Seller Two Co', 'Bina Sell', 'b1_selltwo@example.test', '9744400006', 'Goa', 'N'),
+  ('b1_otp', 'B1otp@123', 'B1 OTP Co', 'Bina Otp', 'b1_otp@example.test', '9744400007', 'Pune', 'N'),
+  ('b1_agree', 'B1agr@123', 'B1 Agree Co', 'Bina Agree', 'b1_agree@example.test', '9744400008', 'Pune', 'N');
 INSERT INTO PurchasingGroup (MemberId, PGName, Login, Password)
   SELECT m.MemberId, g.n, g.l, 'B1pg@123' FROM Member m,
     (SELECT 'B1 North PG' AS n, 'b1_pgnorth' AS l UNION SELECT 'B1 South PG', 'b1_pgsouth') g WHERE m.IELoginName = 'b1_pgowner';
