@@ -430,6 +430,8 @@ CREATE TABLE RFQ (
 -- One auction (a lot of an RFQ); AuctionId is the string the procedures build (A09030002). AccountCd is the seller's MemberId.
 -- InsertAuctionDetails: IsTemp 'Y' when made into the temporary table (tablename tbFAaucTempAuction, SiteSetting.UseAuctionTable
 -- 'N'), else 'N'; Status 'New' until posted online; ValueType is the unit of its prices (InsertPercentVal).
+-- IsPrivate 'Y': a private auction, for the buyer logins the admin enables on it (AuctionBuyerLoginEnable); AuctionLimit 'Y':
+-- the bid cap removed (AddLimitAuctionRange).
 CREATE TABLE Auction (
   AuctionId VARCHAR(20) PRIMARY KEY,
   RfqId VARCHAR(20),
@@ -520,6 +522,7 @@ CREATE TABLE Auction (
   Blocked CHAR(1) NOT NULL DEFAULT 'N',
   Deleted CHAR(1) NOT NULL DEFAULT 'N',
   AuctionLimit CHAR(1) NOT NULL DEFAULT 'N',
+  IsPrivate CHAR(1) NOT NULL DEFAULT 'N',
   AutoBidDisable CHAR(1) NOT NULL DEFAULT 'N',
   HideSeller CHAR(1) NOT NULL DEFAULT 'N',
   HideSellerDetails CHAR(1) NOT NULL DEFAULT 'N',
@@ -625,7 +628,7 @@ CREATE TABLE AuctionBidder (
   BuyerRegId INT NOT NULL,
   Enabled CHAR(1) NOT NULL DEFAULT 'Y',
   IsPrivate CHAR(1) NOT NULL DEFAULT 'N',
-  PerBidAmount DECIMAL(18,2),
+  PerBidAmount DECIMAL(18,3),
   MinQty DECIMAL(18,3),
   MaxQty DECIMAL(18,3),
   Incr DECIMAL(18,3),

@@ -478,11 +478,8 @@ public partial class Forward_Admin_EnableDisableBidderRange : System.Web.UI.Page
 
             string path = string.Empty;
 
-           SmtpClient client = new SmtpClient("203.0.113.25")
-            {
-                UseDefaultCredentials = true,
-                Port = 25
-            };
+           // Host and port come from Web.config's mail settings.
+           SmtpClient client = new SmtpClient();
 
 
             MailMessage message = new MailMessage();
