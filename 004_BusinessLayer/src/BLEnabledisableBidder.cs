@@ -172,8 +172,8 @@ namespace BusinessLayer
                 Hashtable htable = new Hashtable();
 
                 // Sends the buyerregId property, not the bidderregId argument; the property has to
-                // be set before calling. DeleteBidder names its parameter memberid (the bidder's MemberId).
-                htable.Add("@memberid", buyerregId);
+                // be set before calling.
+                htable.Add("@BuyerregId", buyerregId);
                 dataaccess.ExecuteStoreProcedure("DeleteBidder", htable);
                 value = "true";
             }

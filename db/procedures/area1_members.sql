@@ -67,9 +67,10 @@ BEGIN
 END //
 
 -- Deletes a bidder: his categories, buyer profile and member registration (BLBidderDetails.DeleteMember:
--- BidderDetails.aspx, bidderupdate.aspx).
-CREATE PROCEDURE DeleteBidder(IN memberid INT)
+-- BidderDetails.aspx, bidderupdate.aspx, by memberid; BLEnabledisableBidder.DelBiddderDetails: EnableDisableBidder.aspx, by BuyerregId).
+CREATE PROCEDURE DeleteBidder(IN memberid INT, IN BuyerregId INT)
 BEGIN
+  SET memberid = IFNULL(memberid, BuyerregId);
   DELETE FROM BuyerCategory WHERE BuyerCategory.MemberId = memberid;
   DELETE FROM Buyer WHERE Buyer.MemberId = memberid;
   DELETE FROM Member WHERE Member.MemberId = memberid;

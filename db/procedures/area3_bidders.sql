@@ -111,16 +111,6 @@ BEGIN
   UPDATE AuctionBidder ab SET ab.Enabled = Enabled WHERE ab.BuyerRegId = buyerregId AND ab.AuctionId = AuctionId;
 END //
 
--- Copied verbatim from helper h1 (db/procedures/area1_members.sql); EnableDisableBidder's delete calls it too.
--- Deletes a bidder: his categories, buyer profile and member registration (BLBidderDetails.DeleteMember:
--- BidderDetails.aspx, bidderupdate.aspx).
-CREATE PROCEDURE DeleteBidder(IN memberid INT)
-BEGIN
-  DELETE FROM BuyerCategory WHERE BuyerCategory.MemberId = memberid;
-  DELETE FROM Buyer WHERE Buyer.MemberId = memberid;
-  DELETE FROM Member WHERE Member.MemberId = memberid;
-END //
-
 -- The RFQ of an auction and the auction's times, for the RFQ invitation mail (BLAuctionAddBidders.getAuctionDetailsrfq:
 -- EnableDisableBidderRange.aspx).
 CREATE PROCEDURE getrfqdetailsbyauctionid(IN AuctionId VARCHAR(20))
