@@ -418,7 +418,7 @@ CREATE TABLE RFQ (
   categoryid INT,
   TimeDist INT,
   cataloguename VARCHAR(500),
-  LowestBidOnOff CHAR(1) NOT NULL DEFAULT 'N',
+  LowestBidOnOff CHAR(1) NOT NULL DEFAULT '0',
   RemarkOnOff CHAR(1) NOT NULL DEFAULT 'N',
   BidderVisibleToBuyer CHAR(1) NOT NULL DEFAULT 'N',
   RankVisible CHAR(1) NOT NULL DEFAULT 'N',

@@ -749,7 +749,7 @@ public partial class Forward_Buyer_withprebidmultilineorig : System.Web.UI.Page
             GridView1ShowHideColumns.Items.Add(new ListItem("-Show Column-", "-1"));
             foreach (int k in hiddenColumnIndexes)
             {
-                GridView1ShowHideColumns.Items.Add(new ListItem(columnNames[k], k.ToString()));
+                GridView1ShowHideColumns.Items.Add(new ListItem(columnNames[k - 18], k.ToString()));
             }
         }
         else

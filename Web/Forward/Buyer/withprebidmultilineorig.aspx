@@ -1,0 +1,90 @@
+<%@ Page Language="C#" Inherits="Forward_Buyer_withprebidmultilineorig" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Multiline Auction</title>
+<script type="text/javascript">
+  function getMessage(btn) { document.getElementById('txtHide').value = confirm('Submit this bid?') ? 'Yes' : 'No'; }
+</script>
+</head>
+<body>
+  <form id="form1" runat="server">
+    <asp:ScriptManager ID="ScriptManager1" runat="server" />
+    <asp:Timer ID="UpdateTimer" runat="server" Interval="30000" OnTick="UpdateTimer_Tick" />
+    <asp:TextBox ID="txtHide" runat="server" style="display:none" />
+    <asp:HiddenField ID="hdfValue" runat="server" />
+    <h2>Multiline Auction</h2>
+    <p>Bidder: <asp:Label ID="lblBidderName" runat="server" /> &nbsp; Server time: <asp:Label ID="LblUpdateServerTime" runat="server" />
+      &nbsp; <asp:LinkButton ID="lnkrefresh" runat="server" OnClick="lnkrefresh_Click">Refresh</asp:LinkButton>
+      <asp:ImageButton ID="ImageButton2" runat="server" AlternateText="Refresh" OnClick="ImageButton2_Click" />
+      &nbsp; <asp:LinkButton ID="LinkButton1" runat="server" OnClick="LinkButton1_Click">Closed Auctions</asp:LinkButton>
+      &nbsp; <asp:LinkButton ID="lnkLogOut" runat="server" OnClick="lnkLogOut_Click">Home</asp:LinkButton>
+      <asp:ImageButton ID="ImageButton1" runat="server" AlternateText="Home" OnClick="ImageButton1_Click" />
+      &nbsp; <asp:LinkButton ID="lnkLogoff" runat="server" OnClick="lnkLogoff_Click" /></p>
+    <p>Seller: <asp:DropDownList ID="ddlSellerName" runat="server" AutoPostBack="true" AppendDataBoundItems="true"
+        DataTextField="SellerName" DataValueField="SellerId" OnSelectedIndexChanged="ddlSellerName_SelectedIndexChanged">
+        <asp:ListItem>Select</asp:ListItem></asp:DropDownList>
+      <asp:Button ID="btnSeller" runat="server" Text="Go" OnClick="btnSeller_Click" /></p>
+    <p><asp:Label ID="lblSeller" runat="server" />
+      <asp:Label ID="lblstartime1" runat="server" Text="Start Time:" /> <asp:Label ID="lblstartime" runat="server" />
+      <asp:Label ID="lblEndtime1" runat="server" Text="End Time:" /> <asp:Label ID="lblEndtime" runat="server" />
+      Extensions: <asp:Label ID="lblnoext" runat="server" /> of <asp:Label ID="lblfxtext" runat="server" /></p>
+    <p><asp:DropDownList ID="GridView1ShowHideColumns" runat="server" AutoPostBack="true" Visible="false"
+        OnSelectedIndexChanged="GridView1ShowHideColumns_SelectedIndexChanged" /></p>
+    <asp:GridView ID="gvRegisterAuction" runat="server" AutoGenerateColumns="false" DataKeyNames="auctionid" ShowFooter="true"
+        OnRowDataBound="gvRegisterAuction_RowDataBound" OnRowCommand="gvRegisterAuction_RowCommand"
+        OnRowCreated="gvRegisterAuction_RowCreated" OnSelectedIndexChanged="gvRegisterAuction_SelectedIndexChanged">
+      <Columns>
+        <asp:BoundField DataField="lotno" HeaderText="Line" />
+        <asp:TemplateField HeaderText="Auction ID">
+          <ItemTemplate><asp:LinkButton ID="lnkAuctionID" runat="server" Text='<%# Eval("auctionid") %>' CommandName="AuctionID"
+            CommandArgument="<%# Container.DataItemIndex %>" /></ItemTemplate>
+        </asp:TemplateField>
+        <asp:BoundField DataField="itemname" HeaderText="Item" />
+        <asp:BoundField DataField="quantity" HeaderText="Qty" />
+        <asp:BoundField DataField="openingprice" HeaderText="Opening Price" />
+        <asp:BoundField DataField="bidincrement" HeaderText="Decrement" />
+        <asp:BoundField DataField="lowestbid" HeaderText="Current L1" />
+        <asp:BoundField DataField="mybid" HeaderText="My Last Bid" />
+        <asp:BoundField DataField="uom" HeaderText="UOM" />
+        <asp:BoundField DataField="myl1" HeaderText="I am L1" />
+        <asp:BoundField DataField="lastbid" HeaderText="Bid Entered" />
+        <asp:TemplateField HeaderText="Enter Bid">
+          <ItemTemplate><asp:TextBox ID="TxtBid" runat="server" Width="80" /></ItemTemplate>
+        </asp:TemplateField>
+        <asp:TemplateField HeaderText="Auto Bid">
+          <ItemTemplate><asp:TextBox ID="txtAutobid" runat="server" Width="80" ReadOnly="true" /></ItemTemplate>
+        </asp:TemplateField>
+        <asp:TemplateField HeaderText="Or Choose">
+          <ItemTemplate><asp:DropDownList ID="ddlBidValues" runat="server" DataTextField="bidvalue" DataValueField="bidvalue" />
+            <asp:DropDownList ID="ddlBidMyValues" runat="server" DataTextField="bidvalue" DataValueField="bidvalue" /></ItemTemplate>
+        </asp:TemplateField>
+        <asp:BoundField DataField="bidamount1" HeaderText="My Price" />
+        <asp:TemplateField>
+          <ItemTemplate><asp:Button ID="btnSubmit" runat="server" Text="Submit" CommandName="Submit"
+            CommandArgument="<%# Container.DataItemIndex %>" /></ItemTemplate>
+        </asp:TemplateField>
+        <asp:BoundField DataField="rank" HeaderText="Rank" />
+        <asp:BoundField DataField="endtime" HeaderText="End Time" />
+        <asp:BoundField DataField="description" HeaderText="Specification" />
+        <asp:BoundField DataField="baseon" HeaderText="Auction Base" />
+        <asp:BoundField DataField="validitydate" HeaderText="Validity Date" />
+        <asp:BoundField DataField="GST" HeaderText="GST" />
+        <asp:BoundField DataField="CGST" HeaderText="CGST" />
+        <asp:BoundField DataField="SGST" HeaderText="SGST" />
+        <asp:BoundField DataField="IGST" HeaderText="IGST" />
+      </Columns>
+    </asp:GridView>
+    <asp:Button ID="BtnSubmit" runat="server" Text="Submit All" OnClick="BtnSubmit_Click" />
+    <h3>Messages</h3>
+    <asp:TextBox ID="txtMessage" runat="server" TextMode="MultiLine" />
+    <asp:Button ID="btnBrodcast" runat="server" Text="Send Message" OnClick="btnBrodcast_Click" />
+    <asp:GridView ID="grvMessages" runat="server" AutoGenerateColumns="false">
+      <Columns>
+        <asp:BoundField DataField="MsgCnt" HtmlEncode="false" />
+        <asp:BoundField DataField="Message" HeaderText="Message" />
+        <asp:BoundField DataField="MsgTime" HeaderText="Time" />
+      </Columns>
+    </asp:GridView>
+  </form>
+</body>
+</html>
