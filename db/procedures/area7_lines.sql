@@ -456,14 +456,6 @@ BEGIN
   SELECT a.AuctionId, a.FixedExtention, a.NoOfExtention, a.EndTime FROM Auction a WHERE a.RfqId = TRIM(rfqid);
 END //
 
--- Copied verbatim from area 3 (db/procedures/area3_rules.sql on main), which the bidder screens read:
--- The lowest-bid column setting of an RFQ: '1' displayed, else hidden (AuctionupdateStatus.getlowestcolhidedisplaystatus:
--- Rfqwiselowestcolumnsetting; the bidder screens).
-CREATE PROCEDURE checklowestbidonoff(IN rfqid VARCHAR(20))
-BEGIN
-  SELECT r.LowestBidOnOff FROM RFQ r WHERE r.RfqId = rfqid;
-END //
-
 -- ===== The older multiline screen with auto-bid (withprebidmultilineorig) =====
 -- Copied verbatim from h6b (db/procedures/area7_bidding.sql).
 -- Copied verbatim from h8 (db/procedures/area4_admin.sql).
