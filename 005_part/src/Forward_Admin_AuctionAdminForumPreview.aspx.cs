@@ -14,7 +14,7 @@ public partial class Forward_Admin_AuctionAdminForumPreview : System.Web.UI.Page
         {
             if (!IsPostBack)
             {
-                if (Session["uid"] == null)
+                if (Session["adminid"] == null)
                 {
                     Response.Redirect("~/admin.aspx");
                 }
@@ -34,10 +34,10 @@ public partial class Forward_Admin_AuctionAdminForumPreview : System.Web.UI.Page
 
         DataTable dataTable = new DataTable();
 
-        auctionAdminForumPreview.AuctionId = Request.QueryString["aucid"].ToString();
+        auctionAdminForumPreview.AuctionId = Request.QueryString["AuctionID"].ToString();
 
         dataTable = auctionAdminForumPreview.GetAuctionForumDetails();
-        lblAuctionId.Text = Request.QueryString["aucid"].ToString();
+        lblAuctionId.Text = Request.QueryString["AuctionID"].ToString();
         lblDescription.Text = dataTable.Rows[0]["Description"].ToString();
         lblStartDateTime.Text = dataTable.Rows[0]["StartTime"].ToString();
         

@@ -536,7 +536,7 @@ public class Forward_Admin_AuctionDutchbidscreen2 : Page, IRequiresSessionState
 		{
 			return;
 		}
-		auctionViewOnlinePreview.AuctionId = base.Request.QueryString["AuctionId"].ToString();
+		auctionViewOnlinePreview.AuctionId = lblauctionid.Text;
 		auctionViewOnlinePreview.Description = "Opening Amount has been changed to " + TxtOpening.Text.Trim() + " " + ViewState["VALUETYPE"].ToString() + ".Kindly refresh your bidding screen";
 		if (TxtOpening.Text == "")
 		{
@@ -577,7 +577,7 @@ public class Forward_Admin_AuctionDutchbidscreen2 : Page, IRequiresSessionState
 		{
 			return;
 		}
-		auctionViewOnlinePreview.AuctionId = base.Request.QueryString["AuctionId"].ToString();
+		auctionViewOnlinePreview.AuctionId = lblauctionid.Text;
 		auctionViewOnlinePreview.Description = "Reserved Amount has been changed to " + txtReservePrice.Text.Trim() + " " + ViewState["VALUETYPE"].ToString() + ".Kindly refresh your bidding screen";
 		if (txtReservePrice.Text == "")
 		{
@@ -627,7 +627,7 @@ public class Forward_Admin_AuctionDutchbidscreen2 : Page, IRequiresSessionState
 		{
 			return;
 		}
-		auctionViewOnlinePreview.AuctionId = base.Request.QueryString["AuctionId"].ToString();
+		auctionViewOnlinePreview.AuctionId = lblauctionid.Text;
 		auctionViewOnlinePreview.Description = "Bid decrement  has been changed to " + txtBidIncrement.Text.Trim() + " " + ViewState["VALUETYPE"].ToString() + ".Kindly refresh your bidding screen";
 		if (txtBidIncrement.Text == "")
 		{

@@ -1142,7 +1142,7 @@ public class Forward_Admin_AuctionSellerSelect : System.Web.UI.Page, System.Web.
         }
         // Stored even when nothing is checked, so the next page may receive an empty list.
         Session["OnlineAuctionMembers"] = selectedMembers;
-        Response.Redirect("multibiding.htm");
+        Response.Redirect("AuctionAllOnlinePreview.aspx");
     }
     
     protected void ImgBack_Click(object sender, ImageClickEventArgs e) {
