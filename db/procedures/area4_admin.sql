@@ -82,20 +82,6 @@ BEGIN
   SELECT a.StartTime, a.EndTime FROM Auction a WHERE a.AuctionId = AuctionId;
 END //
 
--- '1' when the lot has not started yet, else '0' (ViewRegisterAuctions.Validatestarttime: AuctionMultibidscreen2).
--- Same definition as area7_bidding.sql (area 7).
-CREATE PROCEDURE validatestarttime(IN AuctionId VARCHAR(20))
-BEGIN
-  SELECT IF(a.StartTime > NOW(), '1', '0') AS NotStarted FROM Auction a WHERE a.AuctionId = AuctionId;
-END //
-
--- '1' when the lot is over, else '0' (ViewRegisterAuctions.validateendtime, AuctionMultiBidPreview.Validateendtime).
--- Same definition as area7_bidding.sql (area 7).
-CREATE PROCEDURE validateendtime(IN AuctionId VARCHAR(20))
-BEGIN
-  SELECT IF(a.EndTime <= NOW(), '1', '0') AS `Over` FROM Auction a WHERE a.AuctionId = AuctionId;
-END //
-
 -- The bidder counts of a lot and whether its reserve price is met by the best bid
 -- (AuctionViewOnlinePreview.GetAuctionBiddersRankDetails).
 CREATE PROCEDURE GetAuctionBiddersRankDetails(IN AuctionId VARCHAR(20))
@@ -390,31 +376,6 @@ BEGIN
 END //
 
 -- ===== Bid corrections (AuctionBidEdit, UpdateSupplierCurrency) =====
-
--- The bids of an auction with their bidders (BLBidAmount.getBidDetails: AuctionBidEdit, UpdateSupplierCurrency and
--- BidderCategoryEdit after a delete). Copied verbatim from area1_categories.sql (area 1, landed in main).
-CREATE PROCEDURE GetBidDetails(IN AuctionID VARCHAR(20))
-BEGIN
-  SELECT b.BidId, b.AuctionId, m.ICName, m.IELoginName AS ieloginname, b.BidAmount, b.BidTime,
-         b.BuyerRegId AS MemberId
-  FROM Bid b JOIN Member m ON m.MemberId = b.BuyerRegId
-  WHERE b.AuctionId = AuctionID
-  ORDER BY b.BidTime;
-END //
-
--- Deletes one bid (BLBidAmount.DelBidAmount: AuctionBidEdit, BidderCategoryEdit). Copied verbatim from area1_categories.sql.
-CREATE PROCEDURE DeleteBidAmount(IN BidId BIGINT)
-BEGIN
-  DELETE FROM Bid WHERE Bid.BidId = BidId;
-END //
-
--- Logs an admin's change to a bid or a bidder's category (BLBidAmount.AuctionTrack). Copied verbatim from area1_categories.sql.
-CREATE PROCEDURE spInsertTrackDetail(IN OLD DECIMAL(18,2), IN NEW DECIMAL(18,2), IN IP VARCHAR(50), IN AID VARCHAR(20),
-  IN BID BIGINT, IN STATUS VARCHAR(50))
-BEGIN
-  INSERT INTO BidTrack (AuctionId, BidId, IPAddress, OldBidAmount, NewBidAmount, Status)
-  VALUES (AID, BID, IP, OLD, NEW, STATUS);
-END //
 
 -- Sets a bid's amount (BLBidAmount.updateMessageDetails: AuctionBidEdit, UpdateSupplierCurrency).
 CREATE PROCEDURE UpdateBidAmount(IN BidId BIGINT, IN AuctionID VARCHAR(20), IN ICName VARCHAR(200), IN Ieloginname VARCHAR(100),
