@@ -91,6 +91,7 @@ public partial class Forward_Buyer_AuctionPreviewMultibid : System.Web.UI.Page
             if (Session["Supplierid"].ToString() != null)
             {
                 viewRegisterAuctions.MemberId = Session["Supplierid"].ToString();
+                viewRegisterAuctions.MemberIdto = Convert.ToInt32(Session["Supplierid"].ToString());
             }
             else
             {
@@ -106,7 +107,7 @@ public partial class Forward_Buyer_AuctionPreviewMultibid : System.Web.UI.Page
         dtRegisterAuction = viewRegisterAuctions.getRegisterAuctionsDetails();
         if (dtClosedAuctions.Rows.Count > 0)
         {
-            Repeater2.DataSource = dtRegisterAuction;
+            Repeater2.DataSource = dtClosedAuctions;
 
 
             Repeater2.DataBind();

@@ -358,7 +358,7 @@ public partial class Forward_Buyer_RegisterAuctionPreview : System.Web.UI.Page
     private void bindRegisterAuctionData()
     {
         dtRegisterAuction = new DataTable();
-        viewRegisterAuctions.MemberId = Session["Supplierid"].ToString();
+        viewRegisterAuctions.MemberIdto = Convert.ToInt32(Session["Supplierid"].ToString());
         dtRegisterAuction = viewRegisterAuctions.getRegisterAuctionsDetails();
         if (dtRegisterAuction.Rows.Count > 0)
         {
@@ -447,7 +447,7 @@ public partial class Forward_Buyer_RegisterAuctionPreview : System.Web.UI.Page
     private void bindRegisterAuctionDatarow()
     {
         dtRegisterAuction = new DataTable();
-        viewRegisterAuctions.MemberId = Session["Supplierid"].ToString();
+        viewRegisterAuctions.MemberIdto = Convert.ToInt32(Session["Supplierid"].ToString());
 
         dtRegisterAuction = viewRegisterAuctions.getRegisterAuctionsDetails();
         if (dtRegisterAuction.Rows.Count > 0)

@@ -25,7 +25,7 @@ public partial class Forward_Buyer_ViewTechnicalReport : System.Web.UI.Page
 
         if (dtTechReport.Rows.Count > 0)
         {
-            ViewState["filepath"] = this.Page.ResolveUrl(dtTechReport.Rows[0]["filename"].ToString());
+            ViewState["filepath"] = this.Page.ResolveUrl("~//Forward//Admin//" + dtTechReport.Rows[0]["filename"].ToString());
             lbtndownload.ToolTip = ViewState["filepath"].ToString();
         }
         else
