@@ -11,7 +11,7 @@ public partial class Forward_Admin_ConsolatedreportDutch : System.Web.UI.Page
     }
     protected void btnSubmit_Click(object sender, ImageClickEventArgs e)
     {
-        Response.Redirect("DutchRpt.aspx?AuctionId=" + txtFromAuction.Text);
+        Response.Redirect("DutchRpt.aspx?Rfqid=" + txtFromAuction.Text);
 
     }
 
