@@ -640,7 +640,8 @@ CREATE TABLE AuctionBidder (
   KEY (BuyerRegId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- A bidder's standing on a whole RFQ: bidding currency, catalogue acceptance, reply to the RFQ mail.
+-- A bidder's standing on a whole RFQ: bidding currency, catalogue acceptance, reply to the RFQ mail (Regret 'Y' when
+-- the reply declines to take part).
 CREATE TABLE RfqBidder (
   RfqId VARCHAR(20) NOT NULL,
   MemberId INT NOT NULL,
@@ -649,6 +650,7 @@ CREATE TABLE RfqBidder (
   CatalogueAcceptedOn DATETIME,
   Response VARCHAR(1000),
   ResponseOn DATETIME,
+  Regret CHAR(1) NOT NULL DEFAULT 'N',
   PRIMARY KEY (RfqId, MemberId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 

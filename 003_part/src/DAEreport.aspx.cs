@@ -46,7 +46,7 @@ public class Forward_Admin_DAEreport : System.Web.UI.Page
                     string attachment = "../DAEreport.aspx";
                     Response.Clear();
                     Response.Buffer = true;
-                    Response.AddHeader("attachment; filename={0}", attachment);
+                    Response.AddHeader("content-disposition", string.Format("attachment; filename={0}", attachment));
                     Response.Charset = "";
                     // The body is the repeater's HTML markup sent with an Excel content type, so
                     // the browser hands the table to the spreadsheet program.
@@ -739,7 +739,7 @@ public class Forward_Admin_DAEreport : System.Web.UI.Page
             string attachment = "../DAEreport.aspx";
             Response.Clear();
             Response.Buffer = true;
-            Response.AddHeader("attachment; filename={0}", attachment);
+            Response.AddHeader("content-disposition", string.Format("attachment; filename={0}", attachment));
             Response.Charset = "";
             Response.ContentType = "application/vnd.ms-excel";
             StringWriter stringWrite = new StringWriter();

@@ -1,6 +1,10 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+// The connection string "Reverseauction" names the site's MariaDB database: its client stands in for SqlClient here.
+using SqlConnection = MySqlConnector.MySqlConnection;
+using SqlCommand = MySqlConnector.MySqlCommand;
+using SqlDataAdapter = MySqlConnector.MySqlDataAdapter;
 using System.IO;
 using System.Web;
 using System.Web.UI;

@@ -362,8 +362,7 @@ namespace  BusinessLayer
 
         }
         /// <summary>
-        /// Passes an empty parameter table rather than using the overload without one. The shown
-        /// code calls both overloads, so either form works here.
+        /// Passes buyerid (0 when unset: every supplier).
         /// </summary>
         public DataTable GetCatalogueAcceptanceReport()
         {
@@ -371,7 +370,7 @@ namespace  BusinessLayer
             {
                 DataTable dt = new DataTable();
                 System.Collections.Hashtable htparams = new System.Collections.Hashtable();
-               
+                htparams.Add("@buyerid", buyerid);
                 dt = dataaccess.GetDatatableExecuteStoreProcedure("GetCatalogueAcceptanceReport", htparams);
                 return dt;
             }

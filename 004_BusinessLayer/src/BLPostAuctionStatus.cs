@@ -109,14 +109,16 @@ namespace BusinessLayer
 		}
 
 		/// <summary>
-		/// Takes no parameter and returns the whole result of GetPostStatus. The empty table
-		/// created first is replaced by that result.
+		/// Returns the result of GetPostStatus for AuctionId. The empty table created first is
+		/// replaced by that result.
 		/// </summary>
 		public DataTable GetPostStatus()
 		{
+			Hashtable ht=new Hashtable();
+			ht.Add("@aucid" , AuctionId);
 			Dataaccess dat=new Dataaccess();
 			DataTable dt=new DataTable();
-			dt=dat.GetDatatableExecuteStoreProcedure("GetPostStatus");
+			dt=dat.GetDatatableExecuteStoreProcedure("GetPostStatus",ht);
 			return dt;
 
 		}

@@ -686,7 +686,7 @@ namespace BusinessLayer
             DataTable objdt = new DataTable();
             Hashtable ht = new Hashtable();
             ht.Add("@rfqid", AuctionidFrom);
-            return objDataaccess.GetDatatableExecuteStoreProcedure("costbreakupreport ", ht);
+            return objDataaccess.GetDatatableExecuteStoreProcedure("costbreakupreport", ht);
         }
         public DataTable GetCategoriesByRFQ()
         {

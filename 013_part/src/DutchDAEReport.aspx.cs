@@ -860,7 +860,7 @@ public partial class Forward_Admin_DutchDAEReport : System.Web.UI.Page
             string filename = "../DAEreport.aspx";
             Response.Clear();
             Response.Buffer = true;
-            Response.AddHeader("attachment; filename={0}", filename);
+            Response.AddHeader("content-disposition", string.Format("attachment; filename={0}", filename));
             Response.Charset = "";
             //set the response mime type for excel
             Response.ContentType = "application/vnd.ms-excel";

@@ -25,6 +25,7 @@ public partial class Forward_Admin_AuctionBuyerAuctionDetails : System.Web.UI.Pa
         BLBuyerRegisDetail BLBuyerRegis = new BLBuyerRegisDetail();
         DataTable dt = new DataTable();
         dt = (DataTable)Session["dtbuyerregisdet"];
+        dt = new DataView(dt, "AuctionId = '" + Request.QueryString["AuctionId"] + "'", "", DataViewRowState.CurrentRows).ToTable();
         lblaucId.Text = dt.Rows[0]["AuctionId"].ToString();
         lblAuctionType.Text = dt.Rows[0]["Name"].ToString();
         lblaucDateTime.Text = dt.Rows[0]["StartTime"].ToString();

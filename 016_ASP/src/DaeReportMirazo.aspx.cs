@@ -70,7 +70,7 @@ public partial class Forward_Admin_DaeReportMirazo : System.Web.UI.Page
     protected void imgbtnSubmit_Click(object sender, ImageClickEventArgs e)
     {
         ClearSessionvariable();
-        Response.Redirect("DAEMirazoReport.aspx?AuctionIdFrom=" + txtAuctionIdFrom.Text.ToString() + "&AuctionIdTo=" + txtAuctionIdTo.Text.ToString() + "&yes=" + ddlYesNo.SelectedIndex.ToString());
+        Response.Redirect("DAEreport.aspx?AuctionIdFrom=" + txtAuctionIdFrom.Text.ToString() + "&AuctionIdTo=" + txtAuctionIdTo.Text.ToString() + "&yes=" + ddlYesNo.SelectedIndex.ToString());
     }
     #endregion
 
