@@ -408,17 +408,6 @@ BEGIN
   GROUP BY b.AuctionId, b.BuyerRegId ORDER BY MIN(b.BidAmount), b.BuyerRegId;
 END //
 
--- h6 (area7_bidding.sql) writes this procedure with BidTime as '%H:%i:%s'; here BidTime carries the date before the
--- time, because Consolidatedreportrevised and Supplier/AllBidderbidgraph take the part after the first space.
--- The bidder's bids on a lot in time order: AuctionId, BuyerRegId, BidAmount, BidTime
--- (GetAuctionBiddingDetails/AuctionInProgressPreview.getSinglelinesuppliergraph: Buyer/Graph.aspx, the bid-trend charts).
-CREATE PROCEDURE getSinglelinesuppliergraph(IN auctionId VARCHAR(20), IN BuyerRegId INT)
-BEGIN
-  SELECT b.AuctionId, b.BuyerRegId, b.BidAmount, DATE_FORMAT(b.BidTime, '%d/%m/%Y %H:%i:%s') AS BidTime
-  FROM Bid b WHERE b.AuctionId = auctionId AND b.BuyerRegId = BuyerRegId AND b.Status = 'Valid'
-  ORDER BY b.BidTime, b.BidId;
-END //
-
 -- ===== Post-auction analysis (BLPostAucAnaReport: PostAuctionStatus, the consolidated reports) =====
 
 -- Copied verbatim from h2 (db/procedures/area6_reports.sql).

@@ -168,27 +168,6 @@ END //
 
 -- ===== Post-auction status, purchase order, analysis (PostAuctionStatus, PurchaseOrder) =====
 
--- Copied verbatim from h4 (db/procedures/area5_reports.sql).
--- h2 (area6_reports.sql) writes this procedure with the first seven columns only; Consolidatedreportrevised also reads
--- the event, the winner and his contact details, so they follow here (PostAuctionStatus reads the first seven).
--- One lot's header: seller, times, bidders registered (byrreg) and bidding (byrprt), its event, and the L1 bidder
--- (winner) with his contact details (BLPostAuctionStatus.GetPostAuctionStatus: PostAuctionStatus,
--- Consolidatedreportrevised).
-CREATE PROCEDURE GetPostAuctionStatus(IN aucid VARCHAR(20))
-BEGIN
-  SELECT a.AuctionId, a.ItemName, s.ICName AS IcName, a.StartTime, a.EndTime,
-         (SELECT COUNT(*) FROM AuctionBidder ab WHERE ab.AuctionId = a.AuctionId) AS byrreg,
-         (SELECT COUNT(DISTINCT b.BuyerRegId) FROM Bid b WHERE b.AuctionId = a.AuctionId AND b.Status = 'Valid') AS byrprt,
-         a.EventId AS eventid, e.EventDescription AS eventdesc, w.ICName AS winner,
-         CONCAT_WS(', ', NULLIF(w.Address1, ''), NULLIF(w.Address2, ''), NULLIF(w.City, '')) AS address,
-         w.Phone AS phone, w.Fax AS fax, w.Mobile AS mobile, w.UserName AS contactperson, w.EMailAddress AS email,
-         a.ReservePrice
-  FROM Auction a LEFT JOIN Member s ON s.MemberId = a.AccountCd LEFT JOIN Event e ON e.EventId = a.EventId
-  LEFT JOIN Member w ON w.MemberId = (SELECT b.BuyerRegId FROM Bid b WHERE b.AuctionId = a.AuctionId AND b.Status = 'Valid'
-                                      ORDER BY b.BidAmount, b.BidTime, b.BidId LIMIT 1)
-  WHERE a.AuctionId = TRIM(aucid);
-END //
-
 -- The bidders of an auction by their highest valid bid, highest first (BLPostAuctionStatus.GetBidRank: PostAuctionStatus).
 CREATE PROCEDURE GetBidRank(IN aucid VARCHAR(20))
 BEGIN
@@ -229,51 +208,6 @@ BEGIN
                                        ORDER BY b.BidAmount DESC, b.BidTime LIMIT 1)
   LEFT JOIN State st ON st.StateId = m.StateId LEFT JOIN Country co ON co.CountryId = m.CountryId
   WHERE a.AuctionId = aucid;
-END //
-
--- The bid time stamps of an auction, newest first (BLPostOnlineLinks.GetTimeStamp: PostAuctionStatus, Timestamp).
-CREATE PROCEDURE GetTimeStamp(IN aucid VARCHAR(20))
-BEGIN
-  SELECT b.AuctionId, m.ICName, b.BidAmount, b.BidTime
-  FROM Bid b JOIN Member m ON m.MemberId = b.BuyerRegId
-  WHERE b.AuctionId = aucid AND b.Status = 'Valid'
-  ORDER BY b.BidTime DESC, b.BidId DESC;
-END //
-
--- The figures of an auction's analysis report: lot, prices, bids, bidders, highest bid
--- (BLPostAucAnaReport.GetPostaucanaReport: PostAuctionStatus and the consolidated reports).
-CREATE PROCEDURE GetPostAucAnaReport(IN aucId VARCHAR(20))
-BEGIN
-  SELECT a.AuctionId, COALESCE(NULLIF(a.Description, ''), a.ItemName) AS Description, a.ReservePrice, a.OpeningPrice,
-         a.BidIncrement,
-         (SELECT COUNT(*) FROM Bid b WHERE b.AuctionId = a.AuctionId AND b.Status = 'Valid') AS NoOfBids,
-         (SELECT COUNT(DISTINCT b.BuyerRegId) FROM Bid b WHERE b.AuctionId = a.AuctionId AND b.Status = 'Valid') AS NoOfBidders,
-         (SELECT MAX(b.BidAmount) FROM Bid b WHERE b.AuctionId = a.AuctionId AND b.Status = 'Valid') AS MaxBidAmount
-  FROM Auction a WHERE a.AuctionId = aucId;
-END //
-
--- The bidders of an auction by their highest bid, highest first (BLPostAucAnaReport.GetPostaucanareport1).
-CREATE PROCEDURE GetPostaucanareport1(IN aucid VARCHAR(20))
-BEGIN
-  SELECT m.ICName, MAX(b.BidAmount) AS BidAmount
-  FROM Bid b JOIN Member m ON m.MemberId = b.BuyerRegId
-  WHERE b.AuctionId = aucid AND b.Status = 'Valid'
-  GROUP BY b.BuyerRegId, m.ICName
-  ORDER BY MAX(b.BidAmount) DESC, MIN(b.BidTime);
-END //
-
--- Keeps (or renews) an auction's analysis report row; the callers send 0 for a missing bidder or bid
--- (BLPostAucAnaReport.AddPostAnaReport: PostAuctionStatus and the consolidated reports).
-CREATE PROCEDURE AddPostAnaReport(IN aucid VARCHAR(20), IN description TEXT, IN reservePrice VARCHAR(50),
-  IN openingPrice VARCHAR(50), IN bidIncrement VARCHAR(50), IN noOfBids VARCHAR(50), IN noOfBidders VARCHAR(50),
-  IN maxBidAmount VARCHAR(50), IN highBidvsRP VARCHAR(50), IN bidderName1 VARCHAR(200), IN secondHighBid VARCHAR(50),
-  IN bidderName2 VARCHAR(200))
-BEGIN
-  REPLACE INTO PostAuctionAnalysis (AucId, Description, OpeningPrice, ReservePrice, BidIncrement, MaxBidAmount,
-    SecondHighBid, HighBidvsRP, NoOfBidders, NoOfBids, BidderName1, BidderName2)
-  VALUES (aucid, description, NULLIF(openingPrice, ''), NULLIF(reservePrice, ''), NULLIF(bidIncrement, ''),
-    NULLIF(maxBidAmount, ''), NULLIF(secondHighBid, ''), highBidvsRP, NULLIF(noOfBidders, ''), NULLIF(noOfBids, ''),
-    bidderName1, bidderName2);
 END //
 
 -- ===== Payment and contract status (PaymentContractStatusReport) =====

@@ -203,13 +203,6 @@ BEGIN
 END //
 
 -- Copied verbatim from h8 (/work/wt/h8, db/procedures/area4_admin.sql).
--- A lot's start and end time (AuctionViewOnlinePreview/AuctionMultiBidPreview.GetOnlineBidDateTimeDetails).
-CREATE PROCEDURE GetOnlineBidDateTimeDetails(IN AuctionId VARCHAR(20))
-BEGIN
-  SELECT a.StartTime, a.EndTime FROM Auction a WHERE a.AuctionId = AuctionId;
-END //
-
--- Copied verbatim from h8 (/work/wt/h8, db/procedures/area4_admin.sql).
 -- '1' when the lot has not started yet, else '0' (ViewRegisterAuctions.Validatestarttime: AuctionMultibidscreen2).
 CREATE PROCEDURE validatestarttime(IN AuctionId VARCHAR(20))
 BEGIN
@@ -222,20 +215,6 @@ END //
 CREATE PROCEDURE validateendtime(IN AuctionId VARCHAR(20))
 BEGIN
   SELECT IF(a.EndTime <= NOW(), '1', '0') AS `Over` FROM Auction a WHERE a.AuctionId = AuctionId;
-END //
-
--- Copied verbatim from the lead's main (db/procedures/area2_review.sql).
--- Whether a lot's prices are values or '%' (BLAuctionItemUpdate.GetPercentVal); always one row.
-CREATE PROCEDURE spGetPercentVal(IN AuctionId VARCHAR(20))
-BEGIN
-  SELECT IFNULL((SELECT a.ValueType FROM Auction a WHERE a.AuctionId = AuctionId), '') AS ValueType;
-END //
-
--- Copied verbatim from the lead's main (db/procedures/area2_review.sql).
--- Whether a lot's quantity is hidden from bidders: 1 hidden, 0 shown (BLAuctionItemUpdate.gethideqtystatus); always one row.
-CREATE PROCEDURE gethideqtystatus(IN AuctionId VARCHAR(20))
-BEGIN
-  SELECT IF(IFNULL((SELECT a.HideQty FROM Auction a WHERE a.AuctionId = AuctionId), 'N') = 'Y', 1, 0) AS HideQty;
 END //
 
 -- One lot as the bidder sees it (ViewRegisterAuctions.getRegisterAuctionsDetailsAuctionId): its prices, the current
