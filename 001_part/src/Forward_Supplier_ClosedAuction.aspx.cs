@@ -234,15 +234,13 @@ public partial class Forward_Supplier_ClosedAuction : System.Web.UI.Page
         {
             // Create the email message
             MailMessage mail = new MailMessage();
-            SmtpClient SmtpServer = new SmtpClient("smtp.sendgrid.net"); // SendGrid SMTP
+            SmtpClient SmtpServer = new SmtpClient();
 
             mail.From = new MailAddress("noreply@mailer.example");
             mail.To.Add(useremail.ToString());
             mail.Subject = subject.ToString();
             mail.Body = body.ToString();
 
-            SmtpServer.Port = 587; // Use 587 for TLS or 465 for SSL
-            SmtpServer.Credentials = new NetworkCredential("apikey", "SENDGRID_API_KEY");
             mail.IsBodyHtml = true;
             SmtpServer.EnableSsl = false;
 
@@ -264,11 +262,7 @@ public partial class Forward_Supplier_ClosedAuction : System.Web.UI.Page
             string url = string.Empty;
 
 
-            SmtpClient smtp = new SmtpClient("203.0.113.10")
-            {
-                UseDefaultCredentials = true,
-                Port = 25
-            };
+            SmtpClient smtp = new SmtpClient();
 
             MailMessage mail = new MailMessage()
             {

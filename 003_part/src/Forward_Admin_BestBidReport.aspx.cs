@@ -54,6 +54,11 @@ public partial class Forward_Admin_BestBidReport : System.Web.UI.Page
     {
 
     }
+    // Mono's Response.Redirect does not end the request, so the grid goes on to its own Update handling, which
+    // wants a handler (as MultibidAuction's gvMultibid_RowUpdating).
+    protected void gvBestBidRept_RowUpdating(object sender, GridViewUpdateEventArgs e)
+    {
+    }
     protected void gvBestBidRept_RowCommand(object sender, GridViewCommandEventArgs e)
     {
         try

@@ -6,7 +6,8 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Microsoft.Reporting.WebForms;
-using System.Data.SqlClient;
+// "Reverseauction" is a MariaDB connection string: the SqlClient names stand for MySqlConnector's types.
+using SqlConnection = MySqlConnector.MySqlConnection; using SqlCommand = MySqlConnector.MySqlCommand; using SqlDataAdapter = MySqlConnector.MySqlDataAdapter;
 
 public partial class Forward_Admin_Counter_Offer_Report : System.Web.UI.Page
 {

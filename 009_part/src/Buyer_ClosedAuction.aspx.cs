@@ -250,7 +250,7 @@ public partial class Forward_Buyer_ClosedAuction : System.Web.UI.Page
             HttpContext context = HttpContext.Current;
             string context1 = string.Empty;
 
-            System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient("203.0.113.25");
+            System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient();
 
             System.Net.Mail.MailMessage msg = new System.Net.Mail.MailMessage();
 
@@ -262,8 +262,6 @@ public partial class Forward_Buyer_ClosedAuction : System.Web.UI.Page
 
             msg.To.Add(useremail);
 
-            client.UseDefaultCredentials = true;
-            client.Port = 25;
 
             client.Send(msg);
         }
@@ -277,15 +275,13 @@ public partial class Forward_Buyer_ClosedAuction : System.Web.UI.Page
         try
         {
             System.Net.Mail.MailMessage msg = new System.Net.Mail.MailMessage();
-            System.Net.Mail.SmtpClient SmtpServer = new System.Net.Mail.SmtpClient("smtp.sendgrid.net");
+            System.Net.Mail.SmtpClient SmtpServer = new System.Net.Mail.SmtpClient();
 
             msg.From = new System.Net.Mail.MailAddress("noreply@portal.example");
             msg.To.Add(useremail.ToString());
             msg.Subject = subject.ToString();
             msg.Body = body.ToString();
 
-            SmtpServer.Port = 587;
-            SmtpServer.Credentials = new System.Net.NetworkCredential("apikey", "<SENDGRID_API_KEY>");
 
             msg.IsBodyHtml = true;
             SmtpServer.EnableSsl = false;

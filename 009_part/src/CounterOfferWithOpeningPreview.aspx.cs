@@ -217,11 +217,9 @@ public partial class Forward_Buyer_CounterOfferWithOpeningPreview : System.Web.U
 
 
 
-            SmtpClient SmtpClient = new SmtpClient("203.0.113.25");
+            SmtpClient SmtpClient = new SmtpClient();
 
-            SmtpClient.UseDefaultCredentials = true;
 
-            SmtpClient.Port = 25;
 
 
 
@@ -267,7 +265,7 @@ public partial class Forward_Buyer_CounterOfferWithOpeningPreview : System.Web.U
         {
 
             MailMessage mailMessage = new MailMessage();
-            SmtpClient smtpClient = new SmtpClient("smtp.sendgrid.net");
+            SmtpClient smtpClient = new SmtpClient();
             mailMessage.From = new MailAddress("noreply@mail.example");
             mailMessage.To.Add(useremail.ToString());
             mailMessage.Bcc.Add("archive@mail.example");
@@ -276,9 +274,7 @@ public partial class Forward_Buyer_CounterOfferWithOpeningPreview : System.Web.U
 
 
 
-            smtpClient.Port = 587;
 
-            smtpClient.Credentials = new NetworkCredential("apikey", "<SENDGRID_API_KEY>");
 
             mailMessage.IsBodyHtml = true;
 

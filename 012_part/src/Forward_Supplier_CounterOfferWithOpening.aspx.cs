@@ -286,7 +286,7 @@ public partial class Forward_Supplier_CounterOfferWithOpening : System.Web.UI.Pa
         try
         {
             MailMessage mailMessage = new MailMessage();
-            SmtpClient smtp = new SmtpClient("smtp.sendgrid.net");
+            SmtpClient smtp = new SmtpClient();
 
             mailMessage.From = new MailAddress("noreply@vendor.example"); // Your SendGrid verified sender email
             mailMessage.To.Add(useremail.ToString());
@@ -294,8 +294,6 @@ public partial class Forward_Supplier_CounterOfferWithOpening : System.Web.UI.Pa
 
             mailMessage.Subject = subject.ToString();
             mailMessage.Body = body.ToString();
-            smtp.Port = 587;
-            smtp.Credentials = new NetworkCredential("apikey", "YOUR_SENDGRID_API_KEY");
             mailMessage.IsBodyHtml = true;
             smtp.EnableSsl = false;
             smtp.Send(mailMessage);
@@ -311,11 +309,7 @@ public partial class Forward_Supplier_CounterOfferWithOpening : System.Web.UI.Pa
         {
             var currentContext = HttpContext.Current;
             string host = string.Empty;
-            SmtpClient smtp = new SmtpClient("203.0.113.25")
-            {
-                UseDefaultCredentials = true,
-                Port = 25
-            };
+            SmtpClient smtp = new SmtpClient();
             MailMessage mailMessage = new MailMessage()
             {
                 IsBodyHtml = true,
