@@ -25,10 +25,11 @@ BEGIN
   ORDER BY a.AccountCd;
 END //
 
--- A seller's id and name (AuctionAllOnlinePreview.GetSellerName: DutchAdmin, MultibidAdmin seller list).
+-- A seller's name and id (AuctionAllOnlinePreview.GetSellerName: the seller screens show Rows[0][0]; DutchAdmin,
+-- MultibidAdmin seller list).
 CREATE PROCEDURE getsellername(IN MemberId INT)
 BEGIN
-  SELECT m.MemberId, m.ICName FROM Member m WHERE m.MemberId = MemberId;
+  SELECT m.ICName, m.MemberId FROM Member m WHERE m.MemberId = MemberId;
 END //
 
 -- A seller's auctions online now with their lot details (AuctionAllOnlinePreview.GetTotalOnlineMultiBidAuctions:

@@ -21,32 +21,6 @@ BEGIN
   ORDER BY MAX(a.EndTime) DESC;
 END //
 
--- Copied verbatim from the lead's main (db/procedures/area7_bidding.sql).
--- Copied verbatim from /work/wt/h1 (db/procedures/area8_prebid.sql).
--- Whether the bidder has accepted a bidding currency for the RFQ (first cell, 0 = not yet) and the RFQ's auction type,
--- which picks its screen (GetAuctionDetails.GetBidderCurrency: CheckExcelUploadPrebid, checkbuyerscreen).
-CREATE PROCEDURE GetBidderCurrency(IN BidderID INT, IN RfqId VARCHAR(20))
-BEGIN
-  SELECT (SELECT COUNT(*) FROM RfqBidder rb WHERE rb.RfqId = TRIM(RfqId) AND rb.MemberId = BidderID
-          AND rb.CurrencyId IS NOT NULL) AS CurrencyAccepted,
-         IFNULL((SELECT MAX(a.AuctionTypeId) FROM Auction a WHERE a.RfqId = TRIM(RfqId) AND a.Deleted = 'N'), 0) AS AuctionTypeId;
-END //
-
--- Copied verbatim from the lead's main (db/procedures/area4_admin.sql).
--- A seller's id and name (AuctionAllOnlinePreview.GetSellerName: DutchAdmin, MultibidAdmin seller list).
-CREATE PROCEDURE getsellername(IN MemberId INT)
-BEGIN
-  SELECT m.MemberId, m.ICName FROM Member m WHERE m.MemberId = MemberId;
-END //
-
--- Copied verbatim from the lead's main (db/procedures/area7_bidding.sql).
--- From h8 (db/procedures/area4_admin.sql), but with the alias `Over` quoted: Over is a reserved word in MariaDB 10.11.
--- '1' when the lot is over, else '0' (ViewRegisterAuctions.validateendtime, AuctionMultiBidPreview.Validateendtime).
-CREATE PROCEDURE validateendtime(IN AuctionId VARCHAR(20))
-BEGIN
-  SELECT IF(a.EndTime <= NOW(), '1', '0') AS `Over` FROM Auction a WHERE a.AuctionId = AuctionId;
-END //
-
 -- '0' when none of the seller's lots hides its quantity (the closed-lot screens then show the quantity column), else
 -- how many do; always one row (ViewRegisterAuctions.getqtyStatus).
 -- The bidders' closed-lot screens pass the seller they picked by name (GetClosedAuctionSellerName lists names).
@@ -162,20 +136,6 @@ END //
 
 -- ===== The seller's online lots and one lot's bidders (Supplier/MultibidAuction, MultibidAuctionallbidder) =====
 
--- Copied verbatim from the lead's main (db/procedures/area3_bidders.sql): MariaDB's procedure names ignore case, so this is also the
--- getAuctionDetails that ViewRegisterAuctions.getAuctionDetails calls (its @auctionid goes unused; the grids read
--- the description of the first row).
--- Every auction with its seller (AdminMethods.GetAuctionDetails, AuctionUpdate.GetAuctionDetails; AddBidders.aspx calls
--- it after adding bidders with the auction id, which only its unused Sendmail would read).
-CREATE PROCEDURE GetAuctionDetails()
-BEGIN
-  SELECT a.AuctionId, a.ItemName, a.Description, a.Quantity, a.OpeningPrice, a.Valued, a.StartTime, a.EndTime,
-         a.BuyerRegCutOffDate, m.ICName AS icname
-  FROM Auction a LEFT JOIN Member m ON m.MemberId = a.AccountCd
-  WHERE a.Deleted = 'N'
-  ORDER BY a.AuctionId;
-END //
-
 -- Whether the seller takes an earnest money deposit on his lots: emdstatus 'Enable' or 'Disable'
 -- (ViewRegisterAuctions.getEMDStatus: Supplier/MultibidAuction shows the EMD column only when enabled).
 CREATE PROCEDURE spSelectStatusForSeller(IN Seller INT)
@@ -222,34 +182,6 @@ BEGIN
   ORDER BY s.BidRank;
 END //
 
--- Copied verbatim from the lead's main (db/procedures/area5_reports.sql).
--- The bidders of a lot's bid-trend chart: AuctionId, BuyerRegId, how many bidders, name, the lowest and highest bid,
--- the first and last bid time (AuctionInProgressPreview.getbidderlist).
-CREATE PROCEDURE getbidderlistforauctiongraph(IN auctionId VARCHAR(20))
-BEGIN
-  SELECT b.AuctionId, b.BuyerRegId,
-         (SELECT COUNT(DISTINCT c.BuyerRegId) FROM Bid c WHERE c.AuctionId = TRIM(auctionId) AND c.Status = 'Valid') AS Bidders,
-         MAX(m.ICName) AS ICName,
-         (SELECT MIN(c.BidAmount) FROM Bid c WHERE c.AuctionId = TRIM(auctionId) AND c.Status = 'Valid') AS MinBid,
-         (SELECT MAX(c.BidAmount) FROM Bid c WHERE c.AuctionId = TRIM(auctionId) AND c.Status = 'Valid') AS MaxBid,
-         DATE_FORMAT(MIN(b.BidTime), '%d/%m/%Y %H:%i:%s') AS FirstBid, DATE_FORMAT(MAX(b.BidTime), '%d/%m/%Y %H:%i:%s') AS LastBid
-  FROM Bid b LEFT JOIN Member m ON m.MemberId = b.BuyerRegId
-  WHERE b.AuctionId = TRIM(auctionId) AND b.Status = 'Valid'
-  GROUP BY b.AuctionId, b.BuyerRegId ORDER BY MIN(b.BidAmount), b.BuyerRegId;
-END //
-
--- Copied verbatim from the lead's main (db/procedures/area7_bidding.sql).
--- h6 (area7_bidding.sql) writes this procedure with BidTime as '%H:%i:%s'; here BidTime carries the date before the
--- time, because Consolidatedreportrevised and Supplier/AllBidderbidgraph take the part after the first space.
--- The bidder's bids on a lot in time order: AuctionId, BuyerRegId, BidAmount, BidTime
--- (GetAuctionBiddingDetails/AuctionInProgressPreview.getSinglelinesuppliergraph: Buyer/Graph.aspx, the bid-trend charts).
-CREATE PROCEDURE getSinglelinesuppliergraph(IN auctionId VARCHAR(20), IN BuyerRegId INT)
-BEGIN
-  SELECT b.AuctionId, b.BuyerRegId, b.BidAmount, DATE_FORMAT(b.BidTime, '%d/%m/%Y %H:%i:%s') AS BidTime
-  FROM Bid b WHERE b.AuctionId = auctionId AND b.BuyerRegId = BuyerRegId AND b.Status = 'Valid'
-  ORDER BY b.BidTime, b.BidId;
-END //
-
 -- ===== The bidder's closed RFQs and lots (Buyer/checkbuyerscreen2, CounterOfferWithOpeningData, ClosedAuction,
 -- CounterOfferWithOpeningPreview, DutchClosedAuction, BidderCloseBidHistory) =====
 
@@ -263,22 +195,6 @@ BEGIN
   GROUP BY a.RfqId, r.rfqdescription, m.ICName
   HAVING MAX(a.EndTime) <= NOW()
   ORDER BY MAX(a.EndTime) DESC;
-END //
-
--- Copied verbatim from the lead's main (db/procedures/area7_bidding.sql); the closed-lot screens list its icname as the sellers.
--- The bidder's lots that are over, with their auctioneer, his lowest bid (mybid, 0.0 when he gave none) and final rank
--- (1 the winner, 0 without a bid) (ViewRegisterAuctions.getClosedAuctionsDetails).
-CREATE PROCEDURE GetClosedAuctionSellerName(IN memberid INT)
-BEGIN
-  SELECT a.AuctionId AS auctionid, a.ItemName, m.ICName AS icname, a.EndTime AS endtime,
-         CAST(COALESCE((SELECT MIN(b.BidAmount) FROM Bid b WHERE b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid AND b.Status = 'Valid'), 0) AS DECIMAL(18,1)) AS mybid,
-         IF(EXISTS (SELECT 1 FROM Bid b WHERE b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid AND b.Status = 'Valid'),
-            1 + (SELECT COUNT(DISTINCT o.BuyerRegId) FROM Bid o WHERE o.AuctionId = a.AuctionId AND o.Status = 'Valid'
-                 AND o.BidAmount < (SELECT MIN(b.BidAmount) FROM Bid b WHERE b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid AND b.Status = 'Valid')),
-            0) AS `rank`
-  FROM AuctionBidder ab JOIN Auction a ON a.AuctionId = ab.AuctionId JOIN Member m ON m.MemberId = a.AccountCd
-  WHERE ab.BuyerRegId = memberid AND a.Status = 'Online' AND a.Deleted = 'N' AND a.EndTime <= NOW()
-  ORDER BY a.EndTime DESC, a.AuctionId;
 END //
 
 -- The closed lots of an RFQ the bidder bid on: his best bid and rank, the L1 bid, the seller's decision for him (the
@@ -346,24 +262,6 @@ BEGIN
   WHERE ab.BuyerRegId = memberid AND a.AuctionTypeId = 5 AND a.Deleted = 'N' AND a.EndTime <= NOW()
     AND accouncd IN (CAST(a.AccountCd AS CHAR), m.ICName)
   ORDER BY a.EndTime DESC, a.AuctionId;
-END //
-
--- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
--- The bidder's best bids on the RFQ's lots (ViewRegisterAuctions.GetBestBid: DutchbidAuctionList).
-CREATE PROCEDURE getbestbiddutch(IN buyerid INT, IN rfqid VARCHAR(20))
-BEGIN
-  SELECT a.LotNo AS `Lot No`, a.AuctionId AS `Auction ID`, d.BidAmount AS `Best Bid`, d.BidTime AS `Bid Time`
-  FROM Bid d JOIN Auction a ON a.AuctionId = d.AuctionId
-  WHERE a.RfqId = TRIM(rfqid) AND d.BuyerRegId = buyerid AND d.BestBid = 'Y' ORDER BY d.BidId DESC;
-END //
-
--- Copied verbatim from the lead's main (db/procedures/area7_bidding.sql).
--- The bidder's bids on a lot, newest first (AuctionItemDetailsPreview.GetAuctionBidderDetails: Buyer/BidderBidHistory.aspx).
-CREATE PROCEDURE GetAuctionBidderDetailsra(IN AuctionId VARCHAR(20), IN buyerregid INT)
-BEGIN
-  SELECT b.AuctionId, b.BidAmount, IF(b.AutoBid = 'Y', 'Auto', 'Manual') AS BidType, b.BidTime, b.IPAddress
-  FROM Bid b WHERE b.AuctionId = AuctionId AND b.BuyerRegId = buyerregid AND b.Status = 'Valid'
-  ORDER BY b.BidTime DESC, b.BidId DESC;
 END //
 
 -- ===== Results, post-auction best bids and ratings (Buyer/AuctionOverPreview, AuctionOverPreviewMultibid, RateAuction) =====
