@@ -10,7 +10,8 @@ using System.Web.UI.WebControls;
 using System.Text;
 using System.Web.Security;
 using System.Collections;
-using System.Data.SqlClient;
+// "Reverseauction" is a MariaDB connection string: the SqlClient names stand for MySqlConnector's types.
+using SqlConnection = MySqlConnector.MySqlConnection; using SqlCommand = MySqlConnector.MySqlCommand; using SqlDataAdapter = MySqlConnector.MySqlDataAdapter;
 
 using BusinessLayer;
 using AjaxControlToolkit;

@@ -5,7 +5,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Security;
 using System.Data;
-using System.Data.SqlClient;
+// "Reverseauction" is a MariaDB connection string: the SqlClient names stand for MySqlConnector's types.
+using SqlConnection = MySqlConnector.MySqlConnection; using SqlCommand = MySqlConnector.MySqlCommand; using SqlDataAdapter = MySqlConnector.MySqlDataAdapter;
 using System.Configuration;
 using System.Collections;
 using System.Drawing;

@@ -12,7 +12,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using System.Collections;
 using BusinessLayer;
-using System.Data.SqlClient;
+// "Reverseauction" is a MariaDB connection string: the SqlClient names stand for MySqlConnector's types.
+using SqlConnection = MySqlConnector.MySqlConnection; using SqlCommand = MySqlConnector.MySqlCommand; using SqlDataAdapter = MySqlConnector.MySqlDataAdapter;
 using System.Text;
 
 public partial class Forward_Supplier_MultilineSellerView : System.Web.UI.Page

@@ -2,7 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
+// "Reverseauction" is a MariaDB connection string: the SqlClient names stand for MySqlConnector's types.
+using SqlConnection = MySqlConnector.MySqlConnection; using SqlCommand = MySqlConnector.MySqlCommand; using SqlDataAdapter = MySqlConnector.MySqlDataAdapter;
 using System.Configuration;
 using System.Text;
 using System.Web;
