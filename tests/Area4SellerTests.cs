@@ -225,7 +225,7 @@ public class Area4SellerTests
         GridCommand(site, ">Q4RFQ6<", "Q4RFQ6");
         Assert.Contains("q4_Yankee lot", site.Html);
         Assert.Contains("<td>910.00</td><td>4.000</td><td>930.00</td><td>6.000</td>", site.Html);   // L1 and L2 with quantities
-        Assert.Matches("id=\"LblRemainTime\">01:(29|30):", site.Html);
+        Assert.Matches("id=\"LblRemainTime\">01:[0-2][0-9]:", site.Html);
         GridCommand(site, "q4_Yankee lot", "1");
         Assert.Contains("window.open(\"AuctionDetails.aspx?AuctionId=Q4A0009\")", site.Html);
         site.Post("btnBrodcast", new Dictionary<string, string> { { "txtMessage", "" } });

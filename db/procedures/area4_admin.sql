@@ -97,18 +97,6 @@ BEGIN
   WHERE a.AuctionId = AuctionId;
 END //
 
--- Each bidder's best bid on a lot, ranked L1, L2 ... (AuctionViewOnlinePreview.GetHighestBidauctionDetails:
--- auctionViewOnlinePreview; TimeZone is left empty for the page to fill).
-CREATE PROCEDURE GetHighestBidauctionDetailsRA(IN AuctionId VARCHAR(20))
-BEGIN
-  SELECT CONCAT('L', ROW_NUMBER() OVER (ORDER BY x.BidAmount, x.BidTime)) AS BidRank, m.ICName, x.BidAmount,
-         NULL AS TimeZone, x.BidTime
-  FROM (SELECT b.BuyerRegId, MIN(b.BidAmount) AS BidAmount, MIN(b.BidTime) AS BidTime
-        FROM Bid b WHERE b.AuctionId = AuctionId AND b.Status = 'Valid' GROUP BY b.BuyerRegId) x
-  JOIN Member m ON m.MemberId = x.BuyerRegId
-  ORDER BY x.BidAmount, x.BidTime;
-END //
-
 -- The admin's ranking of a lot: each bidder's best bid with his BuyerAuctionId (the key of his bid history)
 -- (AuctionViewOnlinePreview.GetHighestBidauctionDetailsforadminwithra: AuctionMultibidscreen2).
 CREATE PROCEDURE rajapaneseadmin(IN AuctionId VARCHAR(20))

@@ -60,15 +60,6 @@ BEGIN
   FROM Auction a WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N';
 END //
 
--- Copied verbatim from /work/wt/h1 (db/procedures/area8_prebid.sql).
--- Seconds until the RFQ's first lot starts; 0 or less once it has started (ViewRegisterAuctions.Checktimeforauctionstart:
--- CheckExcelUploadPrebid, checkbuyerscreen).
-CREATE PROCEDURE Checktimefordutchauctionstart(IN rfqid VARCHAR(20))
-BEGIN
-  SELECT IFNULL(TIMESTAMPDIFF(SECOND, NOW(), MIN(a.StartTime)), 0) AS SecondsToStart
-  FROM Auction a WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N';
-END //
-
 -- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
 -- The number of the RFQ's lines the bidder is enabled for that have no prebid of his; 0 when all have one
 -- (ViewRegisterAuctions.checkprebidenterforallline: WithprebidMultiline, withoutprebidmultiline, selvaroauction).

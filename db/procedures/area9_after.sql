@@ -143,28 +143,6 @@ BEGIN
   SELECT IF(m.EMDStatus = 'Y', 'Enable', 'Disable') AS emdstatus FROM Member m WHERE m.MemberId = Seller;
 END //
 
--- The seller's lots that have started and are still online or await his decision (of his purchasing group, and of
--- one RFQ when given), each with its three best bids and their bidders
--- (AuctionInProgressPreview.GetRegisteredAuctionDetailsSupplierMultibid: Supplier/MultibidAuction).
-CREATE PROCEDURE GetRegisteredAuctionsDetailsSupplierMulibidra(IN accountcd INT, IN PurchasingGroupId INT, IN rfqid VARCHAR(20))
-BEGIN
-  SELECT a.ItemName, a.AuctionId AS auctionid, a.EMD, a.Quantity, a.Location, a.EndTime, a.OpeningPrice,
-         MAX(IF(s.BidRank = 1, m.ICName, NULL)) AS Bidder1, MAX(IF(s.BidRank = 1, s.Best, NULL)) AS Amount1,
-         MAX(IF(s.BidRank = 2, m.ICName, NULL)) AS Bidder2, MAX(IF(s.BidRank = 2, s.Best, NULL)) AS Amount2,
-         MAX(IF(s.BidRank = 3, m.ICName, NULL)) AS Bidder3, MAX(IF(s.BidRank = 3, s.Best, NULL)) AS Amount3,
-         IF(a.EndTime <= NOW(), 'Over', 'Online') AS LotStatus
-  FROM Auction a
-  LEFT JOIN (SELECT x.AuctionId, x.BuyerRegId, x.Best, ROW_NUMBER() OVER (PARTITION BY x.AuctionId ORDER BY x.Best, x.FirstAt) AS BidRank
-             FROM (SELECT d.AuctionId, d.BuyerRegId, MIN(d.BidAmount) AS Best, MIN(d.BidTime) AS FirstAt FROM Bid d
-                   WHERE d.Status = 'Valid' AND d.BestBid IS NULL GROUP BY d.AuctionId, d.BuyerRegId) x) s
-    ON s.AuctionId = a.AuctionId AND s.BidRank <= 3
-  LEFT JOIN Member m ON m.MemberId = s.BuyerRegId
-  WHERE a.AccountCd = accountcd AND a.Deleted = 'N' AND a.StartTime <= NOW() AND (a.EndTime > NOW() OR a.Opinion IS NULL)
-    AND (PurchasingGroupId IS NULL OR a.PurchasingGroupId = PurchasingGroupId) AND (rfqid IS NULL OR a.RfqId = TRIM(rfqid))
-  GROUP BY a.AuctionId
-  ORDER BY a.EndTime, a.AuctionId;
-END //
-
 -- Every bidder's best (lowest) bid on a lot, ranked, with the lot's prices (AuctionInProgressPreview.Getdetailofbidderbid:
 -- Supplier/MultibidAuctionallbidder).
 CREATE PROCEDURE Getallbidderhighestbid(IN Auctionid VARCHAR(20))
