@@ -74,8 +74,8 @@ namespace BusinessLayer
             strEmailAddress = EmailId.ToString() + ", " + "corporates@portal.example";
             BussinessLayer.SendMail sendMail = new BussinessLayer.SendMail();
             // The arguments are passed positionally, so the order must match the parameters of
-            // SendMail.sendEmail and getFeedbackMessageBody.
-            sendMail.sendEmail("mailer@vendor.example", strEmailAddress, "", sendMail.getFeedbackMessageBody(Name.ToString(), Layout.ToString(), GeneralContent.ToString(), ResponseTime.ToString(), SpecificModule.ToString(), SpecificCategory.ToString(), OtherFeedback.ToString()), "Feedback");
+            // SendMail.sendEmail (to, from, ...) and getFeedbackMessageBody.
+            sendMail.sendEmail(strEmailAddress, "mailer@vendor.example", "", sendMail.getFeedbackMessageBody(Name.ToString(), Layout.ToString(), GeneralContent.ToString(), ResponseTime.ToString(), SpecificModule.ToString(), SpecificCategory.ToString(), OtherFeedback.ToString()), "Feedback");
         
         }
     }

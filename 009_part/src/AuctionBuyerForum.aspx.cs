@@ -78,7 +78,7 @@ public partial class Forward_Buyer_AuctionBuyerForum : System.Web.UI.Page
         buyerAuctionForum = new BuyerAuctionForum();
 
         buyerAuctionForum.AuctionId = lblAuctionId.Text.ToString();
-        buyerAuctionForum.BuyerSellerId = Session["buyerId"].ToString();
+        buyerAuctionForum.BuyerSellerId = Session["Supplierid"].ToString(); // the bidder's id is kept as Supplierid (Home.aspx)
         buyerAuctionForum.Message = txtQuestion.Text.ToString();
         // Every new question is stored with Enabled "N" and Parent "0".
         buyerAuctionForum.Enabled = "N";

@@ -150,7 +150,9 @@ public partial class Forward_Buyer_MultilinePrebid : System.Web.UI.Page
                     }
                     else
                     {
-                        tb.ID = "txtTotal" + e.Row.RowIndex.ToString();
+                        // The other columns get IDs of their own: one txtTotal per row (several gave
+                        // "Multiple controls with the same ID" on postback, and their cells were saved as the total).
+                        tb.ID = "txtFld" + e.Row.RowIndex.ToString() + "_" + j;
                     }
 
                     if (e.Row.Cells[j].Text == "" || e.Row.Cells[j].Text == "&nbsp;")

@@ -116,7 +116,7 @@ public class Forward_Buyer_CheckExcelUploadPrebid : System.Web.UI.Page
                 }
                 else
                 {
-                    Response.Redirect("Forward_Buyer_DutchBiddingScreen.aspx");
+                    Response.Redirect("DutchBiddingScreen.aspx");
                 }
             }
         }

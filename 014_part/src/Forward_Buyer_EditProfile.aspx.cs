@@ -77,7 +77,7 @@ public partial class Forward_Buyer_EditProfile : System.Web.UI.Page
             txtAddress2.Text = dtBuyerDetails.Rows[0]["Address2"].ToString();
             txtCity.Text = dtBuyerDetails.Rows[0]["City"].ToString();
             txtpincode.Text = dtBuyerDetails.Rows[0]["PinZipcode"].ToString();
-            ddlCounrty.SelectedIndex = Convert.ToInt32(dtBuyerDetails.Rows[0]["CountryId"]);
+            ddlCounrty.SelectedValue = dtBuyerDetails.Rows[0]["CountryId"].ToString(); // the list holds the countries by name, so an index is not an id
 
             if (ddlCounrty.SelectedItem.Text == "India")
             {
