@@ -188,8 +188,10 @@ public class Area6ReportsTests
         site.Post("ctl00$ContentPlaceHolder1$lblSellerRegistrationlink", null, true);
         site.Post("lblPaymentContract", null, true);
         Assert.EndsWith("/Forward/Admin/PaymentContractStatusReport.aspx", site.Url.AbsolutePath);
-        for (int page = 2; !site.Html.Contains("O6A002") && page < 20; page++) GridEvent(site, "gvPaymentContractStatus", "Page$" + page);
+        int page = 2;
+        for (; !site.Html.Contains("O6A001") && page < 40; page++) GridEvent(site, "gvPaymentContractStatus", "Page$" + page);
         Assert.Contains("<td>O6A001</td><td>o6 Copper scrap</td><td>O6 Seller Co</td><td>1000.00</td><td>1000.00</td><td>Received</td><td>Notsigned</td>", Cells(site));
+        for (; !site.Html.Contains("O6A002") && page < 40; page++) GridEvent(site, "gvPaymentContractStatus", "Page$" + page);
         string box = Regex.Match(site.Html, "name=\"([^\"]*chkContractDetails)\"[^>]*>(?:(?!</tr>).)*<td[^>]*>O6A002</td>", RegexOptions.Singleline).Groups[1].Value;
         site.Post("btnUpdate", F(box, "on"));
         Assert.Equal("Y", Site.Query("SELECT ContractStatus FROM Auction WHERE AuctionId = 'O6A002'")[0]);

@@ -36,7 +36,8 @@ INSERT INTO Auction (AuctionId, RfqId, LotNo, AccountCd, AuctionTypeId, ItemName
                   UNION ALL SELECT 'K7M0102', 2, 'k7_Copper pipe', 2000, 20) l
   WHERE m.IELoginName = 'k7_seller';
 INSERT INTO AuctionBidder (AuctionId, BuyerRegId)
-  SELECT a.AuctionId, m.MemberId FROM Auction a, Member m WHERE a.RfqId = 'K7M01' AND m.IELoginName IN ('k7_bid1', 'k7_bid2');
+  SELECT a.AuctionId, m.MemberId FROM Auction a, Member m WHERE a.RfqId = 'K7M01' AND m.IELoginName = 'k7_bid1'
+  UNION ALL SELECT 'K7M0101', MemberId FROM Member WHERE IELoginName = 'k7_bid2';
 INSERT INTO PreBid (AuctionId, BuyerRegId, PrebidAmount, Type)
   SELECT p.Id, m.MemberId, p.Amount, 'Prebid' FROM Member m,
     (SELECT 'k7_bid1' AS Login, 'K7M0101' AS Id, 990 AS Amount UNION ALL SELECT 'k7_bid1', 'K7M0102', 1980

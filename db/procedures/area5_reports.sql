@@ -617,43 +617,4 @@ BEGIN
   WHERE ab.BuyerAuctionId = Buyerauctionid;
 END //
 
--- Copied verbatim from h1 (db/procedures/area8_prebid.sql).
--- One row: whether each sheet column is editable by bidders (1) or not (0), in sheet order (ViewRegisterAuctions.
--- GetMultilinePrebiddataEditable: the line-item prebid grids read it by column index).
-CREATE PROCEDURE sp_multilineprebiddataedit(IN rfqid VARCHAR(20))
-BEGIN
-  SELECT GROUP_CONCAT(CONCAT(f.Editable, ' AS ', f.Fld) ORDER BY CAST(SUBSTRING(f.Fld, 4) AS UNSIGNED) SEPARATOR ', ')
-  INTO @cols FROM PrebidField f WHERE f.AucId = TRIM(rfqid);
-  SET @sql = CONCAT('SELECT ', IFNULL(@cols, '0 AS FLD1'));
-  PREPARE st FROM @sql; EXECUTE st; DEALLOCATE PREPARE st;
-END //
-
--- Copied verbatim from h1 (db/procedures/area8_prebid.sql).
--- One row: each sheet column's formula ('' when none), in sheet order (ViewRegisterAuctions.
--- GetMultilinePrebiddataFormula: the line-item prebid grids).
-CREATE PROCEDURE sp_multilineprebiddataFormula(IN rfqid VARCHAR(20))
-BEGIN
-  SELECT GROUP_CONCAT(CONCAT(QUOTE(IFNULL(f.Formula, '')), ' AS ', f.Fld) ORDER BY CAST(SUBSTRING(f.Fld, 4) AS UNSIGNED) SEPARATOR ', ')
-  INTO @cols FROM PrebidField f WHERE f.AucId = TRIM(rfqid);
-  SET @sql = CONCAT('SELECT ', IFNULL(@cols, ''''' AS FLD1'));
-  PREPARE st FROM @sql; EXECUTE st; DEALLOCATE PREPARE st;
-END //
-
--- Copied verbatim from h1 (db/procedures/area8_prebid.sql).
--- The sheet's total, rate and quantity columns: total header and its column index, rate header, number of columns,
--- quantity header and its column index (ViewRegisterAuctions.Gettotalfield: the line-item prebid grids).
-CREATE PROCEDURE sp_gettotalfield(IN rfqid VARCHAR(20))
-BEGIN
-  SELECT t.Header AS totalfield,
-         (SELECT COUNT(*) FROM PrebidField x WHERE x.AucId = s.AucId AND CAST(SUBSTRING(x.Fld, 4) AS UNSIGNED) < CAST(SUBSTRING(s.Totalfield, 4) AS UNSIGNED)) AS totalindex,
-         r.Header AS ratefield, IFNULL(s.Totalnofields, (SELECT COUNT(*) FROM PrebidField c WHERE c.AucId = s.AucId)) AS totalnofields,
-         q.Header AS quantityfield,
-         (SELECT COUNT(*) FROM PrebidField x WHERE x.AucId = s.AucId AND CAST(SUBSTRING(x.Fld, 4) AS UNSIGNED) < CAST(SUBSTRING(s.Quantityfield, 4) AS UNSIGNED)) AS quantityindex
-  FROM PrebidSheet s
-  LEFT JOIN PrebidField t ON t.AucId = s.AucId AND t.Fld = s.Totalfield
-  LEFT JOIN PrebidField r ON r.AucId = s.AucId AND r.Fld = s.Ratefield
-  LEFT JOIN PrebidField q ON q.AucId = s.AucId AND q.Fld = s.Quantityfield
-  WHERE s.AucId = TRIM(rfqid);
-END //
-
 DELIMITER ;

@@ -60,17 +60,14 @@ BEGIN
   FROM Auction a WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N';
 END //
 
--- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
--- The number of the RFQ's lines the bidder is enabled for that have no prebid of his; 0 when all have one
--- (ViewRegisterAuctions.checkprebidenterforallline: WithprebidMultiline, withoutprebidmultiline, selvaroauction).
--- h6b counts lines without a MultilinePrebid row and h1 counts disabled lots; prebids are PreBid rows (h1's
--- prebidwithremark) and WithprebidMultiline's "You are not Register Prebid" needs the lines without one.
+-- The number of the RFQ's lines the bidder is not registered on: no enabled AuctionBidder row, the row AddBidders makes
+-- with his dummy prebid (PerBidAmount); 0 when he is on every line (ViewRegisterAuctions.checkprebidenterforallline:
+-- checkbuyerscreen and CheckExcelUploadPrebid "You are not registered", WithprebidMultiline "You are not Register Prebid").
 CREATE PROCEDURE checkprebidenterforallline(IN rfqid VARCHAR(20), IN memberid INT)
 BEGIN
   SELECT COUNT(*) AS Missing FROM Auction a
-  JOIN AuctionBidder b ON b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid AND b.Enabled = 'Y'
   WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N'
-    AND NOT EXISTS (SELECT 1 FROM PreBid p WHERE p.AuctionId = a.AuctionId AND p.BuyerRegId = memberid);
+    AND NOT EXISTS (SELECT 1 FROM AuctionBidder b WHERE b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid AND b.Enabled = 'Y');
 END //
 
 -- ===== Countdown to an RFQ's start (Buyer/TimeRemainingClock.aspx, timeremselvaro.aspx) =====

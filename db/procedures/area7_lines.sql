@@ -266,11 +266,12 @@ BEGIN
   WHERE d.AuctionId = TRIM(auctionId) AND d.Status = 'Valid' AND d.BestBid IS NULL HAVING COUNT(*) > 0;
 END //
 
--- How many valid bids on the lot have this amount (GetAuctionBiddingDetails.chekBidValuesexist: the multiline screens).
--- h1 counts prebids of this amount for its prebid screens; the bidding screens refuse an existing bid amount.
+-- How many valid bids and prebids on the lot have this amount (GetAuctionBiddingDetails.chekBidValuesexist: the multiline
+-- bidding screens refuse an existing bid amount, the per-lot prebid screens an existing prebid amount).
 CREATE PROCEDURE checkbidexistallready(IN AuctionId VARCHAR(20), IN bidamt DECIMAL(18,2))
 BEGIN
-  SELECT COUNT(*) AS Cnt FROM Bid d WHERE d.AuctionId = TRIM(AuctionId) AND d.BidAmount = bidamt AND d.Status = 'Valid' AND d.BestBid IS NULL;
+  SELECT (SELECT COUNT(*) FROM Bid d WHERE d.AuctionId = TRIM(AuctionId) AND d.BidAmount = bidamt AND d.Status = 'Valid' AND d.BestBid IS NULL)
+       + (SELECT COUNT(*) FROM PreBid p WHERE p.AuctionId = TRIM(AuctionId) AND p.PrebidAmount = bidamt) AS Cnt;
 END //
 
 -- The sellers with multiline lines running now that the bidder is enabled on, for the seller drop-down

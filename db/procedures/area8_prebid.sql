@@ -7,25 +7,6 @@ DELIMITER //
 
 -- ===== RFQ entry, currency and catalogue =====
 
--- The RFQs with online lots the bidder is enabled for (GetAuctionDetails.getAuctionRFQDetailsonline:
--- CheckExcelUploadPrebid, checkbuyerscreen).
-CREATE PROCEDURE getAuctionRFQDetails(IN Memberid INT)
-BEGIN
-  SELECT r.RfqId, r.rfqdescription, MIN(a.StartTime) AS starttime, MAX(a.EndTime) AS endtime, COUNT(*) AS lots
-  FROM RFQ r JOIN Auction a ON a.RfqId = r.RfqId AND a.Status = 'Online' AND a.Deleted = 'N'
-  JOIN AuctionBidder b ON b.AuctionId = a.AuctionId AND b.BuyerRegId = Memberid AND b.Enabled = 'Y'
-  GROUP BY r.RfqId, r.rfqdescription ORDER BY r.RfqId;
-END //
-
--- Whether the bidder has accepted a bidding currency for the RFQ (first cell, 0 = not yet) and the RFQ's auction type,
--- which picks its screen (GetAuctionDetails.GetBidderCurrency: CheckExcelUploadPrebid, checkbuyerscreen).
-CREATE PROCEDURE GetBidderCurrency(IN BidderID INT, IN RfqId VARCHAR(20))
-BEGIN
-  SELECT (SELECT COUNT(*) FROM RfqBidder rb WHERE rb.RfqId = TRIM(RfqId) AND rb.MemberId = BidderID
-          AND rb.CurrencyId IS NOT NULL) AS CurrencyAccepted,
-         IFNULL((SELECT MAX(a.AuctionTypeId) FROM Auction a WHERE a.RfqId = TRIM(RfqId) AND a.Deleted = 'N'), 0) AS AuctionTypeId;
-END //
-
 -- The bidder accepts his bidding currency for the RFQ: 'Success' when he is enabled for one of its lots, else
 -- 'Not Enabled' (GetAuctionDetails.insUpdateCurrency: CurrencyAcceptance).
 CREATE PROCEDURE insUpdateCurrency(IN Memberid INT, IN Rfqid VARCHAR(20), IN CurrencyId INT)
@@ -40,18 +21,6 @@ BEGIN
   END IF;
 END //
 
--- The RFQ's catalogue: Status '0' when the bidder has accepted it, '-' when the RFQ has none, else the file name
--- still to accept; cataloguename the file (GetAuctionDetails.DisplayCatalogue: Catalogue_View;
--- CheckCatalogueAcceptStatus: checkbuyerscreen).
-CREATE PROCEDURE getcataloguename(IN rfqid VARCHAR(20), IN memberid INT)
-BEGIN
-  SELECT CASE WHEN rb.CatalogueAcceptedOn IS NOT NULL THEN '0'
-              WHEN IFNULL(r.cataloguename, '') = '' THEN '-' ELSE r.cataloguename END AS Status,
-         r.cataloguename
-  FROM RFQ r LEFT JOIN RfqBidder rb ON rb.RfqId = r.RfqId AND rb.MemberId = memberid
-  WHERE r.RfqId = TRIM(rfqid);
-END //
-
 -- The bidder accepts the RFQ's catalogue (GetAuctionDetails.InsertCatalogueStatus: Catalogue_View).
 CREATE PROCEDURE insertcatalogueacceptance(IN rfqid VARCHAR(20), IN memberid INT, IN cataloguename VARCHAR(500))
 BEGIN
@@ -60,45 +29,6 @@ BEGIN
 END //
 
 -- ===== Time checks =====
-
--- Seconds until the RFQ's last lot ends; 0 or less when it is over (ViewRegisterAuctions.Checktimeforauctionover:
--- CheckExcelUploadPrebid, MultilineAuctionprebid, checkbuyerscreen).
-CREATE PROCEDURE Checktimeforauctionover(IN rfqid VARCHAR(20))
-BEGIN
-  SELECT IFNULL(TIMESTAMPDIFF(SECOND, NOW(), MAX(a.EndTime)), 0) AS SecondsLeft
-  FROM Auction a WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N';
-END //
-
--- Seconds until the RFQ's first lot starts; 0 or less once it has started (ViewRegisterAuctions.Checktimeforauctionstart:
--- CheckExcelUploadPrebid, checkbuyerscreen).
-CREATE PROCEDURE Checktimefordutchauctionstart(IN rfqid VARCHAR(20))
-BEGIN
-  SELECT IFNULL(TIMESTAMPDIFF(SECOND, NOW(), MIN(a.StartTime)), 0) AS SecondsToStart
-  FROM Auction a WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N';
-END //
-
--- Copied verbatim from /work/main (db/procedures/area7_bidding.sql).
--- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
--- The number of the RFQ's lines the bidder is enabled for that have no prebid of his; 0 when all have one
--- (ViewRegisterAuctions.checkprebidenterforallline: WithprebidMultiline, withoutprebidmultiline, selvaroauction).
--- h6b counts lines without a MultilinePrebid row and h1 counts disabled lots; prebids are PreBid rows (h1's
--- prebidwithremark) and WithprebidMultiline's "You are not Register Prebid" needs the lines without one.
-CREATE PROCEDURE checkprebidenterforallline(IN rfqid VARCHAR(20), IN memberid INT)
-BEGIN
-  SELECT COUNT(*) AS Missing FROM Auction a
-  JOIN AuctionBidder b ON b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid AND b.Enabled = 'Y'
-  WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N'
-    AND NOT EXISTS (SELECT 1 FROM PreBid p WHERE p.AuctionId = a.AuctionId AND p.BuyerRegId = memberid);
-END //
-
--- Notes that the bidder entered the RFQ's prebid screen: logged in, when, from where on each of his lots of it
--- (GetAuctionDetails.InsertAuctionnDetailsForrfqid: CheckExcelUploadPrebid, checkbuyerscreen).
-CREATE PROCEDURE InsertAuctionnDetailsForrfqid(IN Rfqid VARCHAR(20), IN memberid INT, IN IPAddress VARCHAR(50))
-BEGIN
-  UPDATE AuctionBidder b JOIN Auction a ON a.AuctionId = b.AuctionId
-  SET b.LoggedIn = 'Y', b.LastLogin = NOW(), b.IPAddress = IPAddress
-  WHERE a.RfqId = TRIM(Rfqid) AND b.BuyerRegId = memberid;
-END //
 
 -- '1' while no lot of the RFQ is posted online (its prebid has not started), else '0' (ViewRegisterAuctions.
 -- ValidatestarttimeNew: ExcelUploadWithPrebid).
@@ -123,25 +53,6 @@ BEGIN
   SELECT IF(IFNULL(MIN(COALESCE(a.PreBidCutOffTime, a.StartTime)) > NOW(), 0)
             AND MAX(a.Status = 'Online'), '1', '0') AS PrebidOpen
   FROM Auction a WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N';
-END //
-
--- Copied verbatim from /work/main (db/procedures/area7_lines.sql).
--- The RFQ's first start and last end, of the seller's lines when a seller is given, with the seller's name (Icname)
--- (ViewRegisterAuctions.getminmaxstarttimenewmulti: ExcelUploadWithPrebid, MultilineAuctionprebid, the multiline and
--- Yankee screens, which show Icname). h1 (db/procedures/area8_prebid.sql) has it without Icname; the screens here read it.
-CREATE PROCEDURE spGetMinMaxTimeAuctionnewmulti(IN memberid VARCHAR(20), IN sellerid VARCHAR(20), IN rfqid VARCHAR(20))
-BEGIN
-  SELECT MIN(a.StartTime) AS starttime, MAX(a.EndTime) AS endtime, MIN(m.ICName) AS Icname
-  FROM Auction a LEFT JOIN Member m ON m.MemberId = a.AccountCd
-  WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N' AND (IFNULL(sellerid, '') = '' OR a.AccountCd = sellerid)
-  HAVING COUNT(*) > 0;
-END //
-
--- The RFQ's lots with their time extensions (ViewRegisterAuctions.getextensiondetails: ExcelUploadWithPrebid,
--- MultilineAuctionprebid; the result is not read).
-CREATE PROCEDURE spGetextensiondetails(IN rfqid VARCHAR(20))
-BEGIN
-  SELECT a.AuctionId, a.FixedExtention, a.NoOfExtention, a.EndTime FROM Auction a WHERE a.RfqId = TRIM(rfqid);
 END //
 
 -- 'Y' when the RFQ asks bidders for a remark with their prebids (AuctionupdateStatus.getremarkstatusofcolumn:
@@ -204,58 +115,6 @@ BEGIN
   FROM Auction a WHERE a.AuctionId = TRIM(AuctionId);
 END //
 
--- Copied verbatim from /work/main (db/procedures/area7_bidding.sql).
--- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
--- From h8 (db/procedures/area4_admin.sql), but with the alias `Over` quoted: Over is a reserved word in MariaDB 10.11.
--- '1' when the lot is over, else '0' (ViewRegisterAuctions.validateendtime, AuctionMultiBidPreview.Validateendtime).
-CREATE PROCEDURE validateendtime(IN AuctionId VARCHAR(20))
-BEGIN
-  SELECT IF(a.EndTime <= NOW(), '1', '0') AS `Over` FROM Auction a WHERE a.AuctionId = AuctionId;
-END //
-
--- Copied verbatim from /work/main (db/procedures/area7_bidding.sql).
--- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
--- 'Y' when the bidder is enabled on the lot, else 'N' (GetAuctionBiddingDetails.CheckBidderEnable).
-CREATE PROCEDURE CheckBidderEnable(IN AuctionId VARCHAR(20), IN BuyerRegId INT)
-BEGIN
-  SELECT COALESCE((SELECT ab.Enabled FROM AuctionBidder ab WHERE ab.AuctionId = AuctionId AND ab.BuyerRegId = BuyerRegId), 'N') AS Enabled;
-END //
-
--- Copied verbatim from /work/main (db/procedures/area7_bidding.sql).
--- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
--- The bidder's auto-bid on the lot, when one is on (GetAuctionBiddingDetails.CheckAutoBidcnt).
-CREATE PROCEDURE CheckAutoBidcnt(IN auctionId VARCHAR(20), IN BuyerRegId INT)
-BEGIN
-  SELECT ab.AutoBidId, ab.Ceiling FROM AutoBid ab WHERE ab.AuctionId = auctionId AND ab.BuyerRegId = BuyerRegId AND ab.Active = 'Y';
-END //
-
--- Copied verbatim from /work/main (db/procedures/area7_bidding.sql).
--- /work/wt/h1 (db/procedures/area8_prebid.sql) writes this as noting the bidder's activity on the lot; both callers
--- here mean it to end his auto-bid.
--- Turns the bidder's auto-bid on the lot off (GetAuctionBiddingDetails.updateBuyerAuctionDetails: AuctionMultibid2
--- before a manual bid of a bidder whose auto-bid is on, AuctionBiddingPreview "Your AutoBid Mode has been Disabled.").
-CREATE PROCEDURE UpdateBuyerBiddingDetails(IN BuyerRegId INT, IN AuctionId VARCHAR(20))
-BEGIN
-  UPDATE AutoBid ab SET ab.Active = 'N' WHERE ab.AuctionId = AuctionId AND ab.BuyerRegId = BuyerRegId AND ab.Active = 'Y';
-END //
-
--- Copied verbatim from /work/main (db/procedures/area7_lines.sql).
--- How many valid bids on the lot have this amount (GetAuctionBiddingDetails.chekBidValuesexist: the multiline screens).
--- h1 counts prebids of this amount for its prebid screens; the bidding screens refuse an existing bid amount.
-CREATE PROCEDURE checkbidexistallready(IN AuctionId VARCHAR(20), IN bidamt DECIMAL(18,2))
-BEGIN
-  SELECT COUNT(*) AS Cnt FROM Bid d WHERE d.AuctionId = TRIM(AuctionId) AND d.BidAmount = bidamt AND d.Status = 'Valid' AND d.BestBid IS NULL;
-END //
-
--- The lot as the bidder registered for it (ViewRegisterAuctions.GetRegiteredAuctionPreviewDetailssinglebid: the
--- per-lot prebid screens).
-CREATE PROCEDURE GetRegiteredAuctionPreviewDetailssinglebid(IN memberid INT, IN aucid1 VARCHAR(20))
-BEGIN
-  SELECT a.AuctionId, a.ItemName, a.OpeningPrice, a.BidIncrement, a.StartTime, a.EndTime, b.Enabled
-  FROM Auction a JOIN AuctionBidder b ON b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid
-  WHERE a.AuctionId = TRIM(aucid1);
-END //
-
 -- The bidder's enabled lots of a multiline RFQ with his latest prebid (0 when none), its value (prebid x quantity,
 -- Totalprice) and remark (ViewRegisterAuctions.GetSellerDetailsmultbidmultilineprebid: MultilineAuctionprebid;
 -- Excise and VAT are its columns 22 and 23).
@@ -286,31 +145,6 @@ BEGIN
     INSERT INTO PreBid (AuctionId, BuyerRegId, PrebidAmount, Type, IPAddress) VALUES (TRIM(auctionid), memberid, prebid, 'Single', IPAddress);
     SELECT '1' AS Result;
   END IF;
-END //
-
--- Copied verbatim from /work/main (db/procedures/area7_bidding.sql).
--- From /work/wt/h1 (db/procedures/area8_prebid.sql), but with its second cell '2' (single-line lot) or '3' (multiline
--- lot, type 3) rather than '0' before the start, and a fourth cell: AuctionMultibid2 reads four cells and sends the
--- bidder to his prebid when the second is '2' or '3'; SubmitSinglePrebid only asks whether it is '1'.
--- The lot's prebid flags for the bidder: locked ('1' when the admin locked prebids, else '0'); '1' once the lot has
--- started, else '2' or '3'; cut-off ('1' when the lot has a prebid cut-off time); due ('1' when it has one and the
--- bidder has given no prebid) (ViewRegisterAuctions.getauctionSinglePrebidlockflag: SubmitSinglePrebid,
--- AuctionMultibid2, AuctionMultibid2forrank).
-CREATE PROCEDURE getauctionSinglePrebidlockflag(IN auctionid VARCHAR(20), IN memberid INT)
-BEGIN
-  SELECT IF(a.PrebidLock = 'Y', '1', '0') AS Locked, IF(a.StartTime <= NOW(), '1', IF(a.AuctionTypeId = 3, '3', '2')) AS Started,
-         IF(a.PreBidCutOffTime IS NULL, '0', '1') AS HasCutOff,
-         IF(a.PreBidCutOffTime IS NOT NULL
-            AND NOT EXISTS (SELECT 1 FROM PreBid p WHERE p.AuctionId = a.AuctionId AND p.BuyerRegId = memberid), '1', '0') AS PrebidDue
-  FROM Auction a WHERE a.AuctionId = TRIM(auctionid);
-END //
-
--- Minutes until the lot's prebid cut-off, negative once it has passed (ViewRegisterAuctions.CheckPrebidTime:
--- SubmitSinglePrebid).
-CREATE PROCEDURE CheckPrebidTime(IN auctionid VARCHAR(20))
-BEGIN
-  SELECT TIMESTAMPDIFF(MINUTE, NOW(), COALESCE(a.PreBidCutOffTime, a.StartTime)) AS MinutesLeft
-  FROM Auction a WHERE a.AuctionId = TRIM(auctionid);
 END //
 
 -- The lot with its event for the prebid form (ViewRegisterAuctions.getauctiondetailsforprebid: SubmitSinglePrebid).
@@ -498,12 +332,6 @@ BEGIN
   SELECT c.Basic AS basic, c.Freight AS freight, c.AnyOtherCost AS anyothercost, c.GSTAmount, c.TotalLanded AS totallanded,
          c.LandedNet AS landednet
   FROM CostBreakup c WHERE c.AuctionId = TRIM(auctionid) AND c.SupplierId = supplierid;
-END //
-
--- The lot's opening price (UserLoginn.getop: Finalecostbreakup).
-CREATE PROCEDURE GetAuctionOpeningPrice(IN auctionid VARCHAR(20))
-BEGIN
-  SELECT a.OpeningPrice FROM Auction a WHERE a.AuctionId = TRIM(auctionid);
 END //
 
 -- The description of the lot's RFQ (UserLoginn.getdescpauc: Finalecostbreakup).
