@@ -281,7 +281,6 @@ END //
 
 -- Buyers of the MIS dashboards (BidderDetails.GetTotalBuyerDetails: summaryreport, Dashboard_Report, DigitalDash,
 -- Digital_Dashboard, olddahboard; also BuyerList.aspx): the buyer master, srno as MemberId, name as ICName.
--- Copied verbatim from h7's area10_mis.sql.
 CREATE PROCEDURE BuyerDetails()
 BEGIN
   SELECT b.srno AS MemberId, b.buyername AS ICName, b.department, b.costcenter, b.mailid, b.mobileno, b.flag

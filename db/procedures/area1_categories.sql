@@ -252,7 +252,4 @@ BEGIN
   UPDATE SiteSetting s SET s.OTPOnOff = flag WHERE s.SettingId = 1;
 END //
 
--- ===== Copied verbatim from h1's db/procedures/area1_members.sql (bidderupdate.aspx, which opens
--- Categoriesaddtobidder.aspx; the lead keeps one copy) =====
-
 DELIMITER ;

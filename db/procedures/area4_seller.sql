@@ -1,8 +1,8 @@
 -- Procedures of the seller's live auction consoles (area 4, seller half): his RFQs routed by auction type, the Dutch
 -- countdown, his auctions in progress, one lot's preview, the lot console, his online lots, and the Dutch,
 -- RA-Japanese, multiline and Yankee monitors. An auction is online while StartTime <= NOW() < EndTime; bids are
--- reverse-auction bids, the lowest best (L1). Procedures that main already holds (area4_admin.sql of the admin
--- consoles, area5, area7, area9) are copied verbatim at the end; the two that differ say why.
+-- reverse-auction bids, the lowest best (L1). Procedures the consoles share with the admin consoles (area4_admin.sql)
+-- and areas 5, 7 and 9 are kept in those files; the one at the end serves area 9's screens too.
 -- Messages (AuctionMessage): MsgFrom A admin, S seller, B a bidder; MsgTo B bidders, S seller, A/C admin and seller.
 DELIMITER //
 
@@ -266,9 +266,8 @@ BEGIN
   ORDER BY x.BidAmount, x.BidTime;
 END //
 
--- ===== Copied verbatim from the lead's main (db/procedures/<file>), the seller consoles being their callers too =====
+-- ===== The seller's lots in progress with their best bids (also called after the auction, area 9) =====
 
--- Copied verbatim from main's db/procedures/area9_after.sql.
 -- The seller's lots that have started and are still online or await his decision (of his purchasing group, and of
 -- one RFQ when given), each with its three best bids and their bidders
 -- (AuctionInProgressPreview.GetRegisteredAuctionDetailsSupplierMultibid: Supplier/MultibidAuction).

@@ -125,7 +125,6 @@ BEGIN
   WHERE b.AuctionId = TRIM(AuctionId) AND b.Status = 'Valid' ORDER BY b.BidTime, b.BidId;
 END //
 
--- Copied verbatim from h2 (db/procedures/area6_reports.sql).
 -- The bid time stamps of an auction, newest first (BLPostOnlineLinks.GetTimeStamp: PostAuctionStatus, Timestamp).
 CREATE PROCEDURE GetTimeStamp(IN aucid VARCHAR(20))
 BEGIN
@@ -311,11 +310,10 @@ END //
 
 -- ===== Consolidated report of one lot (Consolidatedreportrevised) and the post-auction status (area 6) =====
 
--- h2 (area6_reports.sql) writes this procedure with the first seven columns only; Consolidatedreportrevised also reads
--- the event, the winner and his contact details, so they follow here (PostAuctionStatus reads the first seven).
 -- One lot's header: seller, times, bidders registered (byrreg) and bidding (byrprt), its event, and the L1 bidder
 -- (winner) with his contact details (BLPostAuctionStatus.GetPostAuctionStatus: PostAuctionStatus,
 -- Consolidatedreportrevised).
+-- PostAuctionStatus reads the first seven columns only; Consolidatedreportrevised reads the rest too.
 CREATE PROCEDURE GetPostAuctionStatus(IN aucid VARCHAR(20))
 BEGIN
   SELECT a.AuctionId, a.ItemName, s.ICName AS IcName, a.StartTime, a.EndTime,
@@ -410,7 +408,6 @@ END //
 
 -- ===== Post-auction analysis (BLPostAucAnaReport: PostAuctionStatus, the consolidated reports) =====
 
--- Copied verbatim from h2 (db/procedures/area6_reports.sql).
 -- The figures of an auction's analysis report: lot, prices, bids, bidders, highest bid
 -- (BLPostAucAnaReport.GetPostaucanaReport: PostAuctionStatus and the consolidated reports).
 CREATE PROCEDURE GetPostAucAnaReport(IN aucId VARCHAR(20))
@@ -423,7 +420,6 @@ BEGIN
   FROM Auction a WHERE a.AuctionId = aucId;
 END //
 
--- Copied verbatim from h2 (db/procedures/area6_reports.sql).
 -- The bidders of an auction by their highest bid, highest first (BLPostAucAnaReport.GetPostaucanareport1).
 CREATE PROCEDURE GetPostaucanareport1(IN aucid VARCHAR(20))
 BEGIN
@@ -434,7 +430,6 @@ BEGIN
   ORDER BY MAX(b.BidAmount) DESC, MIN(b.BidTime);
 END //
 
--- Copied verbatim from h2 (db/procedures/area6_reports.sql).
 -- Keeps (or renews) an auction's analysis report row; the callers send 0 for a missing bidder or bid
 -- (BLPostAucAnaReport.AddPostAnaReport: PostAuctionStatus and the consolidated reports).
 CREATE PROCEDURE AddPostAnaReport(IN aucid VARCHAR(20), IN description TEXT, IN reservePrice VARCHAR(50),

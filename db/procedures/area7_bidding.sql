@@ -7,7 +7,6 @@ DELIMITER //
 
 -- ===== The bidder's RFQs (GetAuctionDetails, ViewRegisterAuctions: Buyer/CheckBuyerScreen.aspx) =====
 
--- Copied verbatim from /work/wt/h1 (db/procedures/area8_prebid.sql).
 -- The RFQs with online lots the bidder is enabled for (GetAuctionDetails.getAuctionRFQDetailsonline:
 -- CheckExcelUploadPrebid, checkbuyerscreen).
 CREATE PROCEDURE getAuctionRFQDetails(IN Memberid INT)
@@ -18,7 +17,6 @@ BEGIN
   GROUP BY r.RfqId, r.rfqdescription ORDER BY r.RfqId;
 END //
 
--- Copied verbatim from /work/wt/h1 (db/procedures/area8_prebid.sql).
 -- Whether the bidder has accepted a bidding currency for the RFQ (first cell, 0 = not yet) and the RFQ's auction type,
 -- which picks its screen (GetAuctionDetails.GetBidderCurrency: CheckExcelUploadPrebid, checkbuyerscreen).
 CREATE PROCEDURE GetBidderCurrency(IN BidderID INT, IN RfqId VARCHAR(20))
@@ -28,7 +26,6 @@ BEGIN
          IFNULL((SELECT MAX(a.AuctionTypeId) FROM Auction a WHERE a.RfqId = TRIM(RfqId) AND a.Deleted = 'N'), 0) AS AuctionTypeId;
 END //
 
--- Copied verbatim from /work/wt/h1 (db/procedures/area8_prebid.sql).
 -- The RFQ's catalogue: Status '0' when the bidder has accepted it, '-' when the RFQ has none, else the file name
 -- still to accept; cataloguename the file (GetAuctionDetails.DisplayCatalogue: Catalogue_View;
 -- CheckCatalogueAcceptStatus: checkbuyerscreen).
@@ -41,7 +38,6 @@ BEGIN
   WHERE r.RfqId = TRIM(rfqid);
 END //
 
--- Copied verbatim from /work/wt/h1 (db/procedures/area8_prebid.sql).
 -- Notes that the bidder entered the RFQ's prebid screen: logged in, when, from where on each of his lots of it
 -- (GetAuctionDetails.InsertAuctionnDetailsForrfqid: CheckExcelUploadPrebid, checkbuyerscreen).
 CREATE PROCEDURE InsertAuctionnDetailsForrfqid(IN Rfqid VARCHAR(20), IN memberid INT, IN IPAddress VARCHAR(50))
@@ -51,7 +47,6 @@ BEGIN
   WHERE a.RfqId = TRIM(Rfqid) AND b.BuyerRegId = memberid;
 END //
 
--- Copied verbatim from /work/wt/h1 (db/procedures/area8_prebid.sql).
 -- Seconds until the RFQ's last lot ends; 0 or less when it is over (ViewRegisterAuctions.Checktimeforauctionover:
 -- CheckExcelUploadPrebid, MultilineAuctionprebid, checkbuyerscreen).
 CREATE PROCEDURE Checktimeforauctionover(IN rfqid VARCHAR(20))
@@ -132,17 +127,15 @@ BEGIN
   SELECT a.AuctionTypeId FROM Auction a WHERE a.AuctionId = auctionid;
 END //
 
--- Copied verbatim from h5b (/work/wt/h5, db/procedures/area7_lines.sql).
 -- '1' when the bidder has no prebid on the line (its bid entry is then hidden), else '0'
 -- (ViewRegisterAuctions.checkprebidenter: WithprebidMultiline, withoutprebidmultiline, selvaroauction).
--- h6b returns the prebid count; WithprebidMultiline hides a line's bid entry on '1', which would hide every line
--- that has its prebid.
+-- Not the prebid count: WithprebidMultiline hides a line's bid entry on '1', which would hide every line that has
+-- its prebid.
 CREATE PROCEDURE CheckPrebidenter(IN auctionid VARCHAR(20), IN memberid INT)
 BEGIN
   SELECT IF(EXISTS (SELECT 1 FROM PreBid p WHERE p.AuctionId = TRIM(auctionid) AND p.BuyerRegId = memberid), '0', '1') AS NoPrebid;
 END //
 
--- Copied verbatim from /work/wt/h1 (db/procedures/area8_prebid.sql).
 -- Minutes until the lot's prebid cut-off, negative once it has passed (ViewRegisterAuctions.CheckPrebidTime:
 -- SubmitSinglePrebid).
 CREATE PROCEDURE CheckPrebidTime(IN auctionid VARCHAR(20))
@@ -151,7 +144,6 @@ BEGIN
   FROM Auction a WHERE a.AuctionId = TRIM(auctionid);
 END //
 
--- Copied verbatim from h5b (/work/wt/h5, db/procedures/area7_lines.sql).
 -- The bidder's sign-out from a bidding screen, on his latest sign-in (UserLoginn.InsertProperlogout: the bidding
 -- screens' log-off and home links); a sign-out row of its own when no sign-in was tracked.
 CREATE PROCEDURE properlogouttrack(IN memberid INT, IN ipaddress VARCHAR(50), IN logoutstatus VARCHAR(50), IN Properlogout VARCHAR(10))
@@ -168,13 +160,12 @@ END //
 -- ===== One lot's bidding screen (ViewRegisterAuctions, GetAuctionBiddingDetails: Buyer/AuctionMultibid2.aspx,
 -- AuctionMultibid2forrank.aspx) =====
 
--- From /work/wt/h1 (db/procedures/area8_prebid.sql), but with its second cell '2' (single-line lot) or '3' (multiline
--- lot, type 3) rather than '0' before the start, and a fourth cell: AuctionMultibid2 reads four cells and sends the
--- bidder to his prebid when the second is '2' or '3'; SubmitSinglePrebid only asks whether it is '1'.
 -- The lot's prebid flags for the bidder: locked ('1' when the admin locked prebids, else '0'); '1' once the lot has
 -- started, else '2' or '3'; cut-off ('1' when the lot has a prebid cut-off time); due ('1' when it has one and the
 -- bidder has given no prebid) (ViewRegisterAuctions.getauctionSinglePrebidlockflag: SubmitSinglePrebid,
 -- AuctionMultibid2, AuctionMultibid2forrank).
+-- The second cell is '2' (single-line lot) or '3' (multiline lot, type 3) before the start, not '0': AuctionMultibid2
+-- reads all four cells and sends the bidder to his prebid when it is '2' or '3'; SubmitSinglePrebid only asks for '1'.
 CREATE PROCEDURE getauctionSinglePrebidlockflag(IN auctionid VARCHAR(20), IN memberid INT)
 BEGIN
   SELECT IF(a.PrebidLock = 'Y', '1', '0') AS Locked, IF(a.StartTime <= NOW(), '1', IF(a.AuctionTypeId = 3, '3', '2')) AS Started,
@@ -190,16 +181,14 @@ BEGIN
   SELECT IF(COALESCE((SELECT a.RankBidding FROM Auction a WHERE a.AuctionId = auctionid), 'N') = 'Y', 1, 0) AS RankBidding;
 END //
 
--- Copied verbatim from h8 (/work/wt/h8, db/procedures/area4_admin.sql).
 -- '1' when the lot has not started yet, else '0' (ViewRegisterAuctions.Validatestarttime: AuctionMultibidscreen2).
 CREATE PROCEDURE validatestarttime(IN AuctionId VARCHAR(20))
 BEGIN
   SELECT IF(a.StartTime > NOW(), '1', '0') AS NotStarted FROM Auction a WHERE a.AuctionId = AuctionId;
 END //
 
--- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
--- From h8 (db/procedures/area4_admin.sql), but with the alias `Over` quoted: Over is a reserved word in MariaDB 10.11.
 -- '1' when the lot is over, else '0' (ViewRegisterAuctions.validateendtime, AuctionMultiBidPreview.Validateendtime).
+-- `Over` is quoted: it is a reserved word in MariaDB 10.11.
 CREATE PROCEDURE validateendtime(IN AuctionId VARCHAR(20))
 BEGIN
   SELECT IF(a.EndTime <= NOW(), '1', '0') AS `Over` FROM Auction a WHERE a.AuctionId = AuctionId;
@@ -259,11 +248,10 @@ BEGIN
   ORDER BY n.Step;
 END //
 
--- Copied verbatim from h5b (/work/wt/h5, db/procedures/area7_lines.sql).
 -- Three bids a step apart below the bidder's own last bid on the line, else his prebid, else its opening price
 -- (ViewRegisterAuctions.getcurrentHighestown3: WithprebidMultiline, withprebidmultilineorig).
--- h6b gives no rows before the bidder's first bid; the multiline screens then hide the line's bid entry, so
--- the prebid (else the opening price) stands in for it.
+-- Before the bidder's first bid the prebid (else the opening price) stands in: with no rows the multiline screens
+-- would hide the line's bid entry.
 CREATE PROCEDURE getcurrentlowestown3(IN auctionid VARCHAR(20), IN bidderid INT)
 BEGIN
   SELECT x.base - k.n * a.BidIncrement AS bidvalue
@@ -397,15 +385,12 @@ BEGIN
              ORDER BY b.BidAmount, b.BidTime LIMIT 1) = BuyerRegId, 'Y', 'N') AS IsL1;
 END //
 
--- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
 -- The bidder's auto-bid on the lot, when one is on (GetAuctionBiddingDetails.CheckAutoBidcnt).
 CREATE PROCEDURE CheckAutoBidcnt(IN auctionId VARCHAR(20), IN BuyerRegId INT)
 BEGIN
   SELECT ab.AutoBidId, ab.Ceiling FROM AutoBid ab WHERE ab.AuctionId = auctionId AND ab.BuyerRegId = BuyerRegId AND ab.Active = 'Y';
 END //
 
--- /work/wt/h1 (db/procedures/area8_prebid.sql) writes this as noting the bidder's activity on the lot; both callers
--- here mean it to end his auto-bid.
 -- Turns the bidder's auto-bid on the lot off (GetAuctionBiddingDetails.updateBuyerAuctionDetails: AuctionMultibid2
 -- before a manual bid of a bidder whose auto-bid is on, AuctionBiddingPreview "Your AutoBid Mode has been Disabled.").
 CREATE PROCEDURE UpdateBuyerBiddingDetails(IN BuyerRegId INT, IN AuctionId VARCHAR(20))
@@ -431,7 +416,6 @@ BEGIN
   SELECT COUNT(*) AS bidid FROM Bid b WHERE b.AuctionId = AuctionId AND b.BuyerRegId = BuyerRegId AND b.Status = 'Valid';
 END //
 
--- Copied verbatim from the lead's main (db/procedures/area7_lines.sql).
 -- 'Y' when the bidder is enabled on the lot, else 'N' (GetAuctionBiddingDetails.CheckBidderEnable).
 CREATE PROCEDURE CheckBidderEnable(IN AuctionId VARCHAR(20), IN BuyerRegId INT)
 BEGIN
@@ -509,7 +493,6 @@ BEGIN
   SELECT a.OpeningPrice, a.BidIncrement, COALESCE(a.ValueType, 'Rs.') AS valuetype FROM Auction a WHERE a.AuctionId = auctionId;
 END //
 
--- Copied verbatim from /work/wt/h1 (db/procedures/area8_prebid.sql).
 -- The lot's opening price (UserLoginn.getop: Finalecostbreakup).
 CREATE PROCEDURE GetAuctionOpeningPrice(IN auctionid VARCHAR(20))
 BEGIN
@@ -575,11 +558,10 @@ END //
 
 -- ===== The bidder's bids on a lot: graph and history =====
 
--- Copied verbatim from /work/wt/h4 (db/procedures/area5_reports.sql).
--- h6 (area7_bidding.sql) writes this procedure with BidTime as '%H:%i:%s'; here BidTime carries the date before the
--- time, because Consolidatedreportrevised and Supplier/AllBidderbidgraph take the part after the first space.
 -- The bidder's bids on a lot in time order: AuctionId, BuyerRegId, BidAmount, BidTime
 -- (GetAuctionBiddingDetails/AuctionInProgressPreview.getSinglelinesuppliergraph: Buyer/Graph.aspx, the bid-trend charts).
+-- BidTime carries the date before the time: Consolidatedreportrevised and Supplier/AllBidderbidgraph take the part
+-- after the first space.
 CREATE PROCEDURE getSinglelinesuppliergraph(IN auctionId VARCHAR(20), IN BuyerRegId INT)
 BEGIN
   SELECT b.AuctionId, b.BuyerRegId, b.BidAmount, DATE_FORMAT(b.BidTime, '%d/%m/%Y %H:%i:%s') AS BidTime

@@ -248,7 +248,6 @@ BEGIN
   FROM Auction a WHERE a.AuctionId = TRIM(AuctionId);
 END //
 
--- Copied verbatim from h1 (db/procedures/area8_prebid.sql).
 -- The lot as the bidder registered for it (ViewRegisterAuctions.GetRegiteredAuctionPreviewDetailssinglebid: the
 -- per-lot prebid screens).
 CREATE PROCEDURE GetRegiteredAuctionPreviewDetailssinglebid(IN memberid INT, IN aucid1 VARCHAR(20))
@@ -316,7 +315,7 @@ END //
 
 -- The RFQ's first start and last end, of the seller's lines when a seller is given, with the seller's name (Icname)
 -- (ViewRegisterAuctions.getminmaxstarttimenewmulti: ExcelUploadWithPrebid, MultilineAuctionprebid, the multiline and
--- Yankee screens, which show Icname). h1 (db/procedures/area8_prebid.sql) has it without Icname; the screens here read it.
+-- Yankee screens, which show Icname).
 CREATE PROCEDURE spGetMinMaxTimeAuctionnewmulti(IN memberid VARCHAR(20), IN sellerid VARCHAR(20), IN rfqid VARCHAR(20))
 BEGIN
   SELECT MIN(a.StartTime) AS starttime, MAX(a.EndTime) AS endtime, MIN(m.ICName) AS Icname
@@ -325,7 +324,6 @@ BEGIN
   HAVING COUNT(*) > 0;
 END //
 
--- Copied verbatim from h1 (db/procedures/area8_prebid.sql).
 -- The RFQ's lots with their time extensions (ViewRegisterAuctions.getextensiondetails: ExcelUploadWithPrebid,
 -- MultilineAuctionprebid; the result is not read).
 CREATE PROCEDURE spGetextensiondetails(IN rfqid VARCHAR(20))
