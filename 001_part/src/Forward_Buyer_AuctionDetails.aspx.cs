@@ -49,7 +49,7 @@ public partial class Forward_Supplier_AuctionDetails : System.Web.UI.Page
         LinkButton lnkcmd = (LinkButton)sender;
         string id = lnkcmd.CommandArgument;
         Session["bidtimestamp"] = id;
-        Response.Redirect("TimeStamp.aspx");
+        Response.Redirect("../Admin/Timestamp.aspx");
     }
 
     public void BindauctionItemDetails()
