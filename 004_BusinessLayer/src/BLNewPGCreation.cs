@@ -85,7 +85,8 @@ namespace BusinessLayer
 				HT_Ass.Add("@PGname",PGName);
 				HT_Ass.Add("@PGpass",PGpassword);
 				HT_Ass.Add("@PGLogin",PGLogPGLoginid);
-				HT_Ass.Add("@PDId",PGid); // InsertPGDetails declares PDId, so it goes with a new group too (0)
+				if(Flag==0)
+					HT_Ass.Add("@PDId",PGid);
 				// Any exception, or a result with no rows, leaves flag at 0, so callers get "0".
 				flag=Convert.ToInt32(dataaccess.GetDatasetExecuteStoreProcedure("InsertPGDetails",HT_Ass).Tables[0].Rows[0][0]);
 				return flag.ToString();

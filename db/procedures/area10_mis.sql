@@ -245,7 +245,7 @@ END //
 -- How many records an RFQ has (UserLoginn.GetRFQCount: the Excel upload updates when there is one).
 CREATE PROCEDURE checkrrfqcnt(IN rfqid VARCHAR(20))
 BEGIN
-  SELECT COUNT(*) FROM RfqInvoice i WHERE i.rfqid = rfqid;
+  CALL getrfqinvoicecount(rfqid);
 END //
 
 -- What an RFQ's auctions give for a new record (UserLoginn.GetRFQIDDETAILS): pre-RA value (opening price x quantity),

@@ -7,7 +7,7 @@ DELIMITER //
 -- Main categories for a drop-down (BidderDetails.GetCategory: UpdateCategory).
 CREATE PROCEDURE GetCategory()
 BEGIN
-  SELECT MainCatId, MainCatDesc FROM MainCategory ORDER BY MainCatDesc;
+  CALL GetMatCat();
 END //
 
 -- Sets an RFQ's category (BidderDetails.UpdateCategory: UpdateCategory).

@@ -63,8 +63,9 @@ BEGIN
 END //
 
 -- A lot with its seller and schedule as SellerAuctionDetailsPreview edits it (GetAuctionDetails.Getaucitemdet):
--- dates as dd/mm/yyyy with 24-hour HRS, MINS and AM/PM apart; online lots (not in the temp table).
-CREATE PROCEDURE GetAucitemDet(IN aucId VARCHAR(20))
+-- dates as dd/mm/yyyy with 24-hour HRS, MINS and AM/PM apart; online lots (not in the temp table), or offline ones
+-- when IsTemp is 'Y'.
+CREATE PROCEDURE GetAucitemDet(IN aucId VARCHAR(20), IN IsTemp CHAR(1))
 BEGIN
   SELECT a.AuctionId, t.Name, m.IELoginName, m.UserName, d.DesigDesc AS Desigdesc, m.Address1, m.City, m.PinZipCode,
          s.StateName, m.Phone, m.EMailAddress AS EmailAddress,
@@ -77,24 +78,13 @@ BEGIN
   LEFT JOIN AuctionType t ON t.AuctionTypeId = a.AuctionTypeId
   LEFT JOIN Designation d ON d.DesigId = m.DesigId
   LEFT JOIN State s ON s.StateId = m.StateId
-  WHERE a.AuctionId = aucId AND a.IsTemp = 'N';
+  WHERE a.AuctionId = aucId AND a.IsTemp = IFNULL(IsTemp, 'N');
 END //
 
 -- The same for an offline lot, kept in the temp table (GetAuctionDetails.Getaucitemdet with FLAG=OFF).
 CREATE PROCEDURE GetAucitemDetOFF(IN aucId VARCHAR(20))
 BEGIN
-  SELECT a.AuctionId, t.Name, m.IELoginName, m.UserName, d.DesigDesc AS Desigdesc, m.Address1, m.City, m.PinZipCode,
-         s.StateName, m.Phone, m.EMailAddress AS EmailAddress,
-         DATE_FORMAT(a.StartTime, '%d/%m/%Y') AS StartTime, HOUR(a.StartTime) AS HRS, MINUTE(a.StartTime) AS MINS,
-         DATE_FORMAT(a.StartTime, '%p') AS STIME,
-         DATE_FORMAT(a.EndTime, '%d/%m/%Y') AS EndTime, HOUR(a.EndTime) AS HRS1, MINUTE(a.EndTime) AS MINS1,
-         DATE_FORMAT(a.EndTime, '%p') AS ETIME,
-         a.Description, a.PreBidCutOffTime AS PreBidCutOffTime1, a.StartTime AS StartTime1, a.OverRideBid AS OverrideBid
-  FROM Auction a JOIN Member m ON m.MemberId = a.AccountCd
-  LEFT JOIN AuctionType t ON t.AuctionTypeId = a.AuctionTypeId
-  LEFT JOIN Designation d ON d.DesigId = m.DesigId
-  LEFT JOIN State s ON s.StateId = m.StateId
-  WHERE a.AuctionId = aucId AND a.IsTemp = 'Y';
+  CALL GetAucitemDet(aucId, 'Y');
 END //
 
 -- The id of an auction type by its name (GetAuctionDetails.getauctiontype).

@@ -30,9 +30,7 @@ END //
 CREATE PROCEDURE insertadmintracksellerextention(IN Pageflag VARCHAR(100), IN Flag VARCHAR(100), IN Pagefrom VARCHAR(500),
   IN AuctionidFrom VARCHAR(20), IN AuctionidTo VARCHAR(20), IN AdminId INT, IN AdminIpaddress VARCHAR(50), IN MacAddress VARCHAR(50))
 BEGIN
-  INSERT INTO AdminTrack (Username, ipaddress, MacAddress, AdminId, AuctionidFrom, AuctionidTo, Flag, Pageflag, Pagefrom)
-  SELECT (SELECT a.Username FROM Admin a WHERE a.AdminId = AdminId), AdminIpaddress, MacAddress, AdminId,
-         AuctionidFrom, AuctionidTo, Flag, Pageflag, LEFT(Pagefrom, 100);
+  CALL insertadmintrackcommon(Pageflag, Flag, Pagefrom, AuctionidFrom, AuctionidTo, AdminId, AdminIpaddress, MacAddress);
 END //
 
 -- Logs a Dutch best-bid time extension; AuctionidFrom holds the RFQ id (UserLoginn.insertadmintrackbestbidtimeext:
@@ -40,18 +38,14 @@ END //
 CREATE PROCEDURE insertadmintrackbestbidtimeext(IN Pageflag VARCHAR(100), IN Flag VARCHAR(100), IN Pagefrom VARCHAR(500),
   IN AuctionidFrom VARCHAR(20), IN AuctionidTo VARCHAR(20), IN AdminId INT, IN AdminIpaddress VARCHAR(50), IN MacAddress VARCHAR(50))
 BEGIN
-  INSERT INTO AdminTrack (Username, ipaddress, MacAddress, AdminId, AuctionidFrom, AuctionidTo, RfqId, Flag, Pageflag, Pagefrom)
-  SELECT (SELECT a.Username FROM Admin a WHERE a.AdminId = AdminId), AdminIpaddress, MacAddress, AdminId,
-         AuctionidFrom, AuctionidTo, AuctionidFrom, Flag, Pageflag, LEFT(Pagefrom, 100);
+  CALL insertadmintrackDutch(Pageflag, Flag, Pagefrom, AuctionidFrom, AuctionidTo, AdminId, AdminIpaddress, MacAddress);
 END //
 
 -- Logs the number of fixed extensions set on an auction (UserLoginn.insertadmintrackfixedext: SetFixextention).
 CREATE PROCEDURE insertadmintrackfixedext(IN Pageflag VARCHAR(100), IN Flag VARCHAR(100), IN Pagefrom VARCHAR(500),
   IN AuctionidFrom VARCHAR(20), IN AuctionidTo VARCHAR(20), IN AdminId INT, IN AdminIpaddress VARCHAR(50), IN MacAddress VARCHAR(50))
 BEGIN
-  INSERT INTO AdminTrack (Username, ipaddress, MacAddress, AdminId, AuctionidFrom, AuctionidTo, Flag, Pageflag, Pagefrom)
-  SELECT (SELECT a.Username FROM Admin a WHERE a.AdminId = AdminId), AdminIpaddress, MacAddress, AdminId,
-         AuctionidFrom, AuctionidTo, Flag, Pageflag, LEFT(Pagefrom, 100);
+  CALL insertadmintrackcommon(Pageflag, Flag, Pagefrom, AuctionidFrom, AuctionidTo, AdminId, AdminIpaddress, MacAddress);
 END //
 
 -- ===== Start/end time resets =====
@@ -183,8 +177,7 @@ END //
 -- AddTimeExtensionForSeller).
 CREATE PROCEDURE spGetSellerscommon()
 BEGIN
-  SELECT m.MemberId AS accountcd, m.ICName AS icname FROM Member m
-  WHERE EXISTS (SELECT 1 FROM Product p WHERE p.MemberId = m.MemberId) ORDER BY m.ICName;
+  CALL spGetSellers();
 END //
 
 -- The sellers with a seller-wise auto extension: a bid in the last TimeExtn minutes extends by Extn minutes

@@ -65,17 +65,14 @@ END //
 -- The messages on a lot, newest first (AuctionViewOnlinePreview.GetAuctionMessagestobuyer: Supplier/Auctionmultibidscreen2).
 CREATE PROCEDURE GetAuctionMessagestobuyer(IN AuctionId VARCHAR(20))
 BEGIN
-  SELECT am.MessageId, am.Message, am.MsgFrom, am.MsgTo, am.MsgTime
-  FROM AuctionMessage am WHERE am.AuctionId = AuctionId
-  ORDER BY am.MsgTime DESC, am.MessageId DESC;
+  CALL GetAuctionMessages(AuctionId);
 END //
 
 -- A message on a lot from the seller's console, with the sender and addressee the page gives
 -- (AuctionViewOnlinePreview.InsertOnlineAuctionMessagefrombuyer: Supplier/Auctionmultibidscreen2).
 CREATE PROCEDURE InsertOnlineAuctionMsgfrombuyer(IN AuctionId VARCHAR(20), IN Message TEXT, IN MsgTo VARCHAR(50), IN MsgFrom VARCHAR(50))
 BEGIN
-  INSERT INTO AuctionMessage (AuctionId, RfqId, MsgFrom, MsgTo, Message)
-  SELECT a.AuctionId, a.RfqId, MsgFrom, MsgTo, Message FROM Auction a WHERE a.AuctionId = AuctionId;
+  CALL InsertOnlineAuctionMsg(AuctionId, Message, MsgTo, MsgFrom);
 END //
 
 -- The seller's lots of his purchasing group online now: opening price, best bid, his name, end time
@@ -186,7 +183,7 @@ END //
 -- .InsertOnlineAuctionMessagefrombuyermultiline: Supplier/MultilinesellerViewwithallbidder).
 CREATE PROCEDURE InsertOnlineAuctionMsgfrombuyermultiline(IN Rfqid VARCHAR(20), IN Message TEXT, IN MsgTo VARCHAR(50), IN MsgFrom VARCHAR(50))
 BEGIN
-  INSERT INTO AuctionMessage (RfqId, MsgFrom, MsgTo, Message) VALUES (Rfqid, MsgFrom, MsgTo, Message);
+  CALL InsertOnlineDutchAuctionMsg(Rfqid, Message, MsgTo, MsgFrom);
 END //
 
 -- ===== The multiline and Yankee monitors (MultilineSellerView, MultilinesellerViewwithallbidder, selvarobuyerview) =====

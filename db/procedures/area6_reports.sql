@@ -45,9 +45,7 @@ END //
 -- The sellers the admin picks for a Dutch DAE report (DAEReportDutch, direct): registered sellers.
 CREATE PROCEDURE adminsellername()
 BEGIN
-  SELECT m.MemberId AS accountcd, m.ICName AS icname
-  FROM Member m WHERE EXISTS (SELECT 1 FROM Product p WHERE p.MemberId = m.MemberId)
-  ORDER BY m.ICName;
+  CALL spGetSellers();
 END //
 
 -- Whether the lots of a range belong to the chosen seller: 'True', 'False', 'NO Record Found' (no lot in the range) or
@@ -171,11 +169,7 @@ END //
 -- The bidders of an auction by their highest valid bid, highest first (BLPostAuctionStatus.GetBidRank: PostAuctionStatus).
 CREATE PROCEDURE GetBidRank(IN aucid VARCHAR(20))
 BEGIN
-  SELECT m.ICName, MAX(b.BidAmount) AS BidAmount
-  FROM Bid b JOIN Member m ON m.MemberId = b.BuyerRegId
-  WHERE b.AuctionId = aucid AND b.Status = 'Valid'
-  GROUP BY b.BuyerRegId, m.ICName
-  ORDER BY MAX(b.BidAmount) DESC, MIN(b.BidTime);
+  CALL GetPostaucanareport1(aucid);
 END //
 
 -- The auction's reserve price, seller's opinion and follow-up statuses (BLPostAuctionStatus.GetPostStatus:

@@ -477,8 +477,7 @@ END //
 -- A lot's photographs (GetAuctionBiddingDetails.getAuctionImages).
 CREATE PROCEDURE GetBiddingAuctionPhotos(IN auctionId VARCHAR(20))
 BEGIN
-  SELECT f.FileName AS filename, f.Description AS description FROM AuctionAttachment f
-  WHERE f.AuctionId = auctionId AND f.UploadFileId = 3 ORDER BY f.AttachmentId LIMIT 5;
+  CALL GetAuctionPhotoDetails(auctionId);
 END //
 
 -- A lot's item (GetAuctionBiddingDetails.getAuctionDetails).

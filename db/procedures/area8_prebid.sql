@@ -200,13 +200,7 @@ END //
 -- GetMultilinePrebiddata1: MultilinePrebid, costbreakup).
 CREATE PROCEDURE sp_multilinepostbiddata(IN Buyerauctionid INT, IN rfqid VARCHAR(20), IN bidderid INT)
 BEGIN
-  SELECT GROUP_CONCAT(CONCAT('p.', f.Fld, ' AS `', REPLACE(f.Header, '`', ''), '`')
-                      ORDER BY CAST(SUBSTRING(f.Fld, 4) AS UNSIGNED) SEPARATOR ', ')
-  INTO @cols FROM PrebidField f WHERE f.AucId = TRIM(rfqid);
-  SET @sql = CONCAT('SELECT ', IFNULL(@cols, 'p.RowId'),
-                    ' FROM MultilinePrebid p WHERE p.AuctionId = ? AND p.bidderid = ? AND p.PostBid = ''N'' ORDER BY p.RowId');
-  SET @aucid = TRIM(rfqid), @bidder = bidderid;
-  PREPARE st FROM @sql; EXECUTE st USING @aucid, @bidder; DEALLOCATE PREPARE st;
+  CALL GetAuctionpBiiderprebiddetails(rfqid, Buyerauctionid, bidderid);
 END //
 
 -- One row: whether each sheet column is editable by bidders (1) or not (0), in sheet order (ViewRegisterAuctions.

@@ -319,9 +319,9 @@ BEGIN
     Pin = VALUES(Pin), Phone = VALUES(Phone), Fax = VALUES(Fax), Email = VALUES(Email);
 END //
 
--- The counter-offer report of one lot: every bidder's best bid and rank, the counter offer and remark, the seller's
--- decision (as text) and the bidder's answer (Admin/Counter_Offer_Report, directly).
-CREATE PROCEDURE counteroffereport(IN auctionid VARCHAR(20))
+-- The counter-offer report of one lot (auctionid) or of every lot of an RFQ (rfqid): every bidder's best bid and rank,
+-- the counter offer and remark, the seller's decision (as text) and the bidder's answer.
+CREATE PROCEDURE counterofferrows(IN auctionid VARCHAR(20), IN rfqid VARCHAR(20))
 BEGIN
   SELECT a.AuctionId, a.ItemName, a.Quantity, a.EndTime, a.OpeningPrice, a.ReservePrice, m.ICName AS biddername, s.Best AS bidamount,
          (SELECT MIN(d.BidAmount) FROM Bid d WHERE d.AuctionId = a.AuctionId AND d.Status = 'Valid' AND d.BestBid IS NULL) AS L1Bid,
@@ -337,30 +337,20 @@ BEGIN
               WHERE d.Status = 'Valid' AND d.BestBid IS NULL GROUP BY d.AuctionId, d.BuyerRegId) x) s ON s.AuctionId = a.AuctionId
   JOIN Member m ON m.MemberId = s.BuyerRegId
   LEFT JOIN AuctionBidder ab ON ab.AuctionId = a.AuctionId AND ab.BuyerRegId = s.BuyerRegId
-  WHERE a.AuctionId = TRIM(auctionid)
-  ORDER BY s.BidRank;
+  WHERE a.AuctionId = TRIM(auctionid) OR (a.RfqId = TRIM(rfqid) AND a.Deleted = 'N')
+  ORDER BY a.LotNo, a.AuctionId, s.BidRank;
 END //
 
--- The counter-offer report of every lot of an RFQ, as counteroffereport gives it for one
--- (Admin/Counter_Offer_Report_Multi, Counter_Offer_Report_Selvaro, directly).
+-- The counter-offer report of one lot (Admin/Counter_Offer_Report, directly).
+CREATE PROCEDURE counteroffereport(IN auctionid VARCHAR(20))
+BEGIN
+  CALL counterofferrows(auctionid, NULL);
+END //
+
+-- The counter-offer report of every lot of an RFQ (Admin/Counter_Offer_Report_Multi, Counter_Offer_Report_Selvaro, directly).
 CREATE PROCEDURE counteroffereportwithmulti(IN rfqid VARCHAR(20))
 BEGIN
-  SELECT a.AuctionId, a.ItemName, a.Quantity, a.EndTime, a.OpeningPrice, a.ReservePrice, m.ICName AS biddername, s.Best AS bidamount,
-         (SELECT MIN(d.BidAmount) FROM Bid d WHERE d.AuctionId = a.AuctionId AND d.Status = 'Valid' AND d.BestBid IS NULL) AS L1Bid,
-         s.BidRank AS bidrank,
-         (SELECT c.CounterVal FROM CounterOffer c WHERE c.AuctionId = a.AuctionId AND c.BuyerRegId = s.BuyerRegId ORDER BY c.CounterOfferId DESC LIMIT 1) AS counteroffer,
-         (SELECT c.Remark FROM CounterOffer c WHERE c.AuctionId = a.AuctionId AND c.BuyerRegId = s.BuyerRegId ORDER BY c.CounterOfferId DESC LIMIT 1) AS remark,
-         CASE COALESCE(ab.Opinion, IF(s.BidRank = 1, a.Opinion, NULL)) WHEN 'Y' THEN 'Accept' WHEN 'conf' THEN 'Confirm Later'
-           WHEN 'rej' THEN 'Reject' WHEN 'nb' THEN 'No bid' ELSE COALESCE(ab.Opinion, IF(s.BidRank = 1, a.Opinion, NULL)) END AS opinion,
-         ab.Response AS bidderdresponse
-  FROM Auction a
-  JOIN (SELECT x.AuctionId, x.BuyerRegId, x.Best, ROW_NUMBER() OVER (PARTITION BY x.AuctionId ORDER BY x.Best, x.FirstAt) AS BidRank
-        FROM (SELECT d.AuctionId, d.BuyerRegId, MIN(d.BidAmount) AS Best, MIN(d.BidTime) AS FirstAt FROM Bid d
-              WHERE d.Status = 'Valid' AND d.BestBid IS NULL GROUP BY d.AuctionId, d.BuyerRegId) x) s ON s.AuctionId = a.AuctionId
-  JOIN Member m ON m.MemberId = s.BuyerRegId
-  LEFT JOIN AuctionBidder ab ON ab.AuctionId = a.AuctionId AND ab.BuyerRegId = s.BuyerRegId
-  WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N'
-  ORDER BY a.LotNo, a.AuctionId, s.BidRank;
+  CALL counterofferrows(NULL, rfqid);
 END //
 
 -- Every rating given on an auction, newest first, with the lot and the member who gave it
