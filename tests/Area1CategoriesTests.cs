@@ -12,8 +12,6 @@ using Xunit;
 /// </summary>
 public class Area1CategoriesTests
 {
-    static string Id(string sql) { return Assert.Single(Site.Query("SELECT " + sql)); }
-
     // One admin sign-in for the class (its tests run one after another): fewer captcha images drawn at once.
     static readonly Lazy<Site> admin = new Lazy<Site>(() => AdminTests.SignIn());
 
@@ -25,24 +23,18 @@ public class Area1CategoriesTests
         return admin.Value;
     }
 
-    /// <summary>The first table row of the page that holds <paramref name="text"/>.</summary>
-    static string Row(Site site, string text)
-    {
-        return Regex.Matches(site.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(text)).Value;
-    }
-
     /// <summary>Clicks the grid row's link <paramref name="text"/> (Edit, Update, Delete ...) as its __doPostBack does.</summary>
     static void Command(Site site, string text, string rowText, Dictionary<string, string> fields = null)
     {
-        var link = Regex.Match(HttpUtility.HtmlDecode(Row(site, rowText)), "__doPostBack\\('([^']*)','([^']*)'\\)\">" + text + "</a>");
+        var link = Regex.Match(HttpUtility.HtmlDecode(site.Row(rowText)), "__doPostBack\\('([^']*)','([^']*)'\\)\">" + text + "</a>");
         Assert.True(link.Success, text + " link in the row of " + rowText);
-        site.Post("link", new Dictionary<string, string>(fields ?? new Dictionary<string, string>()) { ["__EVENTTARGET"] = link.Groups[1].Value, ["__EVENTARGUMENT"] = link.Groups[2].Value });
+        site.Event(link.Groups[1].Value, link.Groups[2].Value, fields);
     }
 
     [Fact]
     public void BuyerDetailListsExportsAndAddsPurchasingGroups()
     {
-        string owner = Id("MemberId FROM Member WHERE IELoginName = 'b1_pgowner'");
+        string owner = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'b1_pgowner'");
         var site = Admin();
         site.Get("buyerDetail.aspx?memid=" + owner);
         Assert.Contains("B1 North PG", site.Html);
@@ -61,7 +53,7 @@ public class Area1CategoriesTests
     [Fact]
     public void NewPGCreationCreatesAndEditsPurchasingGroupLogins()
     {
-        string owner = Id("MemberId FROM Member WHERE IELoginName = 'b1_pgowner'");
+        string owner = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'b1_pgowner'");
         var site = Admin();
         site.Get("NewPGCreation.aspx?Flag=1&memberid=" + owner);
         var pg = new Dictionary<string, string> { { "txtname", "B1 East PG" }, { "txtloginid", "b1_pgnorth" }, { "txtpassword", "B1east@1" }, { "txtconfirmpass", "B1east@1" } };
@@ -72,13 +64,13 @@ public class Area1CategoriesTests
         site.Post("ibtnsubmit", pg);
         Assert.Contains("alert('PG details Inserted successfully.')", site.Html);
         Assert.Contains("B1 East PG", site.Html);
-        Assert.Equal(owner + " b1_pgeast B1east@1", Id("CONCAT_WS(' ', MemberId, Login, Password) FROM PurchasingGroup WHERE PGName = 'B1 East PG'"));
+        Assert.Equal(owner + " b1_pgeast B1east@1", Site.One("SELECT CONCAT_WS(' ', MemberId, Login, Password) FROM PurchasingGroup WHERE PGName = 'B1 East PG'"));
 
         site.Get(HttpUtility.HtmlDecode(Regex.Match(site.Html, "<td>B1 North PG</td>.*?href=\"([^\"]*)\"", RegexOptions.Singleline).Groups[1].Value));
         Assert.Contains("value=\"b1_pgnorth\"", site.Html);
         site.Post("ibtnsubmit", new Dictionary<string, string> { { "txtname", "B1 North-West PG" }, { "txtloginid", "b1_pgnorth" }, { "txtpassword", "B1nw@123" }, { "txtconfirmpass", "B1nw@123" } });
         Assert.Contains("alert('PG details updated successfully.')", site.Html);
-        Assert.Equal("B1 North-West PG B1nw@123", Id("CONCAT_WS(' ', PGName, Password) FROM PurchasingGroup WHERE Login = 'b1_pgnorth'"));
+        Assert.Equal("B1 North-West PG B1nw@123", Site.One("SELECT CONCAT_WS(' ', PGName, Password) FROM PurchasingGroup WHERE Login = 'b1_pgnorth'"));
 
         site.Post("ibtnAddMore");
         Assert.Equal("/Forward/Admin/buyerDetail.aspx?memid=" + owner, site.Url.PathAndQuery);
@@ -96,7 +88,7 @@ public class Area1CategoriesTests
         site.Post("btnAdd", new Dictionary<string, string> { { "txtMainCat", "B1 Glass" } });
         Assert.Contains("Category added successfully.", site.Html);
         Assert.Contains("<td>B1 Glass</td>", site.Html);
-        string glass = Id("MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Glass'");
+        string glass = Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Glass'");
 
         site.Get("category.aspx");
         site.Post("lblManageSubCategory", null, true);
@@ -110,21 +102,21 @@ public class Area1CategoriesTests
         };
         add("B1 Bottles");
         Assert.Contains("Sub Category added successfully.!", site.Html);
-        Assert.Equal(glass, Id("MainCatId FROM SubCategory WHERE SubCatDesc = 'B1 Bottles'"));
+        Assert.Equal(glass, Site.One("SELECT MainCatId FROM SubCategory WHERE SubCatDesc = 'B1 Bottles'"));
         add("B1 Bottles");
         Assert.Contains("Sub category already exists.", site.Html);
 
         Command(site, "Edit", "B1 Bottles");
         Command(site, "Update", "B1 Bottles", new Dictionary<string, string> { { site.Field("ddlgridmaincategory"), glass }, { site.Field("tbSubCat"), "B1 Jars" } });
         Assert.Contains("Sub category updated successfully.!", site.Html);
-        Assert.Equal(glass, Id("MainCatId FROM SubCategory WHERE SubCatDesc = 'B1 Jars'"));
+        Assert.Equal(glass, Site.One("SELECT MainCatId FROM SubCategory WHERE SubCatDesc = 'B1 Jars'"));
         Command(site, "Delete", "B1 Jars");
         Assert.Contains("Sub category deleted successfully.!", site.Html);
         Assert.Empty(Site.Query("SELECT SubCatId FROM SubCategory WHERE SubCatDesc IN ('B1 Bottles', 'B1 Jars')"));
 
         site.Get("ManageSubCategories.aspx");
         site.Post(site.Field("ibtnSearch")); // shows the row to fill in
-        site.Post(site.Field("ibtnSearch"), new Dictionary<string, string> { { site.Field("ddlMainCat"), Id("MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Metals'") }, { site.Field("tbSubCat"), "Ste" } });
+        site.Post(site.Field("ibtnSearch"), new Dictionary<string, string> { { site.Field("ddlMainCat"), Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Metals'") }, { site.Field("tbSubCat"), "Ste" } });
         Assert.Contains(">B1 Steel<", site.Html);
         Assert.DoesNotContain(">B1 Copper<", site.Html);
     }
@@ -135,10 +127,10 @@ public class Area1CategoriesTests
         var site = Admin();
         site.Post("ctl00$ContentPlaceHolder1$lblCategory", null, true); // AdminPage's Category link
         site.Get("CategorywiseBidder.aspx");
-        string plastics = Id("MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Plastics'");
+        string plastics = Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Plastics'");
         site.Post("ddlmainCategory", new Dictionary<string, string> { { "ddlmainCategory", plastics } }, true);
         Assert.Contains(">B1 PVC</option>", site.Html);
-        site.Post("btnSubmit", new Dictionary<string, string> { { "ddlmainCategory", plastics }, { "ddlSubCategory", Id("SubCatId FROM SubCategory WHERE SubCatDesc = 'B1 PET'") } });
+        site.Post("btnSubmit", new Dictionary<string, string> { { "ddlmainCategory", plastics }, { "ddlSubCategory", Site.One("SELECT SubCatId FROM SubCategory WHERE SubCatDesc = 'B1 PET'") } });
         Assert.Contains("<td>B1 Bidder One Co</td>", site.Html);
         Assert.Contains("<td>B1 Bidder Two Co</td>", site.Html);
     }
@@ -146,14 +138,14 @@ public class Area1CategoriesTests
     [Fact]
     public void CategoriesAreAddedToABidderFromHisUpdatePage()
     {
-        string bidder = Id("MemberId FROM Member WHERE IELoginName = 'b1_catbidder'");
+        string bidder = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'b1_catbidder'");
         var site = Admin();
         site.Get("bidderupdate.aspx?memid=" + bidder);
         Assert.Contains("window.open('Categoriesaddtobidder.aspx'", site.Html);
         site.Get("Categoriesaddtobidder.aspx");
         site.Post("btnselect");
         Assert.Equal(Regex.Matches(site.Html, "type=\"checkbox\"").Count, Regex.Matches(site.Html, "checked=\"checked\"").Count);
-        Func<string, string> box = sub => Regex.Match(Row(site, "<td>" + sub + "</td>"), "name=\"([^\"]*CheckBox1)\"").Groups[1].Value;
+        Func<string, string> box = sub => Regex.Match(site.Row("<td>" + sub + "</td>"), "name=\"([^\"]*CheckBox1)\"").Groups[1].Value;
         site.Post("ibtnadd", new Dictionary<string, string> { { box("B1 Steel"), "on" }, { box("B1 PVC"), "on" } });
         Assert.Equal(new[] { "B1 Metals B1 Steel", "B1 Plastics B1 PVC" }, Site.Query("SELECT CONCAT(c.MainCatDesc, ' ', s.SubCatDesc) FROM BuyerCategory bc " +
             "JOIN SubCategory s ON s.SubCatId = bc.SubCatId JOIN MainCategory c ON c.MainCatId = bc.MainCatId WHERE bc.MemberId = " + bidder + " ORDER BY 1"));
@@ -173,15 +165,15 @@ public class Area1CategoriesTests
         Assert.Equal(2, Regex.Matches(site.Html, ">B1 Bidder One Co</td>").Count);
         Assert.Contains(">B1 Bidder Two Co</td>", site.Html);
         Command(site, "Edit category", "B1 Bidder Two Co", auction);
-        string plastics = Id("MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Plastics'");
+        string plastics = Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Plastics'");
         Command(site, "Update", "B1 Bidder Two Co", new Dictionary<string, string>(auction) { { site.Field("ddlcategory"), plastics } });
-        Assert.Equal(plastics, Id("bc.MainCatId FROM BuyerCategory bc JOIN Member m ON m.MemberId = bc.MemberId WHERE m.IELoginName = 'b1_bidtwo' AND bc.SubCatId IS NULL"));
-        Assert.Equal("Update", Id("Status FROM BidTrack ORDER BY TrackId DESC LIMIT 1"));
+        Assert.Equal(plastics, Site.One("SELECT bc.MainCatId FROM BuyerCategory bc JOIN Member m ON m.MemberId = bc.MemberId WHERE m.IELoginName = 'b1_bidtwo' AND bc.SubCatId IS NULL"));
+        Assert.Equal("Update", Site.One("SELECT Status FROM BidTrack ORDER BY TrackId DESC LIMIT 1"));
 
         Command(site, "Delete bid", ">100.00</td>", auction);
         Assert.Contains("alert('Bid deleted successfully.!')", site.Html);
         Assert.Equal(new[] { "105.00", "110.00" }, Site.Query("SELECT BidAmount FROM Bid WHERE AuctionId = 'B1A0001' ORDER BY BidAmount"));
-        Assert.Equal("B1A0001 100.00 Delete 127.0.0.1", Id("CONCAT_WS(' ', AuctionId, NewBidAmount, Status, IPAddress) FROM BidTrack ORDER BY TrackId DESC LIMIT 1"));
+        Assert.Equal("B1A0001 100.00 Delete 127.0.0.1", Site.One("SELECT CONCAT_WS(' ', AuctionId, NewBidAmount, Status, IPAddress) FROM BidTrack ORDER BY TrackId DESC LIMIT 1"));
     }
 
     [Fact]
@@ -216,7 +208,7 @@ public class Area1CategoriesTests
     [InlineData("applyautobid.aspx", "AutoBidStatus", "Enable Autobid", "Disable Autobid")]
     public void SellerSwitchIsTurnedOnAndOff(string page, string column, string enable, string disable)
     {
-        string seller = Id("MemberId FROM Member WHERE IELoginName = 'b1_sellone'");
+        string seller = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'b1_sellone'");
         var site = Admin();
         site.Get(page);
         Assert.Contains(">B1 Seller Two Co</option>", site.Html);
@@ -227,11 +219,11 @@ public class Area1CategoriesTests
 
         site.Post("btnSubmit", new Dictionary<string, string> { { "ddlname", seller }, { "ddlOption", enable } });
         Assert.Contains("alert('B1 Seller One Co is " + enable + "')", site.Html);
-        Assert.Equal("Y", Id(column + " FROM Member WHERE MemberId = " + seller));
+        Assert.Equal("Y", Site.One("SELECT " + column + " FROM Member WHERE MemberId = " + seller));
         site.Post("LinkButton1", null, true);
         Assert.Contains(">B1 Seller One Co</option>", Regex.Match(site.Html, "<select name=\"ddlDCList\".*?</select>", RegexOptions.Singleline).Value);
         site.Post("btnSubmit", new Dictionary<string, string> { { "ddlname", seller }, { "ddlOption", disable } });
-        Assert.Equal("N", Id(column + " FROM Member WHERE MemberId = " + seller));
+        Assert.Equal("N", Site.One("SELECT " + column + " FROM Member WHERE MemberId = " + seller));
     }
 
     [Fact]
@@ -251,7 +243,7 @@ public class Area1CategoriesTests
         finally { site.Post("btnInActive"); }
         Assert.EndsWith("/otpverification.aspx", bidder.Url.AbsolutePath);
         Assert.Contains("alert('First bid Status OFF Sucessfully.')", site.Html);
-        Assert.Equal("N", Id("OTPOnOff FROM SiteSetting WHERE SettingId = 1"));
+        Assert.Equal("N", Site.One("SELECT OTPOnOff FROM SiteSetting WHERE SettingId = 1"));
         Assert.EndsWith("/Forward/BidderAgreement.aspx", new Site().SignIn("b1_otp", "B1otp@123").Url.AbsolutePath);
     }
 }

@@ -11,8 +11,6 @@ public class Area1MembersTests
 {
     const string P = "ctl00$ContentPlaceHolder1$"; // names of the controls inside the master page
 
-    static string One(string select) { return Site.Query("SELECT " + select).FirstOrDefault(); }
-
     /// <summary>The page without the tab indexes the grids give their cells.</summary>
     static string Text(Site site) { return Regex.Replace(site.Html, " tabindex=\"\\d+\"", ""); }
 
@@ -24,19 +22,13 @@ public class Area1MembersTests
             .FirstOrDefault(m => m.StartsWith("mobile: " + mobile + "\n"));
     }
 
-    /// <summary>Posts a grid's or link's postback event (__doPostBack(target, argument)).</summary>
-    static void Event(Site site, string target, string argument)
-    {
-        site.Post("a1_event", new Dictionary<string, string> { { "__EVENTTARGET", target }, { "__EVENTARGUMENT", argument } });
-    }
-
     static Dictionary<string, string> Form(string login, string mobile, string registerAs)
     {
         return new Dictionary<string, string> {
             { "ddlRegisteras", registerAs }, { "txtLogin", login }, { "txtCompanyName", login + " Co" }, { "ICStatus", "rbtCompany" },
             { "txtYourName", "Asha Rao" }, { "ddlDesignation", "3" }, { "txtEmail", login + "@example.test" }, { "txtMobile", mobile },
             { "txtOfficeAddress", "1 " + login + " Road" }, { "txtCity", "Pune" }, { "txtPinCode", "411001" }, { "ddlCountry", "54" },
-            { "ddlState", "21" }, { "ddlMainCategory", One("MainCatId FROM MainCategory WHERE MainCatDesc = 'A1 Metals'") },
+            { "ddlState", "21" }, { "ddlMainCategory", Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'A1 Metals'") },
             { "ddlAnnualTrunover", "2" }, { "ddlNumofEmployee", "2" }, { "ddlCurrency", "1" }, { "ddlPurchase", "2" }, { "ddlImports", "1" },
             { "DBIRS", "rbtDBIRS1" }, { "ddlISOCertification", "None" }, { "chkAggreement", "on" } };
     }
@@ -51,10 +43,10 @@ public class Area1MembersTests
             site.Get("Registration.aspx");
             site.PostCaptcha("btnSubmit", "txtCaptcha", Form("a1_newbuyer", "9722200001", "Bidder"));
             Assert.EndsWith("/Forward/Buyer/RegistrationThankyou.aspx", site.Url.AbsolutePath);
-            string member = One("MemberId FROM Member WHERE IELoginName = 'a1_newbuyer' AND Mobile = '9722200001' AND RegionId = 1");
+            string member = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'a1_newbuyer' AND Mobile = '9722200001' AND RegionId = 1");
             Assert.Contains("LastMemberId=" + member, site.Url.Query);
-            Assert.Equal("1", One("COUNT(*) FROM Buyer b JOIN BuyerCategory c ON c.MemberId = b.MemberId WHERE b.MemberId = " + member));
-            string password = One("IEPassword FROM Member WHERE MemberId = " + member);
+            Assert.Equal("1", Site.One("SELECT COUNT(*) FROM Buyer b JOIN BuyerCategory c ON c.MemberId = b.MemberId WHERE b.MemberId = " + member));
+            string password = Site.One("SELECT IEPassword FROM Member WHERE MemberId = " + member);
             Assert.Contains("message: USER ID : a1_newbuyer, PASSWORD : " + password + " Please Don't Share", Sms("9722200001"));
         }
         finally { Site.Query("UPDATE SiteSetting SET SendMsgOnOff = 'N' WHERE SettingId = 1"); }
@@ -76,14 +68,14 @@ public class Area1MembersTests
         Assert.Contains("alert('Please enter valid mobile number')", site.Html);
         site.PostCaptcha("btnSubmit", "txtCaptcha", Form("a1_dupmobile", "9711100001", "Buyer"));
         Assert.Contains("alert('Mobile No. already Registered , Try Different mobile No.')", site.Html);
-        Assert.Equal("Mobile", One("Reason FROM FailedRegistration WHERE Comp_name = 'a1_dupmobile Co'"));
-        Assert.Equal("0", One("COUNT(*) FROM Member WHERE IELoginName IN ('a1_noagree', 'a1_nomobile', 'a1_dupmobile')"));
+        Assert.Equal("Mobile", Site.One("SELECT Reason FROM FailedRegistration WHERE Comp_name = 'a1_dupmobile Co'"));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Member WHERE IELoginName IN ('a1_noagree', 'a1_nomobile', 'a1_dupmobile')"));
 
         site.PostCaptcha("btnSubmit", "txtCaptcha", Form("a1_newseller", "9722200003", "Buyer"));
         Assert.EndsWith("/Forward/ProductRegistrationTahnks.aspx", site.Url.AbsolutePath);
-        string member = One("MemberId FROM Member WHERE IELoginName = 'a1_newseller'");
+        string member = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'a1_newseller'");
         Assert.Contains("LastMemberId=" + member, site.Url.Query);
-        Assert.Equal("1 0", One("CONCAT((SELECT COUNT(*) FROM Product WHERE MemberId = " + member + "), ' ', (SELECT COUNT(*) FROM Buyer WHERE MemberId = " + member + "))"));
+        Assert.Equal("1 0", Site.One("SELECT CONCAT((SELECT COUNT(*) FROM Product WHERE MemberId = " + member + "), ' ', (SELECT COUNT(*) FROM Buyer WHERE MemberId = " + member + "))"));
         Assert.Null(Sms("9722200003"));   // the SMS switch is off
     }
 
@@ -104,7 +96,7 @@ public class Area1MembersTests
 
         site.Post(P + "ibtnsubmit", form("a1_newadmin", "A1new@123"));
         Assert.Contains("Admin user registered successfully.", site.Html);
-        Assert.Equal("Asha Admin 9733300001 2", One("CONCAT_WS(' ', FirstName, LastName, ContactNo, TypeId) FROM Admin WHERE Username = 'a1_newadmin' AND Password = 'A1new@123'"));
+        Assert.Equal("Asha Admin 9733300001 2", Site.One("SELECT CONCAT_WS(' ', FirstName, LastName, ContactNo, TypeId) FROM Admin WHERE Username = 'a1_newadmin' AND Password = 'A1new@123'"));
         site.Post(P + "ibtnsubmit", form("a1_admin", "A1other@123"));
         Assert.Contains("Duplicate entry", site.Html);
         Assert.Contains("Welcome Asha Admin", AdminTests.SignIn("a1_newadmin", "A1new@123").Html);
@@ -119,19 +111,19 @@ public class Area1MembersTests
         Assert.EndsWith("/Forward/Admin/BidderDetailsLogin.aspx", site.Url.AbsolutePath, StringComparison.OrdinalIgnoreCase);
         site.Post(P + "IbtnLogin", new Dictionary<string, string> { { P + "txtUsername", "admin" }, { P + "txtPassword", "Admin@123" } });
         Assert.Contains("Username or password do not match.", site.Html);
-        string counts = "CONCAT(COUNT(*), ' ', SUM(m.Active = 'Y')) FROM Member m JOIN Buyer b ON b.MemberId = m.MemberId", before = One(counts);
+        string counts = "SELECT CONCAT(COUNT(*), ' ', SUM(m.Active = 'Y')) FROM Member m JOIN Buyer b ON b.MemberId = m.MemberId", before = Site.One(counts);
         site.Post(P + "IbtnLogin", new Dictionary<string, string> { { P + "txtUsername", "USERNAME_PLACEHOLDER" }, { P + "txtPassword", "PASSWORD_PLACEHOLDER" } });
         Assert.EndsWith("/Forward/Admin/BidderDetails.aspx", site.Url.AbsolutePath);
-        Assert.Contains(Regex.Match(site.Html, "lbltotalbiddercount\">(\\d+)<.*?lblactivebiddercount\">(\\d+)<", RegexOptions.Singleline).Result("$1 $2"), new[] { before, One(counts) });   // other tests may add bidders meanwhile
+        Assert.Contains(Regex.Match(site.Html, "lbltotalbiddercount\">(\\d+)<.*?lblactivebiddercount\">(\\d+)<", RegexOptions.Singleline).Result("$1 $2"), new[] { before, Site.One(counts) });   // other tests may add bidders meanwhile
         Assert.Matches("<tr style=\"background-color:Pink;\">\\s*<td>\\d+</td><td>A1 Bidder Two Co</td>", site.Html);
         Assert.Matches("<tr>\\s*<td>\\d+</td><td>A1 Bidder One Co</td>", site.Html);
 
         var rows = Regex.Matches(site.Html, "<tr[^>]*>\\s*<td>\\d+</td>").Cast<Match>().Select(m => m.Index).ToList();
         int row = rows.FindLastIndex(i => i < site.Html.IndexOf("a1_delete"));
-        Event(site, P + "grvmmlist", "Delete$" + row);
+        site.Event(P + "grvmmlist", "Delete$" + row);
         Assert.Contains("Bidder deleted successfully.!", site.Html);
         Assert.DoesNotContain("a1_delete", site.Html);
-        Assert.Equal("0", One("COUNT(*) FROM Member m LEFT JOIN BuyerCategory c ON c.MemberId = m.MemberId WHERE m.IELoginName = 'a1_delete'"));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Member m LEFT JOIN BuyerCategory c ON c.MemberId = m.MemberId WHERE m.IELoginName = 'a1_delete'"));
 
         site.Post(P + "hlinkexcel", null, true);
         Assert.Contains("<td>A1 Bidder One Co</td><td>a1_bidone</td>", site.Html);
@@ -143,7 +135,7 @@ public class Area1MembersTests
     {
         var site = AdminTests.SignIn();
         site.Get("BidderDetails.aspx");
-        string member = One("MemberId FROM Member WHERE IELoginName = 'a1_edit'");
+        string member = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'a1_edit'");
         site.Get(Regex.Match(site.Html, "href=\"(bidderupdate.aspx\\?memid=" + member + ")\"").Groups[1].Value);
         Assert.Contains("value=\"A1 Edit Co\"", site.Html);
         Assert.Contains(">a1_edit</span>", site.Html);
@@ -155,12 +147,12 @@ public class Area1MembersTests
         site.Post(P + "ibtnsubmit", form);
         Assert.Contains("alert('User  updated successfully.')", site.Html);
         Assert.Equal("A1 Edited Co|Asha Edit|a1_edited@example.test|Nashik|21|9711100033|Recycler|West|3 Godown Road",
-            One("CONCAT_WS('|', ICName, UserName, EMailAddress, City, StateId, Mobile, CompanyProfile, MajorAwards, Address2) FROM Member WHERE MemberId = " + member));
+            Site.One("SELECT CONCAT_WS('|', ICName, UserName, EMailAddress, City, StateId, Mobile, CompanyProfile, MajorAwards, Address2) FROM Member WHERE MemberId = " + member));
         Assert.Contains("value=\"Nashik\"", site.Html);
 
         site.Post(P + "ibtndelete");
         Assert.Contains("alert('Bidder deleted successfully.')", site.Html);
-        Assert.Equal("0", One("COUNT(*) FROM Buyer WHERE MemberId = " + member));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Buyer WHERE MemberId = " + member));
     }
 
     [Fact]
@@ -187,9 +179,9 @@ public class Area1MembersTests
     public void TotalBiddersCountsListsAndExports()
     {
         var site = AdminTests.SignIn();
-        string bidders = "COUNT(*) FROM Member m JOIN Buyer b ON b.MemberId = m.MemberId", before = One(bidders);
+        string bidders = "SELECT COUNT(*) FROM Member m JOIN Buyer b ON b.MemberId = m.MemberId", before = Site.One(bidders);
         site.Get("TotalBidders.aspx");
-        Assert.Contains(Regex.Match(site.Html, "lblTotBuyers\">(\\d+)<").Groups[1].Value, new[] { before, One(bidders) });
+        Assert.Contains(Regex.Match(site.Html, "lblTotBuyers\">(\\d+)<").Groups[1].Value, new[] { before, Site.One(bidders) });
         Assert.Contains("<td>A1 Bidder Two Co</td><td>a1_bidtwo</td><td>Anil Two</td>", Text(site));
         site.Post("ImageButton1");
         Assert.StartsWith("MemberId\tICName\tIELoginName", site.Html);
@@ -213,7 +205,7 @@ public class Area1MembersTests
         Assert.Contains("<td>a1_bidone</td><td>A1one@123</td>", site.Html);
         site.Get("ViewBuyerLoginDetails.aspx");
         var link = Regex.Match(site.Html, "__doPostBack\\(&#39;(gvBuyerLoginDetails)&#39;,&#39;(AuctionID\\$\\d+)&#39;\\)\">A1A0002<");
-        Event(site, link.Groups[1].Value, link.Groups[2].Value);
+        site.Event(link.Groups[1].Value, link.Groups[2].Value);
         Assert.EndsWith("/Forward/Admin/EnableDisableBidder.aspx", site.Hops.First());
         Assert.Equal("?AuctionID=A1A0002", site.Url.Query);
     }
@@ -231,6 +223,6 @@ public class Area1MembersTests
         Assert.Contains("alert('Please enter View Login and Password.')", site.Html);
         site.Post("btnSubmit", new Dictionary<string, string> { { "txtLogin", "a1_view" }, { "txtPassword", "A1view@123" } });
         Assert.Contains("alert('Successfully Updated.')", site.Html);
-        Assert.Equal("a1_view A1view@123", One("CONCAT(ViewLogin, ' ', ViewPassword) FROM SiteSetting WHERE SettingId = 1"));
+        Assert.Equal("a1_view A1view@123", Site.One("SELECT CONCAT(ViewLogin, ' ', ViewPassword) FROM SiteSetting WHERE SettingId = 1"));
     }
 }

@@ -11,11 +11,6 @@ using Xunit;
 /// </summary>
 public class Area2DetailsTests
 {
-    static void Click(Site site, string target)
-    {
-        site.Post("__none", new Dictionary<string, string> { { "__EVENTTARGET", target }, { "__EVENTARGUMENT", "" } });
-    }
-
     [Fact]
     public void BidderOpensTheLotDetailsFromHisBiddingScreen()
     {
@@ -23,7 +18,7 @@ public class Area2DetailsTests
         var site = new Site().SignIn("r2_bidder", "R2bid@123");
         site.Post("btnAgree");
         site.Get("AuctionMultibid2.aspx?auctionid=R2A0001");
-        Click(site, "lnkAuctioniD");
+        site.Event("lnkAuctioniD");
         Assert.Contains("window.open(\"AuctionDetails.aspx\")", site.Html);
         site.Get("AuctionDetails.aspx");
         Assert.Contains("<span id=\"lblAuctionId\">R2A0001</span>", site.Html);
@@ -43,12 +38,10 @@ public class Area2DetailsTests
     public void SellerOpensHisLotDetailsAndItsBidTimeStamps()
     {
         var began = DateTime.UtcNow;
-        var site = new Site().SignIn("r2_seller", "R2sel@123");
-        site.Post(Regex.Match(site.Html, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;&#39;\)"">r2_Group<").Groups[1].Value, null, true);
-        site.Post("IbtnLogin", new Dictionary<string, string> { { "txtUsername", "r2_pg" }, { "txtPassword", "Pg@12345" } });
+        var site = new Site().SignInToGroup("r2_seller", "R2sel@123", "r2_Group", "r2_pg", "Pg@12345");
         site.Get("~/Forward/HomepageSupplier.aspx");
         site.Post("lblRequestedAuction", null, true);
-        Click(site, Regex.Match(site.Html, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;&#39;\)"">R2A0001<").Groups[1].Value);
+        site.Event(site.LinkTarget("R2A0001"));
         Assert.Equal("/Forward/Supplier/AuctionDetails.aspx", site.Url.AbsolutePath);
         Assert.Contains("<span id=\"lblAuctionId\">R2A0001</span>", site.Html);
         Assert.Contains("<span id=\"lblQuantity\">12.000</span> <span id=\"lblUnitOfMeasurement\">MT</span>", site.Html);
@@ -56,7 +49,7 @@ public class Area2DetailsTests
 
         site.Post("btnDelete");
         Assert.Contains("Subject: Auction withdrawn", Site.Mail("r2_seller@example.test", began));
-        Click(site, Regex.Match(site.Html, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;&#39;\)"">Time stamp<").Groups[1].Value);
+        site.Event(site.LinkTarget("Time stamp"));
         Assert.Equal("/Forward/Admin/Timestamp.aspx", site.Url.AbsolutePath);
         Assert.Contains("Bid Analysis is as under for Auction ID R2A0001", site.Html);
         var rows = Regex.Matches(site.Html, "<td>(r2 [^<]*)</td><td>([^<]*)</td>").Cast<Match>().Select(m => m.Groups[1].Value + " " + m.Groups[2].Value);

@@ -10,28 +10,10 @@ using Xunit;
 /// tests/area2_events.sql, names c2_).</summary>
 public class Area2EventsTests
 {
-    static string One(string sql) { return Site.Query(sql).Single(); }
-
-    static readonly string Pg = One("SELECT PurchasingGroupId FROM PurchasingGroup WHERE Login = 'c2_pg'");
+    static readonly string Pg = Site.One("SELECT PurchasingGroupId FROM PurchasingGroup WHERE Login = 'c2_pg'");
 
     /// <summary>The seller signs in as a member, picks his purchasing group and signs in to it.</summary>
-    static Site Seller()
-    {
-        var site = new Site().SignIn("c2_seller", "Seller@123");
-        site.Post(Regex.Match(site.Html, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;&#39;\)"">c2_Event Group<").Groups[1].Value, null, true);
-        site.Post("IbtnLogin", new Dictionary<string, string> { { "txtUsername", "c2_pg" }, { "txtPassword", "Pg@12345" } });
-        return site;
-    }
-
-    /// <summary>Posts back the grid command (Edit$n, Update$n) of the link <paramref name="text"/> in the row of <paramref name="key"/>.</summary>
-    static void GridCommand(Site site, string key, string text, Dictionary<string, string> fields = null)
-    {
-        string row = Regex.Matches(site.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(key)).Value;
-        var m2 = Regex.Match(row, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\)""[^>]*>" + text + "<");
-        // Site.Post adds a field named after the clicked control; a name no control has keeps it out of the way.
-        site.Post("gridcommand", new Dictionary<string, string>(fields ?? new Dictionary<string, string>())
-            { ["__EVENTTARGET"] = m2.Groups[1].Value, ["__EVENTARGUMENT"] = m2.Groups[2].Value });
-    }
+    static Site Seller() { return new Site().SignInToGroup("c2_seller", "Seller@123", "c2_Event Group", "c2_pg", "Pg@12345"); }
 
     [Fact]
     public void AdminAddsAndEditsAnEventOfAPurchasingGroup()
@@ -48,7 +30,7 @@ public class Area2EventsTests
         Assert.Contains("alert('Event details not inserted.')", admin.Html);
         admin.Post("ibtnsubmit", new Dictionary<string, string> { { "txtEventdesc", "c2_Autumn disposal" } });
         Assert.Contains("alert('Event details Inserted successfully.')", admin.Html);
-        string id = One("SELECT EventId FROM Event WHERE EventDescription = 'c2_Autumn disposal' AND EventStatus = 'Active' AND PurchasingGroupId = " + Pg);
+        string id = Site.One("SELECT EventId FROM Event WHERE EventDescription = 'c2_Autumn disposal' AND EventStatus = 'Active' AND PurchasingGroupId = " + Pg);
 
         admin.Get("PGDetail.aspx?PurchasinggroupId=" + Pg);
         admin.Get(Regex.Match(admin.Html, "href=\"(EditEvent.aspx\\?EventId=" + id + ")\"").Groups[1].Value);
@@ -56,7 +38,7 @@ public class Area2EventsTests
         Assert.Contains("c2_Autumn disposal", admin.Html);
         admin.Post(admin.Field("ibtnsubmit"), new Dictionary<string, string> { { admin.Field("txtEventDesc"), "c2_Autumn sale" }, { admin.Field("Ddlstatus"), "Inactive" } });
         Assert.Contains("alert('PG details Update successfully.')", admin.Html);
-        Assert.Equal("c2_Autumn sale Inactive", One("SELECT CONCAT(EventDescription, ' ', EventStatus) FROM Event WHERE EventId = " + id));
+        Assert.Equal("c2_Autumn sale Inactive", Site.One("SELECT CONCAT(EventDescription, ' ', EventStatus) FROM Event WHERE EventId = " + id));
         admin.Get("EditEvent.aspx?EventId=" + id);
         Assert.Contains("<option selected=\"selected\" value=\"Inactive\">Inactive</option>", admin.Html);
 
@@ -70,7 +52,7 @@ public class Area2EventsTests
     [Fact]
     public void AdminSetsTheRoundOfAnEventsRfq()
     {
-        string ev = One("SELECT EventId FROM Event WHERE EventDescription = 'c2_Spring disposal'");
+        string ev = Site.One("SELECT EventId FROM Event WHERE EventDescription = 'c2_Spring disposal'");
         var admin = AdminTests.SignIn();
         admin.Get("~/Forward/Admin/EventrfqroundSetup.aspx");
         Func<string, string, string, Dictionary<string, string>> form = (rfq, from, round) => new Dictionary<string, string> { { "txteventid", ev },
@@ -92,7 +74,7 @@ public class Area2EventsTests
         admin.Post("btnsubmit", form("C2RFQ01", "C2A0001", "2"));
         Assert.Contains("alert('All Data have been Saved successfully');", admin.Html);
         Assert.Contains("<td>C2A0001</td><td>C2A0002</td><td>2</td>", admin.Html);
-        Assert.Equal("C2RFQ01 C2A0001 C2A0002 2", One("SELECT CONCAT_WS(' ', RfqId, AuctionIdFrom, AuctionIdTo, RoundVal) FROM EventRound WHERE EventId = " + ev));
+        Assert.Equal("C2RFQ01 C2A0001 C2A0002 2", Site.One("SELECT CONCAT_WS(' ', RfqId, AuctionIdFrom, AuctionIdTo, RoundVal) FROM EventRound WHERE EventId = " + ev));
     }
 
     [Fact]
@@ -122,11 +104,11 @@ public class Area2EventsTests
         site.Post("ImageButton1");
         Assert.Contains("\tc2_Spring disposal\tActive\t", site.Html);
 
-        string ev = One("SELECT EventId FROM Event WHERE EventDescription = 'c2_Spring disposal'");
+        string ev = Site.One("SELECT EventId FROM Event WHERE EventDescription = 'c2_Spring disposal'");
         site.Get("~/Forward/Supplier/InprogressEventListofPG.aspx");
         site.Get(Regex.Match(site.Html, "href=\"(AuctionItemUpload.aspx\\?EventId=" + ev + ")\"").Groups[1].Value);
         var f = new Dictionary<string, string> { { "txtrfqdescription", "c2_plate lots" },
-            { "ddlMainCategory", One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'c2_Steel scrap'") }, { "rblAuctionType", "1" },
+            { "ddlMainCategory", Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'c2_Steel scrap'") }, { "rblAuctionType", "1" },
             { "DdlCurrency", "1" }, { "txtItemName", "c2_Steel plates" }, { "txtItemDesc", "c2_cut plates 10 mm" }, { "rdbRequiredNotRequired", "No" },
             { "chkInstruction", "on" }, { "rdPhotograph", "No" }, { "txtQuantity", "12" }, { "txtUnitOfMeasurement", "t" },
             { "ddlPresentCondition", "1" }, { "rbBuyersChargeableBasis", "No" }, { "rbOnsiteInspection", "No" }, { "rbClearTitle", "Yes" },
@@ -148,7 +130,7 @@ public class Area2EventsTests
         site.Post("btnSubmit", new Dictionary<string, string> { { "txtLots", "1" } });   // this lot and one more like it
 
         Assert.EndsWith("/Forward/Supplier/AuctionItemDetailsThanks.aspx", site.Url.AbsolutePath);
-        string rfq = One("SELECT RfqId FROM RFQ WHERE rfqdescription = 'c2_plate lots' AND EventId = " + ev);
+        string rfq = Site.One("SELECT RfqId FROM RFQ WHERE rfqdescription = 'c2_plate lots' AND EventId = " + ev);
         var lots = Site.Query("SELECT AuctionId FROM Auction WHERE RfqId = '" + rfq + "' ORDER BY AuctionId");
         Assert.Equal(2, lots.Count);
         Assert.Contains("RFQ Details : " + rfq, site.Html);
@@ -158,17 +140,17 @@ public class Area2EventsTests
             "TIMESTAMPDIFF(MINUTE, StartTime, EndTime) = 90 AND DATE(StartTime) = CURDATE() + INTERVAL 3 DAY AND TIME(StartTime) = '10:30:00') " +
             "FROM Auction WHERE RfqId = '" + rfq + "' ORDER BY AuctionId"));
         Assert.Equal(new[] { "7 -1", "8 -2", "9 -2", "10 18" }, Site.Query("SELECT CONCAT(TaxId, ' ', TaxAmount) FROM AuctionTax WHERE AuctionId = '" + lots[0] + "' ORDER BY TaxId"));
-        Assert.Equal("Instruction Manual", One("SELECT Type FROM AuctionDocument WHERE AuctionId = '" + lots[1] + "'"));
+        Assert.Equal("Instruction Manual", Site.One("SELECT Type FROM AuctionDocument WHERE AuctionId = '" + lots[1] + "'"));
 
         // The seller's requested auctions: the new lots, a reserve price changed in the grid, the item preview.
         site.Get("~/Forward/HomepageSupplier.aspx");
         site.Post("lblRequestedAuction", null, true);
         Assert.Contains(lots[1], site.Html);
         Assert.Contains("c2_Coil lot two", site.Html);
-        GridCommand(site, "C2A0002", "Edit");
+        site.GridCommand("C2A0002", "Edit");
         Assert.Contains("value=\"500.00\" name=\"" + site.Field("TextBox1") + "\"", site.Html);
-        GridCommand(site, "C2A0002", "Update", new Dictionary<string, string> { { site.Field("TextBox1"), "650" } });
-        Assert.Equal("650.00", One("SELECT ReservePrice FROM Auction WHERE AuctionId = 'C2A0002'"));
+        site.GridCommand("C2A0002", "Update", new Dictionary<string, string> { { site.Field("TextBox1"), "650" } });
+        Assert.Equal("650.00", Site.One("SELECT ReservePrice FROM Auction WHERE AuctionId = 'C2A0002'"));
         Assert.Contains("650.00", site.Html);
 
         site.Get(Regex.Match(site.Html, "href=\"([^\"]*auctionitemspreview.aspx\\?AuctionId=" + lots[0] + ")\"").Groups[1].Value);
@@ -196,7 +178,7 @@ public class Area2EventsTests
         Assert.Contains("imgbtnSubmit", site.Html);
         site.Post("imgbtnSubmit");
         Assert.Equal("/forward/Homepage.aspx", site.Hops.First());
-        Assert.Equal("5 Paper 2 " + DateTime.Today.AddDays(10).ToString("yyyy-MM-dd") + " " + DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"), One(
+        Assert.Equal("5 Paper 2 " + DateTime.Today.AddDays(10).ToString("yyyy-MM-dd") + " " + DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"), Site.One(
             "SELECT CONCAT_WS(' ', r.AuctionTypeId, r.Category, r.CityId, DATE(r.TentativeDate), DATE(r.ContactDateTime)) FROM AuctionRequest r " +
             "JOIN Member m ON m.MemberId = r.AccountCd WHERE m.IELoginName = 'c2_seller' AND r.ItemDescription = 'c2_surplus paper rolls'"));
     }

@@ -19,21 +19,15 @@ public class Area2PrebidTests
     {
         var form = new Dictionary<string, string>();
         foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"text\"[^>]*>"))
-            if (!m.Value.Contains("disabled")) form[Attr(m.Value, "name")] = Attr(m.Value, "value") ?? "";
+            if (!m.Value.Contains("disabled")) form[Site.Attr(m.Value, "name")] = Site.Attr(m.Value, "value") ?? "";
         foreach (Match m in Regex.Matches(site.Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
         {
             var options = Regex.Matches(m.Groups[2].Value, "<option[^>]*>").Cast<Match>().Select(o => o.Value).ToList();
             string chosen = options.FirstOrDefault(o => o.Contains("selected")) ?? options.FirstOrDefault();
-            if (chosen != null) form[m.Groups[1].Value] = Attr(chosen, "value");
+            if (chosen != null) form[m.Groups[1].Value] = Site.Attr(chosen, "value");
         }
         for (int i = 0; i < set.Length; i += 2) form[set[i]] = set[i + 1];
         return form;
-    }
-
-    static string Attr(string tag, string name)
-    {
-        var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
-        return m.Success ? System.Web.HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
     }
 
     /// <summary>A workbook whose Sheet1 holds <paramref name="rows"/> as text cells (.xls, or .xlsx when <paramref name="xlsx"/>).</summary>

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -21,9 +19,9 @@ public class Area2ReviewTests
         var form = new Dictionary<string, string>();
         foreach (Match m in Regex.Matches(site.Html, "<input[^>]*>"))
         {
-            string type = Attr(m.Value, "type") ?? "text", name = Attr(m.Value, "name");
+            string type = Site.Attr(m.Value, "type") ?? "text", name = Site.Attr(m.Value, "name");
             if (name != null && (type == "text" || ((type == "radio" || type == "checkbox") && m.Value.Contains("checked"))))
-                form[name] = Attr(m.Value, "value") ?? (type == "text" ? "" : "on");
+                form[name] = Site.Attr(m.Value, "value") ?? (type == "text" ? "" : "on");
         }
         foreach (Match m in Regex.Matches(site.Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>([^<]*)</textarea>"))
             form[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value).TrimStart('\r', '\n');
@@ -36,42 +34,16 @@ public class Area2ReviewTests
         return form;
     }
 
-    static string Attr(string tag, string name)
-    {
-        var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
-        return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
-    }
-
     /// <summary>Posts the form with one file chosen in <paramref name="fileInput"/>, clicking the image button <paramref name="button"/>.</summary>
     static void Upload(Site site, string button, string fileInput, string fileName)
     {
-        var content = new MultipartFormDataContent();
-        foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"hidden\"[^>]*>"))
-            content.Add(new StringContent(Attr(m.Value, "value") ?? ""), Attr(m.Value, "name"));
-        content.Add(new StringContent("5"), button + ".x");
-        content.Add(new StringContent("5"), button + ".y");
-        content.Add(new ByteArrayContent(Encoding.ASCII.GetBytes("d2 file")), fileInput, fileName);
-        var http = (HttpClient)typeof(Site).GetField("http", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(site);
-        string action = HttpUtility.HtmlDecode(Regex.Match(site.Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
-        var response = http.PostAsync(new Uri(site.Url, action), content).Result;
-        typeof(Site).GetMethod("Read", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(site, new object[] { response });
+        site.Post(button, files: new Dictionary<string, Tuple<string, byte[]>> { { fileInput, Tuple.Create(fileName, Encoding.ASCII.GetBytes("d2 file")) } });
     }
 
     /// <summary>The posted name of control <paramref name="id"/> in the grid row of <paramref name="auctionId"/>.</summary>
     static string RowField(Site site, string auctionId, string id)
     {
         return Regex.Match(site.Html, "__doPostBack\\(&#39;([^&]*)\\$lnkAuctionId&#39;[^>]*>" + auctionId + "<").Groups[1].Value + "$" + id;
-    }
-
-    /// <summary>The posted name of the link button <paramref name="id"/>.</summary>
-    static string Link(Site site, string id)
-    {
-        return Regex.Match(site.Html, "__doPostBack\\(&#39;([^&]*\\$" + id + ")&#39;").Groups[1].Value;
-    }
-
-    static string Col(string sql)
-    {
-        return Site.Query(sql).Single();
     }
 
     [Fact]
@@ -88,7 +60,7 @@ public class Area2ReviewTests
 
         Upload(site, RowField(site, "D2A0002", "ibtnUpload"), RowField(site, "D2A0002", "fuPhoto1"), "boiler.jpg");
         Assert.Contains("Files Uploaded Successfully!!!", site.Html);
-        Assert.Equal("3 Attachments/d2_seller/boiler.jpg", Col("SELECT CONCAT(UploadFileId, ' ', REPLACE(FileName, CHAR(92), '/')) FROM AuctionAttachment WHERE AuctionId = 'D2A0002'"));
+        Assert.Equal("3 Attachments/d2_seller/boiler.jpg", Site.One("SELECT CONCAT(UploadFileId, ' ', REPLACE(FileName, CHAR(92), '/')) FROM AuctionAttachment WHERE AuctionId = 'D2A0002'"));
         Upload(site, RowField(site, "D2A0002", "ibtnUpload"), RowField(site, "D2A0002", "fuTechnicalReport"), "report.exe");
         Assert.Contains("Some files had invalid extensions.", site.Html);
 
@@ -105,7 +77,7 @@ public class Area2ReviewTests
             { "txtAucdate", "12/01/2027" }, { "ddlHours", "04" }, { "txtaucEndDate", "12/01/2027" }, { "ddlendhrs", "06" }, { "hs", "rbthsYes" } }));
         Assert.Contains("Records updated successfully", site.Html);
         Assert.Equal("2027-01-12 16:30:00 2027-01-12 18:05:00 2027-01-12 15:30:00 Y",
-            Col("SELECT CONCAT_WS(' ', StartTime, EndTime, PreBidCutOffTime, HideSeller) FROM Auction WHERE AuctionId = 'D2A0001'"));
+            Site.One("SELECT CONCAT_WS(' ', StartTime, EndTime, PreBidCutOffTime, HideSeller) FROM Auction WHERE AuctionId = 'D2A0001'"));
 
         site.Post(site.Field("ImgbtnAucItemDet"), Form(site));
         Assert.Equal("/Forward/Admin/auctionItemDetailsPreview.aspx?AuctionId=D2A0001", site.Url.PathAndQuery);
@@ -126,7 +98,7 @@ public class Area2ReviewTests
         site.Post(RowField(site, "D2A0003", "ibtnUpload"));
         Assert.Contains("You have not specified a file.", site.Html);
         Upload(site, RowField(site, "D2A0003", "ibtnUpload"), RowField(site, "D2A0003", "fuAdditionalInfo"), "crane.pdf");
-        Assert.Equal("1 Attachments/d2_seller/crane.pdf", Col("SELECT CONCAT(UploadFileId, ' ', REPLACE(FileName, CHAR(92), '/')) FROM AuctionAttachment WHERE AuctionId = 'D2A0003'"));
+        Assert.Equal("1 Attachments/d2_seller/crane.pdf", Site.One("SELECT CONCAT(UploadFileId, ' ', REPLACE(FileName, CHAR(92), '/')) FROM AuctionAttachment WHERE AuctionId = 'D2A0003'"));
 
         site.Post(RowField(site, "D2A0003", "lnkAuctionId"), linkButton: true);
         Assert.Equal("?AuctionID=D2A0003&FLAG=OFF", site.Url.Query);
@@ -207,7 +179,7 @@ public class Area2ReviewTests
         site.Post(site.Field("btnSubmit"), Form(site, new Dictionary<string, string> {
             { "txtItemName", "D2 Copper Coil Grade A" }, { "txtReservePrice", "80" }, { "txtemd", "3000" }, { "txtExcise", "10%" } }));
         Assert.EndsWith("/Forward/Admin/SellerItemsPreview.aspx", site.Url.AbsolutePath);
-        Assert.Equal("D2 Copper Coil Grade A 80.00 3000.00 %", Col("SELECT CONCAT_WS(' ', ItemName, ReservePrice, EMD, ValueType) FROM Auction WHERE AuctionId = 'D2A0007'"));
+        Assert.Equal("D2 Copper Coil Grade A 80.00 3000.00 %", Site.One("SELECT CONCAT_WS(' ', ItemName, ReservePrice, EMD, ValueType) FROM Auction WHERE AuctionId = 'D2A0007'"));
         Assert.Equal(new[] { "4 10", "5 -1", "6 12.5" }, Site.Query("SELECT CONCAT(TaxId, ' ', TaxAmount) FROM AuctionTax WHERE AuctionId = 'D2A0007' ORDER BY TaxId"));
     }
 
@@ -231,14 +203,14 @@ public class Area2ReviewTests
         Assert.Contains("English Auction", site.Html);
         Assert.Contains("Bank Transfer", site.Html);
         Assert.Contains("truck1.jpg", site.Html);
-        site.Post(Link(site, "lbtnPhotoGraph"), linkButton: true);
+        site.Post(site.LinkField("lbtnPhotoGraph"), linkButton: true);
         Assert.EndsWith("/Forward/Admin/AuctionPhotosPreview.aspx", site.Url.AbsolutePath);
         Assert.Contains("d2 truck back", site.Html);
 
         site.Get("DeletePhoto.aspx");
         site.Post(site.Field("btnSubmit"), new Dictionary<string, string> { { site.Field("txtAuctionId"), "D2A0008" } });
         Assert.Contains("Photos Deleted Sucessfully", site.Html);
-        Assert.Equal("0", Col("SELECT COUNT(*) FROM AuctionAttachment WHERE AuctionId = 'D2A0008'"));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM AuctionAttachment WHERE AuctionId = 'D2A0008'"));
         site.Get("AuctionPhotosPreview.aspx?AuctionId=D2A0008");
         Assert.Contains("No photographs uploaded yet.", site.Html);
     }

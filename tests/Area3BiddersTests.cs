@@ -19,22 +19,6 @@ public class Area3BiddersTests
                  + auction + "' AND m.IELoginName = '" + login + "'").Single();
     }
 
-    /// <summary>The posted name of control <paramref name="id"/> in the grid row that shows <paramref name="key"/>.</summary>
-    static string RowField(Site site, string key, string id)
-    {
-        string row = Regex.Matches(site.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(key)).Value;
-        return Regex.Match(row, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
-    }
-
-    /// <summary>Posts back the grid command link <paramref name="text"/> (Edit, Update, Delete) of the row showing <paramref name="key"/>.</summary>
-    static void GridCommand(Site site, string key, string text, Dictionary<string, string> fields = null)
-    {
-        string row = Regex.Matches(site.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(key)).Value;
-        var m2 = Regex.Match(row, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\)""[^>]*>" + text + "<");
-        site.Post("gridcommand", new Dictionary<string, string>(fields ?? new Dictionary<string, string>())
-            { ["__EVENTTARGET"] = m2.Groups[1].Value, ["__EVENTARGUMENT"] = m2.Groups[2].Value });
-    }
-
     [Fact]
     public void AdminAddsBiddersToAnAuctionRange()
     {
@@ -49,7 +33,7 @@ public class Area3BiddersTests
         admin.Post("ctl00$ContentPlaceHolder1$lbtnI", null, true);
         Assert.Contains("i3_Gamma Alloys", admin.Html);
         admin.Post(admin.Field("ibtnSubmit"), new Dictionary<string, string> {
-            { RowField(admin, "i3_Alpha Steel", "chkbidders"), "on" }, { RowField(admin, "i3_Beta Metals", "chkbidders"), "on" } });
+            { admin.RowField("i3_Alpha Steel", "chkbidders"), "on" }, { admin.RowField("i3_Beta Metals", "chkbidders"), "on" } });
         Assert.Contains("window.alert('Bidders added successfully')", admin.Html);
         foreach (string lot in new[] { "I3A0001", "I3A0002" })
         {
@@ -59,9 +43,9 @@ public class Area3BiddersTests
         }
         Assert.Empty(Q("SELECT 1 FROM AuctionBidder ab JOIN Member m ON m.MemberId = ab.BuyerRegId WHERE m.IELoginName = 'i3_gamma' AND ab.AuctionId IN ('I3A0001','I3A0002')"));
         // The added bidders lose their tick box; the category search lists only the bidder of that category.
-        Assert.Equal("", RowField(admin, "i3_Alpha Steel", "chkbidders"));
+        Assert.Equal("", admin.RowField("i3_Alpha Steel", "chkbidders"));
         // A lot that has bidders goes on from its highest dummy prebid.
-        admin.Post(admin.Field("ibtnSubmit"), new Dictionary<string, string> { { RowField(admin, "i3_Gamma Alloys", "chkbidders"), "on" } });
+        admin.Post(admin.Field("ibtnSubmit"), new Dictionary<string, string> { { admin.RowField("i3_Gamma Alloys", "chkbidders"), "on" } });
         Assert.Contains("window.alert('Bidders added successfully')", admin.Html);
         Assert.Equal("0.003", Bidder("I3A0002", "i3_gamma", "PerBidAmount"));
         string steel = Q("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'i3_Steel'").Single();
@@ -91,14 +75,14 @@ public class Area3BiddersTests
         admin.Post(admin.Field("ibtnSubmit"), new Dictionary<string, string> { { admin.Field("txtAuctionId"), "I3A0003" } });
         Assert.Contains("i3_Beta Metals", admin.Html);
         Assert.Contains("i3_Gamma Alloys", admin.Html);
-        admin.Post(admin.Field("ibtnReject"), new Dictionary<string, string> { { RowField(admin, "i3_Gamma Alloys", "chkitem"), "on" } });
+        admin.Post(admin.Field("ibtnReject"), new Dictionary<string, string> { { admin.RowField("i3_Gamma Alloys", "chkitem"), "on" } });
         Assert.Equal("N", Bidder("I3A0003", "i3_gamma", "Enabled"));
         Assert.Equal("Y", Bidder("I3A0003", "i3_beta", "Enabled"));
         Assert.Contains(">Disable<", Regex.Match(admin.Html, "<tr[^>]*>(?:(?!</tr>).)*i3_Gamma Alloys.*?</tr>", RegexOptions.Singleline).Value);
-        admin.Post(admin.Field("ibtnUpdate"), new Dictionary<string, string> { { RowField(admin, "i3_Gamma Alloys", "chkitem"), "on" } });
+        admin.Post(admin.Field("ibtnUpdate"), new Dictionary<string, string> { { admin.RowField("i3_Gamma Alloys", "chkitem"), "on" } });
         Assert.Equal("Y", Bidder("I3A0003", "i3_gamma", "Enabled"));
 
-        GridCommand(admin, "i3_Delta Traders", "Delete");
+        admin.GridCommand("i3_Delta Traders", "Delete");
         Assert.Contains("Bidder deleted successfully.!", admin.Html);
         Assert.DoesNotContain("i3_Delta Traders", admin.Html);
         Assert.Empty(Q("SELECT 1 FROM Member WHERE IELoginName = 'i3_delta'"));
@@ -113,10 +97,10 @@ public class Area3BiddersTests
         Assert.Contains("alert('Please enter Auction Id range');", admin.Html);
         admin.Post(admin.Field("ibtnSubmit"), new Dictionary<string, string> { { admin.Field("txtAuctionIdFrom"), "I3A0004" }, { admin.Field("txtAuctionIdTo"), "I3A0005" } });
         Assert.Contains("i3_Gamma Alloys", admin.Html);
-        admin.Post(admin.Field("ibtnUpdate"), new Dictionary<string, string> { { RowField(admin, "i3_Gamma Alloys", "chkitem"), "on" } });
+        admin.Post(admin.Field("ibtnUpdate"), new Dictionary<string, string> { { admin.RowField("i3_Gamma Alloys", "chkitem"), "on" } });
         Assert.Contains("alert('Bidders enabled sucessfully')", admin.Html);
         Assert.Equal("Y", Bidder("I3A0005", "i3_gamma", "Enabled"));
-        admin.Post(admin.Field("ibtnReject"), new Dictionary<string, string> { { RowField(admin, "i3_Beta Metals", "chkitem"), "on" } });
+        admin.Post(admin.Field("ibtnReject"), new Dictionary<string, string> { { admin.RowField("i3_Beta Metals", "chkitem"), "on" } });
         Assert.Contains("alert('Bidders Disabled sucessfully')", admin.Html);
         Assert.Equal("N", Bidder("I3A0004", "i3_beta", "Enabled"));
 
@@ -140,10 +124,10 @@ public class Area3BiddersTests
         Assert.Contains("i3_Alpha Steel", admin.Html);
         Assert.Contains("i3_Beta Metals", admin.Html);
 
-        GridCommand(admin, "i3_Beta Metals", "Edit");
-        GridCommand(admin, "i3_Beta Metals", "Update", new Dictionary<string, string> { { RowField(admin, "i3_Beta Metals", "txtQuantitymax"), "5" }, { RowField(admin, "i3_Beta Metals", "txtQuantitymin"), "10" } });
+        admin.GridCommand("i3_Beta Metals", "Edit");
+        admin.GridCommand("i3_Beta Metals", "Update", new Dictionary<string, string> { { admin.RowField("i3_Beta Metals", "txtQuantitymax"), "5" }, { admin.RowField("i3_Beta Metals", "txtQuantitymin"), "10" } });
         Assert.Contains("alert('Min Qty is greater than Max Qty.!')", admin.Html);
-        GridCommand(admin, "i3_Beta Metals", "Update", new Dictionary<string, string> { { RowField(admin, "i3_Beta Metals", "txtQuantitymax"), "50" }, { RowField(admin, "i3_Beta Metals", "txtQuantitymin"), "10" } });
+        admin.GridCommand("i3_Beta Metals", "Update", new Dictionary<string, string> { { admin.RowField("i3_Beta Metals", "txtQuantitymax"), "50" }, { admin.RowField("i3_Beta Metals", "txtQuantitymin"), "10" } });
         Assert.Contains("alert('Quantity Updated successfully.!')", admin.Html);
         Assert.Equal("10.000 50.000", Q("SELECT CONCAT(ab.MinQty, ' ', ab.MaxQty) FROM AuctionBidder ab JOIN Member m ON m.MemberId = ab.BuyerRegId WHERE ab.AuctionId = 'I3A0006' AND m.IELoginName = 'i3_beta'").Single());
         Assert.Equal("", Bidder("I3A0006", "i3_alpha", "MinQty").Replace("NULL", ""));

@@ -7,15 +7,6 @@ using Xunit;
 /// live lots L4A00001-L4A00002, upcoming L4A00003, Dutch RFQ L4R002 with live lot L4D00001).</summary>
 public class Area4AdminTests
 {
-    static Dictionary<string, string> F(params string[] kv)
-    {
-        var d = new Dictionary<string, string>();
-        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-        return d;
-    }
-
-    static string One(string sql) { return Site.Query(sql).Single(); }
-
     static string Name(Site site, string pattern) { return Regex.Match(site.Html, pattern).Groups[1].Value; }
 
     /// <summary>The posted name of the control <paramref name="id"/>, inside a master page or not.</summary>
@@ -58,7 +49,7 @@ public class Area4AdminTests
         Assert.EndsWith("/AuctionSellerSelect.aspx", site.Url.AbsolutePath);
         Assert.Matches("L4 Seller Co</label>", site.Html);
         string box = Name(site, "name=\"([^\"]*chkICNAME)\"[^>]*/><label[^>]*>L4 Seller Co<");
-        site.Post("btnselect", F(box, "on"));
+        site.Post("btnselect", Site.Fields(box, "on"));
         Assert.EndsWith("/AuctionAllOnlinePreview.aspx", site.Url.AbsolutePath);
         Assert.Contains(">L4A00001</a>", site.Html);
         Assert.Contains(">L4A00002</a>", site.Html);
@@ -77,20 +68,20 @@ public class Area4AdminTests
         Assert.Contains("Reserve price not met", site.Html);
         Assert.Contains("L4 first notice to bidders", site.Html);
         Click(site, "btnOpeningAmount", "txtOpeningAmount", "1100");
-        Assert.Equal("1100.00", One("SELECT OpeningPrice FROM Auction WHERE AuctionId = 'L4A00001'"));
+        Assert.Equal("1100.00", Site.One("SELECT OpeningPrice FROM Auction WHERE AuctionId = 'L4A00001'"));
         Assert.Contains("Opening Amount has been changed to 1100 INR", site.Html);
         Click(site, "btnReservePrice", "txtReservePrice", "0");
         Assert.Contains("Reserver price should not be zero.", site.Html);
         Click(site, "btnReservePrice", "txtReservePrice", "950");
-        Assert.Equal("950.00", One("SELECT ReservePrice FROM Auction WHERE AuctionId = 'L4A00001'"));
+        Assert.Equal("950.00", Site.One("SELECT ReservePrice FROM Auction WHERE AuctionId = 'L4A00001'"));
         Assert.Contains("Reserve price met", site.Html);
-        string end = One("SELECT EndTime FROM Auction WHERE AuctionId = 'L4A00001'");
+        string end = Site.One("SELECT EndTime FROM Auction WHERE AuctionId = 'L4A00001'");
         Click(site, "btnExtend", "ddTime", "5");
         Assert.Contains("The Auction time is extended for 5 minutes.", site.Html);
-        Assert.Equal("5", One("SELECT TIMESTAMPDIFF(MINUTE, '" + end + "', EndTime) FROM Auction WHERE AuctionId = 'L4A00001'"));
+        Assert.Equal("5", Site.One("SELECT TIMESTAMPDIFF(MINUTE, '" + end + "', EndTime) FROM Auction WHERE AuctionId = 'L4A00001'"));
         Click(site, "btnBroadcast", "txtMessage", "L4 console broadcast", "MsgTo", "rbtnBoth");
         Assert.Contains("Message has been sent.", site.Html);
-        Assert.Equal("A", One("SELECT MsgTo FROM AuctionMessage WHERE Message = 'L4 console broadcast'"));
+        Assert.Equal("A", Site.One("SELECT MsgTo FROM AuctionMessage WHERE Message = 'L4 console broadcast'"));
     }
 
     [Fact]
@@ -107,12 +98,12 @@ public class Area4AdminTests
         Click(site, "ImgbtnChangeInc", "txtBidIncrement", "5000");
         Assert.Contains("alert('Bid decrement must be less than Opening price')", site.Html);
         Click(site, "ImgbtnChangeInc", "txtBidIncrement", "25");
-        Assert.Equal("25.00", One("SELECT BidIncrement FROM Auction WHERE AuctionId = 'L4A00001'"));
+        Assert.Equal("25.00", Site.One("SELECT BidIncrement FROM Auction WHERE AuctionId = 'L4A00001'"));
         Click(site, "btnBrodcast", "txtMessage", "");
         Assert.Contains("alert('Message Should not be blank')", site.Html);
         Click(site, "btnBrodcast", "txtMessage", "L4 lot console message", "MsgTo", "rbtnSeller");
         Assert.Contains("alert('Message Has been sent')", site.Html);
-        Assert.Equal("A S", One("SELECT CONCAT(MsgFrom, ' ', MsgTo) FROM AuctionMessage WHERE Message = 'L4 lot console message'"));
+        Assert.Equal("A S", Site.One("SELECT CONCAT(MsgFrom, ' ', MsgTo) FROM AuctionMessage WHERE Message = 'L4 lot console message'"));
         site.Post("grvAuctionBiddersRankPreview$ctl02$lnkBidder", Form(site), true);
         Assert.Matches("L4 Bidder One</td><td>900\\.00</td>[\\s\\S]*L4 Bidder One</td><td>950\\.00</td>", site.Html);
     }
@@ -126,35 +117,35 @@ public class Area4AdminTests
         Assert.Contains("Registered Buyers: 2", site.Html);
         Assert.Matches(">l4_bidder1</a></td><td[^>]*>L1</td>", site.Html);
         Click(site, "ImgChangeOpening", "TxtOpening", "3200");
-        Assert.Equal("3200.00", One("SELECT OpeningPrice FROM Auction WHERE AuctionId = 'L4D00001'"));
+        Assert.Equal("3200.00", Site.One("SELECT OpeningPrice FROM Auction WHERE AuctionId = 'L4D00001'"));
         Click(site, "imgBtnExtend", "ddTime", "4");
         Assert.Contains("window.alert('Best bid time extend')", site.Html);
-        Assert.Equal("4", One("SELECT TimeDist FROM RFQ WHERE RfqId = 'L4R002'"));
-        Assert.Equal("admin 127.0.0.1 L4R002 - Dutch Auction Time Extend ", One("SELECT CONCAT_WS(' ', Username, ipaddress, AuctionidFrom, AuctionidTo, Flag) FROM AdminTrack WHERE Pageflag = 'Best Bid Time extended' ORDER BY TrackId DESC LIMIT 1"));
+        Assert.Equal("4", Site.One("SELECT TimeDist FROM RFQ WHERE RfqId = 'L4R002'"));
+        Assert.Equal("admin 127.0.0.1 L4R002 - Dutch Auction Time Extend ", Site.One("SELECT CONCAT_WS(' ', Username, ipaddress, AuctionidFrom, AuctionidTo, Flag) FROM AdminTrack WHERE Pageflag = 'Best Bid Time extended' ORDER BY TrackId DESC LIMIT 1"));
     }
 
     [Fact]
     public void MultibidAdminListsSellerPgLotsChangesOpeningAndBlocks()
     {
-        string seller = One("SELECT MemberId FROM Member WHERE IELoginName = 'l4_seller'");
-        string pg = One("SELECT PurchasingGroupId FROM PurchasingGroup WHERE Login = 'l4_pg'");
+        string seller = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'l4_seller'");
+        string pg = Site.One("SELECT PurchasingGroupId FROM PurchasingGroup WHERE Login = 'l4_pg'");
         var site = AdminTests.SignIn();
         site.Get("MultibidAdmin.aspx");
-        site.Post("ddlSellerName", F("ddlSellerName", seller), true);
+        site.Post("ddlSellerName", Site.Fields("ddlSellerName", seller), true);
         Assert.Contains(">L4 Plant Group</option>", site.Html);
-        site.Post("ddlpgname", F("ddlSellerName", seller, "ddlpgname", pg), true);
+        site.Post("ddlpgname", Site.Fields("ddlSellerName", seller, "ddlpgname", pg), true);
         Assert.Matches(">L4A00002</a></td><td[^>]*>L4 Copper wire</td>", site.Html);
         string prefix = Regex.Match(site.Html.Substring(site.Html.IndexOf(">L4A00002<")), "name=\"(gvAuctionData\\$ctl\\d+\\$)TxtOpening\"").Groups[1].Value;
-        site.Post(prefix + "btnsubmit", F("ddlSellerName", seller, "ddlpgname", pg, prefix + "TxtOpening", "2100"));
+        site.Post(prefix + "btnsubmit", Site.Fields("ddlSellerName", seller, "ddlpgname", pg, prefix + "TxtOpening", "2100"));
         Assert.Contains("alert('Opening price is changed to 2100 ')", site.Html);
-        Assert.Equal("2100.00", One("SELECT OpeningPrice FROM Auction WHERE AuctionId = 'L4A00002'"));
-        site.Post(prefix + "btnblock", F("ddlSellerName", seller, "ddlpgname", pg));
-        Assert.Equal("Y", One("SELECT Blocked FROM Auction WHERE AuctionId = 'L4A00002'"));
-        site.Post("lnkrefresh", F("ddlSellerName", seller, "ddlpgname", pg), true);
+        Assert.Equal("2100.00", Site.One("SELECT OpeningPrice FROM Auction WHERE AuctionId = 'L4A00002'"));
+        site.Post(prefix + "btnblock", Site.Fields("ddlSellerName", seller, "ddlpgname", pg));
+        Assert.Equal("Y", Site.One("SELECT Blocked FROM Auction WHERE AuctionId = 'L4A00002'"));
+        site.Post("lnkrefresh", Site.Fields("ddlSellerName", seller, "ddlpgname", pg), true);
         Assert.Contains("name=\"" + prefix + "btnblock\" value=\"B\"", site.Html);
-        site.Post(prefix + "btnblock", F("ddlSellerName", seller, "ddlpgname", pg));
-        Assert.Equal("N", One("SELECT Blocked FROM Auction WHERE AuctionId = 'L4A00002'"));
-        site.Post("ddlpgname", F("ddlSellerName", seller, "ddlpgname", ""), true);
+        site.Post(prefix + "btnblock", Site.Fields("ddlSellerName", seller, "ddlpgname", pg));
+        Assert.Equal("N", Site.One("SELECT Blocked FROM Auction WHERE AuctionId = 'L4A00002'"));
+        site.Post("ddlpgname", Site.Fields("ddlSellerName", seller, "ddlpgname", ""), true);
         Assert.Contains("alert('Please select PG group.')", site.Html);
         Assert.DoesNotContain("L4A00002", site.Html);
     }
@@ -162,11 +153,11 @@ public class Area4AdminTests
     [Fact]
     public void DutchAdminListsSellersDutchLots()
     {
-        string seller = One("SELECT MemberId FROM Member WHERE IELoginName = 'l4_seller'");
+        string seller = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'l4_seller'");
         var site = AdminTests.SignIn();
         site.Get("DutchAdmin.aspx");
         Assert.Contains(">L4 Seller Co</option>", site.Html);
-        site.Post("ddlSellerName", F("ddlSellerName", seller), true);
+        site.Post("ddlSellerName", Site.Fields("ddlSellerName", seller), true);
         Assert.Matches(">L4R002</a></td><td[^>]*>L4 Dutch lots</td>", site.Html);
         Assert.Contains("2900.00", site.Html);
     }
@@ -178,7 +169,7 @@ public class Area4AdminTests
         site.Post("ctl00$ContentPlaceHolder1$lblOPenLots", null, true);
         site.Post("lblPrebidStatus", null, true);
         Assert.Matches(">L4A00001</a></td><td>L4 Steel scrap</td><td>0 prebid\\(s\\)</td>[\\s\\S]*?<td>3</td>", site.Html);
-        site.Post(Name(site, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">L4A00001<"), null, true);
+        site.Post(site.LinkTarget("L4A00001"), null, true);
         Assert.EndsWith("/auctionLinksBidStatus.aspx", site.Url.AbsolutePath);
         Assert.Contains("<span id=\"lblDescription\">L4 Steel scrap</span>", site.Html);
         Assert.Contains("<span id=\"lblNoOfBuyers\">3</span>", site.Html);
@@ -188,38 +179,38 @@ public class Area4AdminTests
     [Fact]
     public void AuctionBidEditChangesAndDeletesABidLogged()
     {
-        string bid = One("SELECT BidId FROM Bid WHERE AuctionId = 'L4A00002'");
+        string bid = Site.One("SELECT BidId FROM Bid WHERE AuctionId = 'L4A00002'");
         var site = AdminTests.SignIn();
         site.Post("ctl00$ContentPlaceHolder1$lblOPenLots", null, true);
         site.Post("lblAuctionBidEdit", null, true);
-        site.Post("ibtnSubmit", F("txtAuctionId", "L4X99999"));
+        site.Post("ibtnSubmit", Site.Fields("txtAuctionId", "L4X99999"));
         Assert.Contains("alert('No Record Present')", site.Html);
-        site.Post("ibtnSubmit", F("txtAuctionId", "L4A00002"));
+        site.Post("ibtnSubmit", Site.Fields("txtAuctionId", "L4A00002"));
         Assert.Contains(">L4 Bidder One</td>", site.Html);
         ClickLink(site, ">" + bid + "<", "Edit", "txtAuctionId", "L4A00002");
         ClickLink(site, ">" + bid + "<", "Update", "txtAuctionId", "L4A00002", Name(site, "name=\"([^\"]*txtBidAmount)\""), "1850");
-        Assert.Equal("1850.00", One("SELECT BidAmount FROM Bid WHERE BidId = " + bid));
-        Assert.Equal("1900.00 1850.00 Update 127.0.0.1", One("SELECT CONCAT_WS(' ', OldBidAmount, NewBidAmount, Status, IPAddress) FROM BidTrack WHERE BidId = " + bid + " ORDER BY TrackId DESC LIMIT 1"));
-        Assert.Equal("admin L4A00002 1850 1900.00", One("SELECT CONCAT_WS(' ', Username, AuctionidFrom, Flag, Pagefrom) FROM AdminTrack WHERE Pageflag = 'BidEdit' ORDER BY TrackId DESC LIMIT 1"));
+        Assert.Equal("1850.00", Site.One("SELECT BidAmount FROM Bid WHERE BidId = " + bid));
+        Assert.Equal("1900.00 1850.00 Update 127.0.0.1", Site.One("SELECT CONCAT_WS(' ', OldBidAmount, NewBidAmount, Status, IPAddress) FROM BidTrack WHERE BidId = " + bid + " ORDER BY TrackId DESC LIMIT 1"));
+        Assert.Equal("admin L4A00002 1850 1900.00", Site.One("SELECT CONCAT_WS(' ', Username, AuctionidFrom, Flag, Pagefrom) FROM AdminTrack WHERE Pageflag = 'BidEdit' ORDER BY TrackId DESC LIMIT 1"));
         ClickLink(site, ">" + bid + "<", "Delete", "txtAuctionId", "L4A00002");
         Assert.Contains("alert('Bid deleted successfully.!')", site.Html);
         Assert.Empty(Site.Query("SELECT BidId FROM Bid WHERE BidId = " + bid));
-        Assert.Equal("Delete", One("SELECT Status FROM BidTrack WHERE BidId = " + bid + " ORDER BY TrackId DESC LIMIT 1"));
+        Assert.Equal("Delete", Site.One("SELECT Status FROM BidTrack WHERE BidId = " + bid + " ORDER BY TrackId DESC LIMIT 1"));
     }
 
     [Fact]
     public void UpdateSupplierCurrencyChangesABidLogged()
     {
-        string bid = One("SELECT BidId FROM Bid WHERE AuctionId = 'L4A00003'");
+        string bid = Site.One("SELECT BidId FROM Bid WHERE AuctionId = 'L4A00003'");
         var site = AdminTests.SignIn();
         site.Get("UpdateSupplierCurrency.aspx");
-        site.Post("ibtnSubmit", F("txtAuctionId", "L4A00003"));
+        site.Post("ibtnSubmit", Site.Fields("txtAuctionId", "L4A00003"));
         Assert.Contains(">L4 Bidder Two</td>", site.Html);
         ClickLink(site, ">" + bid + "<", "Edit", "txtAuctionId", "L4A00003");
         ClickLink(site, ">" + bid + "<", "Update", "txtAuctionId", "L4A00003", Name(site, "name=\"([^\"]*txtBidAmount)\""), "1350");
-        Assert.Equal("1350.00", One("SELECT BidAmount FROM Bid WHERE BidId = " + bid));
+        Assert.Equal("1350.00", Site.One("SELECT BidAmount FROM Bid WHERE BidId = " + bid));
         Assert.Contains(">1350.00<", site.Html);
-        Assert.Equal("1400.00 1350.00 Update", One("SELECT CONCAT_WS(' ', OldBidAmount, NewBidAmount, Status) FROM BidTrack WHERE BidId = " + bid + " ORDER BY TrackId DESC LIMIT 1"));
+        Assert.Equal("1400.00 1350.00 Update", Site.One("SELECT CONCAT_WS(' ', OldBidAmount, NewBidAmount, Status) FROM BidTrack WHERE BidId = " + bid + " ORDER BY TrackId DESC LIMIT 1"));
     }
 
     [Fact]
@@ -234,11 +225,11 @@ public class Area4AdminTests
         Click(site, "ibtnSubmit", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002");
         Assert.Contains("L4 first notice to bidders", site.Html);
         Assert.Contains("L4 lot two notice", site.Html);
-        string id = One("SELECT MessageId FROM AuctionMessage WHERE Message = 'L4 lot two notice'");
+        string id = Site.One("SELECT MessageId FROM AuctionMessage WHERE Message = 'L4 lot two notice'");
         ClickLink(site, ">" + id + "<", "Edit", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002");
         ClickLink(site, ">" + id + "<", "Update", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002",
             Name(site, "name=\"([^\"]*txtDescription)\""), "L4 lot two notice edited");
-        Assert.Equal("L4 lot two notice edited", One("SELECT Message FROM AuctionMessage WHERE MessageId = " + id));
+        Assert.Equal("L4 lot two notice edited", Site.One("SELECT Message FROM AuctionMessage WHERE MessageId = " + id));
         ClickLink(site, ">" + id + "<", "Delete", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002");
         Assert.Contains("alert('Messages deleted successfully.!')", site.Html);
         Assert.Empty(Site.Query("SELECT MessageId FROM AuctionMessage WHERE MessageId = " + id));
@@ -246,7 +237,7 @@ public class Area4AdminTests
         Assert.Matches(">\\s*L4 auction closes soon</textarea>", site.Html);
         Click(site, "btnBrodcast", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002", "txtMessage", "L4 auction closes soon");
         Assert.Contains("alert('Message Has been sent')", site.Html);
-        Assert.Equal("L4A00001 A B,L4A00002 A B", One("SELECT GROUP_CONCAT(CONCAT_WS(' ', AuctionId, MsgFrom, MsgTo) ORDER BY AuctionId) FROM AuctionMessage WHERE Message = 'L4 auction closes soon'"));
+        Assert.Equal("L4A00001 A B,L4A00002 A B", Site.One("SELECT GROUP_CONCAT(CONCAT_WS(' ', AuctionId, MsgFrom, MsgTo) ORDER BY AuctionId) FROM AuctionMessage WHERE Message = 'L4 auction closes soon'"));
     }
 
     [Fact]
@@ -256,15 +247,15 @@ public class Area4AdminTests
         site.Post("ctl00$ContentPlaceHolder1$lblOPenLots", null, true);
         site.Post("lblManageMessages", null, true);
         Assert.Contains("L4 welcome to the auction", site.Html);
-        string next = (int.Parse(One("SELECT MAX(MessageId) FROM AdminMessage")) + 1).ToString();
+        string next = (int.Parse(Site.One("SELECT MAX(MessageId) FROM AdminMessage")) + 1).ToString();
         site.Post(site.Field("ibtnAddMessage"));
-        site.Post(site.Field("ibtnUpdate"), F(site.Field("tbName"), "l4_Extended", site.Field("tbMessage"), "L4 time was extended"));
+        site.Post(site.Field("ibtnUpdate"), Site.Fields(site.Field("tbName"), "l4_Extended", site.Field("tbMessage"), "L4 time was extended"));
         Assert.Contains("Message Added successfully.!", site.Html);
-        Assert.Equal("l4_Extended L4 time was extended", One("SELECT CONCAT_WS(' ', Name, Message) FROM AdminMessage WHERE MessageId = " + next));
+        Assert.Equal("l4_Extended L4 time was extended", Site.One("SELECT CONCAT_WS(' ', Name, Message) FROM AdminMessage WHERE MessageId = " + next));
         ClickLink(site, "L4 time was extended", "Edit");
         ClickLink(site, "name=\"" + site.Field("TextBox1"), "Update", site.Field("TextBox1"), "l4_Extended", site.Field("TextBox2"), "L4 time was extended by 5 minutes");
         Assert.Contains("Message Updated successfully.!", site.Html);
-        Assert.Equal("L4 time was extended by 5 minutes", One("SELECT Message FROM AdminMessage WHERE MessageId = " + next));
+        Assert.Equal("L4 time was extended by 5 minutes", Site.One("SELECT Message FROM AdminMessage WHERE MessageId = " + next));
         ClickLink(site, "L4 time was extended by 5 minutes", "Delete");
         Assert.Contains("Message deleted successfully.!", site.Html);
         Assert.Empty(Site.Query("SELECT MessageId FROM AdminMessage WHERE MessageId = " + next));
@@ -273,19 +264,19 @@ public class Area4AdminTests
     [Fact]
     public void ManageCommonMessagesAddsEditsAndDeletesSellerMessages()
     {
-        string seller = One("SELECT MemberId FROM Member WHERE IELoginName = 'l4_seller'");
+        string seller = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'l4_seller'");
         var site = AdminTests.SignIn();
         site.Get("ManageCommonMessages.aspx");
         Assert.Matches("L4 common notice of the seller[\\s\\S]*?<option selected=\"selected\" value=\"" + seller + "\">L4 Seller Co</option>", site.Html);
         site.Post("ibtnAddMessage");
-        site.Post("ibtnUpdate", F(site.Field("tbMessage"), "L4 lot two is back", site.Field("txtauctionidupdate"), "L4A00002", site.Field("tbSeller"), seller));
+        site.Post("ibtnUpdate", Site.Fields(site.Field("tbMessage"), "L4 lot two is back", site.Field("txtauctionidupdate"), "L4A00002", site.Field("tbSeller"), seller));
         Assert.Contains("alert('Message added successfully.')", site.Html);
-        string id = One("SELECT MessageId FROM CommonMessage WHERE Message = 'L4 lot two is back' AND AuctionId = 'L4A00002' AND MessageSender = " + seller);
+        string id = Site.One("SELECT MessageId FROM CommonMessage WHERE Message = 'L4 lot two is back' AND AuctionId = 'L4A00002' AND MessageSender = " + seller);
         string row = Name(site, "value=\"L4 lot two is back\" name=\"(grvMessages\\$ctl\\d+\\$)TextBox1\"");
         site.Post(row + "lnkEdit", null, true);
-        site.Post(row + "lnkUpdate", F(row + "TextBox1", "L4 lot two is back for all", row + "txtauctionid", "L4A00002", row + "ddlSeller", "Common Message"), true);
+        site.Post(row + "lnkUpdate", Site.Fields(row + "TextBox1", "L4 lot two is back for all", row + "txtauctionid", "L4A00002", row + "ddlSeller", "Common Message"), true);
         Assert.Contains("alert('Message updated successfully.')", site.Html);
-        Assert.Equal("L4 lot two is back for all 0", One("SELECT CONCAT_WS(' ', Message, MessageSender) FROM CommonMessage WHERE MessageId = " + id));
+        Assert.Equal("L4 lot two is back for all 0", Site.One("SELECT CONCAT_WS(' ', Message, MessageSender) FROM CommonMessage WHERE MessageId = " + id));
         site.Post(row + "lnkDelete", null, true);
         Assert.Contains("alert('Message deleted successfully.')", site.Html);
         Assert.Empty(Site.Query("SELECT MessageId FROM CommonMessage WHERE MessageId = " + id));
@@ -299,7 +290,7 @@ public class Area4AdminTests
         site.Post("lblAuctionForum", null, true);
         Assert.Matches(">L4A00003</a></td><td>L4 Old pumps</td><td>L4 Seller Co</td>", site.Html);
         Assert.DoesNotContain(">L4A00001<", site.Html);
-        site.Post(Name(site, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">L4A00003<"), null, true);
+        site.Post(site.LinkTarget("L4A00003"), null, true);
         Assert.EndsWith("/AuctionAdminForumPreview.aspx", site.Url.AbsolutePath);
         Assert.Contains(">L4A00003</span>", site.Html);
         Assert.Contains(">L4 Old pumps</span>", site.Html);

@@ -9,25 +9,8 @@ using Xunit;
 /// the bid graph and the mail to admin (test data in tests/area4_seller.sql, names q4_).</summary>
 public class Area4SellerTests
 {
-    static string One(string sql) { return Site.Query(sql).Single(); }
-
     /// <summary>The seller signs in as a member, picks his purchasing group and signs in to it: AuctionType.aspx.</summary>
-    static Site Seller()
-    {
-        var site = new Site().SignIn("q4_seller", "Seller@123");
-        site.Post(Regex.Match(site.Html, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;&#39;\)"">q4_Live Group<").Groups[1].Value, null, true);
-        site.Post("IbtnLogin", new Dictionary<string, string> { { "txtUsername", "q4_pg" }, { "txtPassword", "Pg@12345" } });
-        return site;
-    }
-
-    /// <summary>Posts back the grid command of the link <paramref name="text"/> in the first row holding <paramref name="key"/>.</summary>
-    static void GridCommand(Site site, string key, string text, Dictionary<string, string> fields = null)
-    {
-        string row = Regex.Matches(site.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(key)).Value;
-        var m2 = Regex.Match(row, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\)""[^>]*>" + text + "<");
-        site.Post("gridcommand", new Dictionary<string, string>(fields ?? new Dictionary<string, string>())
-            { ["__EVENTTARGET"] = m2.Groups[1].Value, ["__EVENTARGUMENT"] = m2.Groups[2].Value });
-    }
+    static Site Seller() { return new Site().SignInToGroup("q4_seller", "Seller@123", "q4_Live Group", "q4_pg", "Pg@12345"); }
 
     [Fact]
     public void SellerOpensHisRfqsByType()
@@ -43,13 +26,13 @@ public class Area4SellerTests
         foreach (var r in routes)
         {
             site.Get("~/Forward/supplier/AuctionType.aspx");
-            GridCommand(site, ">" + r.Key + "<", r.Key);
+            site.GridCommand(">" + r.Key + "<", r.Key);
             Assert.Equal(r.Value, site.Hops.FirstOrDefault(), StringComparer.OrdinalIgnoreCase);
         }
         site.Get("~/Forward/supplier/AuctionType.aspx");
-        GridCommand(site, ">Q4RFQ7<", "Q4RFQ7");
+        site.GridCommand(">Q4RFQ7<", "Q4RFQ7");
         Assert.Contains("alert('Auction Over')", site.Html);
-        GridCommand(site, ">Q4RFQ8<", "Q4RFQ8");
+        site.GridCommand(">Q4RFQ8<", "Q4RFQ8");
         Assert.Contains("alert('Auction Not Yet Start')", site.Html);
     }
 
@@ -57,7 +40,7 @@ public class Area4SellerTests
     public void SellerWatchesTheCountdownToHisDutchAuction()
     {
         var site = Seller();
-        GridCommand(site, ">Q4RFQ2<", "Q4RFQ2");
+        site.GridCommand(">Q4RFQ2<", "Q4RFQ2");
         Assert.Contains("value=\"1\" readonly=\"ReadOnly\" name=\"remainingtimedays\"", site.Html);   // starts in 25 hours
         Assert.Matches("value=\"(0|1)\" readonly=\"ReadOnly\" name=\"remainingtimehr\"", site.Html);
         // A Dutch RFQ under way: the clock goes on to its monitor.
@@ -74,7 +57,7 @@ public class Area4SellerTests
         Assert.Contains("q4_Japanese lot", site.Html);
         Assert.DoesNotContain("q4_Old lot", site.Html);
         Assert.Contains("850.00", site.Html);
-        GridCommand(site, "q4_Copper cable", "Q4A0001");
+        site.GridCommand("q4_Copper cable", "Q4A0001");
         Assert.Contains("AuctionBidPreview.aspx?AuctionID=Q4A0001", site.Html);
 
         site.Get("AuctionBidPreview.aspx?AuctionID=Q4A0001");
@@ -107,17 +90,17 @@ public class Area4SellerTests
         string row = Regex.Match(site.Html, @"value=""1000.00"" name=""(gvAuctionData\$ctl\d+)\$TxtOpening""").Groups[1].Value;
         site.Post(row + "$btnsubmit", new Dictionary<string, string> { { row + "$TxtOpening", "1200" } });
         Assert.Contains("alert('Opening price is changed to 1200 ')", site.Html);
-        Assert.Equal("1200.00", One("SELECT OpeningPrice FROM Auction WHERE AuctionId = 'Q4A0001'"));
-        Assert.Equal("1", One("SELECT COUNT(*) FROM AuctionMessage WHERE AuctionId = 'Q4A0001' AND Message LIKE 'Opening Amount has been changed to 1200.Kindly%'"));
+        Assert.Equal("1200.00", Site.One("SELECT OpeningPrice FROM Auction WHERE AuctionId = 'Q4A0001'"));
+        Assert.Equal("1", Site.One("SELECT COUNT(*) FROM AuctionMessage WHERE AuctionId = 'Q4A0001' AND Message LIKE 'Opening Amount has been changed to 1200.Kindly%'"));
 
         site.Post(row + "$btnblock");
-        Assert.Equal("Y", One("SELECT Blocked FROM Auction WHERE AuctionId = 'Q4A0001'"));
+        Assert.Equal("Y", Site.One("SELECT Blocked FROM Auction WHERE AuctionId = 'Q4A0001'"));
         site.Get("MultibidSupplier.aspx");
         Assert.Contains("name=\"" + row + "$btnblock\" value=\"B\"", site.Html);
         site.Post(row + "$btnblock");
-        Assert.Equal("N", One("SELECT Blocked FROM Auction WHERE AuctionId = 'Q4A0001'"));
+        Assert.Equal("N", Site.One("SELECT Blocked FROM Auction WHERE AuctionId = 'Q4A0001'"));
 
-        GridCommand(site, "q4_Copper cable", "Q4A0001");
+        site.GridCommand("q4_Copper cable", "Q4A0001");
         Assert.Contains("window.parent.frames['main'].location=\"AuctionMultibidscreen2.aspx?auctionid=Q4A0001\"", site.Html);
     }
 
@@ -136,29 +119,29 @@ public class Area4SellerTests
 
         click("imgbtnChangeReserve", "txtReservePrice", "450");
         Assert.Contains("alert('Reserve price is changed to 450')", site.Html);
-        Assert.Equal("450.00", One("SELECT ReservePrice FROM Auction WHERE AuctionId = 'Q4A0002'"));
+        Assert.Equal("450.00", Site.One("SELECT ReservePrice FROM Auction WHERE AuctionId = 'Q4A0002'"));
         click("ImgbtnChangeInc", "txtBidIncrement", "2000");
         Assert.Contains("alert('Bid decrement must be less than Opening price')", site.Html);
-        Assert.Equal("50.00", One("SELECT BidIncrement FROM Auction WHERE AuctionId = 'Q4A0002'"));
+        Assert.Equal("50.00", Site.One("SELECT BidIncrement FROM Auction WHERE AuctionId = 'Q4A0002'"));
 
-        string end = One("SELECT EndTime FROM Auction WHERE AuctionId = 'Q4A0002'");
+        string end = Site.One("SELECT EndTime FROM Auction WHERE AuctionId = 'Q4A0002'");
         click("imgBtnExtend", "ddTime", "0");
         Assert.Contains("alert('Time extension must be greater than 0')", site.Html);
         click("imgBtnExtend", "ddTime", "5");
         Assert.Contains("alert('Auction extended sucessfully')", site.Html);
-        Assert.Equal("5", One("SELECT TIMESTAMPDIFF(MINUTE, '" + end + "', EndTime) FROM Auction WHERE AuctionId = 'Q4A0002'"));
+        Assert.Equal("5", Site.One("SELECT TIMESTAMPDIFF(MINUTE, '" + end + "', EndTime) FROM Auction WHERE AuctionId = 'Q4A0002'"));
 
         click("btnBrodcast", "txtMessage", "");
         Assert.Contains("alert('Message should not be blank')", site.Html);
         click("btnBrodcast", "txtMessage", "q4_Please watch lot two");
         Assert.Contains("alert('Message Has been sent')", site.Html);
         Assert.Contains("q4_Please watch lot two", site.Html);
-        Assert.Equal("B A Q4RFQ1", One("SELECT CONCAT(MsgFrom, ' ', MsgTo, ' ', RfqId) FROM AuctionMessage WHERE Message = 'q4_Please watch lot two'"));
+        Assert.Equal("B A Q4RFQ1", Site.One("SELECT CONCAT(MsgFrom, ' ', MsgTo, ' ', RfqId) FROM AuctionMessage WHERE Message = 'q4_Please watch lot two'"));
 
         // The bidder's link shows his bid history.
         site.Get("AuctionMultibidscreen2.aspx?auctionid=Q4A0001");
         Assert.Matches(@"L1</td><td[^>]*>850\.00", site.Html);
-        GridCommand(site, "q4_Beta Metals", "q4_Beta Metals", new Dictionary<string, string> { { "Extend", "rbtnForOneLot" } });
+        site.GridCommand("q4_Beta Metals", "q4_Beta Metals", new Dictionary<string, string> { { "Extend", "rbtnForOneLot" } });
         Assert.Matches(@"q4_Beta Metals</td><td>850\.00.*q4_Beta Metals</td><td>900\.00", site.Html.Replace("\n", " "));
 
         site.Post("Lnkgraph", new Dictionary<string, string> { { "Extend", "rbtnForOneLot" } }, true);
@@ -178,11 +161,11 @@ public class Area4SellerTests
         Assert.Contains("970.00", site.Html);
         site.Post("btnBrodcast", new Dictionary<string, string> { { "txtMessage", " " } });
         Assert.Contains("alert('Message should not be blank')", site.Html);
-        string beta = One("SELECT MemberId FROM Member WHERE IELoginName = 'q4_bidder2'");
+        string beta = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'q4_bidder2'");
         site.Post("btnBrodcast", new Dictionary<string, string> { { "txtMessage", "q4_Dutch lot two follows" }, { "ddlsupplierlist", beta } });
         Assert.Contains("alert('Message has been sent')", site.Html);
         Assert.Contains("q4_Dutch lot two follows", site.Html);
-        Assert.Equal(beta + " S", One("SELECT CONCAT(MemberId, ' ', MsgTo) FROM AuctionMessage WHERE RfqId = 'Q4RFQ3' AND Message = 'q4_Dutch lot two follows'"));
+        Assert.Equal(beta + " S", Site.One("SELECT CONCAT(MemberId, ' ', MsgTo) FROM AuctionMessage WHERE RfqId = 'Q4RFQ3' AND Message = 'q4_Dutch lot two follows'"));
 
         site.Get("RajapaneseSellerView.aspx?rfqid=Q4RFQ4");
         Assert.Contains("q4_Japanese lot", site.Html);
@@ -190,21 +173,21 @@ public class Area4SellerTests
         Assert.Contains("<td>50.00</td><td>960.00</td>", site.Html);   // the live lot's decrement and best bid
         string row = Regex.Match(site.Html, @"name=""(gvAuctionData\$ctl\d+)\$btnblock""").Groups[1].Value;
         site.Post(row + "$btnblock");
-        Assert.Equal("Y", One("SELECT Blocked FROM Auction WHERE AuctionId = 'Q4A0006'"));
+        Assert.Equal("Y", Site.One("SELECT Blocked FROM Auction WHERE AuctionId = 'Q4A0006'"));
     }
 
     [Fact]
     public void SellerMonitorsHisMultilineRfq()
     {
         var site = Seller();
-        GridCommand(site, ">Q4RFQ5<", "Q4RFQ5");
+        site.GridCommand(">Q4RFQ5<", "Q4RFQ5");
         Assert.Contains("q4_Line one", site.Html);
         Assert.Contains("q4_Line two", site.Html);
         Assert.Matches(@"q4_Line one</td>.*<td>q4_Alpha Traders</td><td>920\.00</td><td>q4_Gamma Steel</td><td>940\.00</td>", site.Html);
         Assert.Contains("Registered Buyers: 3", site.Html);
         site.Post("btnBrodcast", new Dictionary<string, string> { { "txtMessage", "q4_All lines are open" }, { "ddlsupplierlist", "0" } });
         Assert.Contains("alert('Message has been sent')", site.Html);
-        Assert.Equal("Q4RFQ5 S", One("SELECT CONCAT_WS(' ', RfqId, MemberId, MsgTo) FROM AuctionMessage WHERE Message = 'q4_All lines are open'"));
+        Assert.Equal("Q4RFQ5 S", Site.One("SELECT CONCAT_WS(' ', RfqId, MemberId, MsgTo) FROM AuctionMessage WHERE Message = 'q4_All lines are open'"));
 
         site.Get("MultilinesellerViewwithallbidder.aspx?rfqid=Q4RFQ5");
         Assert.Matches(@"Q4A0007</td><td>q4_Line one</td><td>q4_Alpha Traders</td><td[^>]*>920\.00</td><td>L1</td>", site.Html);
@@ -215,18 +198,18 @@ public class Area4SellerTests
         Assert.Contains("alert('Message should not be blank')", site.Html);
         site.Post("btnBrodcast", new Dictionary<string, string> { { "txtMessage", "q4_Lines close at five" } });
         Assert.Contains("alert('Message Has been sent')", site.Html);
-        Assert.Equal("B A", One("SELECT CONCAT(MsgFrom, ' ', MsgTo) FROM AuctionMessage WHERE RfqId = 'Q4RFQ5' AND Message = 'q4_Lines close at five'"));
+        Assert.Equal("B A", Site.One("SELECT CONCAT(MsgFrom, ' ', MsgTo) FROM AuctionMessage WHERE RfqId = 'Q4RFQ5' AND Message = 'q4_Lines close at five'"));
     }
 
     [Fact]
     public void SellerMonitorsHisYankeeRfq()
     {
         var site = Seller();
-        GridCommand(site, ">Q4RFQ6<", "Q4RFQ6");
+        site.GridCommand(">Q4RFQ6<", "Q4RFQ6");
         Assert.Contains("q4_Yankee lot", site.Html);
         Assert.Contains("<td>910.00</td><td>4.000</td><td>930.00</td><td>6.000</td>", site.Html);   // L1 and L2 with quantities
         Assert.Matches("id=\"LblRemainTime\">01:[0-2][0-9]:", site.Html);
-        GridCommand(site, "q4_Yankee lot", "1");
+        site.GridCommand("q4_Yankee lot", "1");
         Assert.Contains("window.open(\"AuctionDetails.aspx?AuctionId=Q4A0009\")", site.Html);
         site.Post("btnBrodcast", new Dictionary<string, string> { { "txtMessage", "" } });
         Assert.Contains("alert('Message should not be blank')", site.Html);

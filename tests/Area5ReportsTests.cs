@@ -8,25 +8,12 @@ using Xunit;
 /// tests/area5_reports.sql).</summary>
 public class Area5ReportsTests
 {
-    static Dictionary<string, string> F(params string[] kv)
-    {
-        var d = new Dictionary<string, string>();
-        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-        return d;
-    }
-
     /// <summary>Clicks the grid link <paramref name="command"/> in the row that shows <paramref name="key"/>.</summary>
     static void Command(Site site, string key, string command)
     {
         string row = Regex.Matches(site.Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(">" + key + "<")).Value;
         var link = Regex.Match(row, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;(" + command + "\\$\\d+)&#39;\\)");
-        site.Post("n5", F("__EVENTTARGET", link.Groups[1].Value, "__EVENTARGUMENT", link.Groups[2].Value));
-    }
-
-    /// <summary>The posted name of the link button <paramref name="id"/>.</summary>
-    static string Link(Site site, string id)
-    {
-        return Regex.Match(site.Html, "__doPostBack\\(&#39;([^&]*\\$" + id + ")&#39;").Groups[1].Value;
+        site.Event(link.Groups[1].Value, link.Groups[2].Value);
     }
 
     /// <summary>The texts of the cells of the table rows that match <paramref name="pattern"/>, joined by '|'.</summary>
@@ -55,7 +42,7 @@ public class Area5ReportsTests
         Assert.Contains("1190.00", site.Html);
         Assert.Contains("<img", Regex.Match(site.Html, "Bid Trend</h3>.*?<h3>", RegexOptions.Singleline).Value);
 
-        site.Post(Link(site, "lnkAuctionAnalysisReport"), linkButton: true);
+        site.Post(site.LinkField("lnkAuctionAnalysisReport"), linkButton: true);
         Assert.Contains("/Forward/Admin/PostaucanaReport.aspx", site.Hops.Last());
         Assert.Equal("4 3 1150.00 1120.00 N5 Alpha Co N5 Gamma Co", Site.Query("SELECT CONCAT_WS(' ', NoOfBids, NoOfBidders, MaxBidAmount, " +
             "SecondHighBid, BidderName1, BidderName2) FROM PostAuctionAnalysis WHERE AucId = 'N5A001'").Single());
@@ -85,7 +72,7 @@ public class Area5ReportsTests
         Assert.Contains("n5 delivery in 2 weeks", site.Html);
         Assert.Equal(new[] { "1|N5M01|N5 Pipe 2in|N5 Beta Co|470.00|N5 Alpha Co|480.00", "2|N5M02|N5 Pipe 4in|N5 Gamma Co|860.00|N5 Beta Co|880.00" },
             Rows(site, "^\\d\\|N5M0\\d\\|N5 Pipe \\din\\|N5 "));
-        site.Post(Link(site, "lnkExportToExcel"), linkButton: true);
+        site.Post(site.LinkField("lnkExportToExcel"), linkButton: true);
         Assert.Contains("N5 Gamma Co", site.Html);
         Assert.DoesNotContain("__VIEWSTATE", site.Html);
     }
@@ -108,7 +95,7 @@ public class Area5ReportsTests
         Assert.Equal("/Forward/Admin/ConsolidatedReportSelvaro.aspx?AuctionId=N5Y", site.Url.PathAndQuery);
         Assert.Contains("1|N5Y01|N5 Plate 5mm|20.000|MT|2|2|680.00", Rows(site, "N5Y01"));
         Assert.Contains("1|N5Y01|N5 Plate 5mm|L2|N5 Alpha Co|690.00|10.000", Rows(site, "N5Y01"));
-        site.Post(Link(site, "lnkExportToExcel"), linkButton: true);
+        site.Post(site.LinkField("lnkExportToExcel"), linkButton: true);
         Assert.Contains("N5 Plate 8mm", site.Html);
         Assert.DoesNotContain("__VIEWSTATE", site.Html);
     }
@@ -145,7 +132,7 @@ public class Area5ReportsTests
         Assert.Contains("N5 Beta Co|600.00|L1", Rows(site, "^1\\|N5D01\\|").First());
 
         site.Get("ConsolatedreportDutch.aspx");
-        site.Post("btnSubmit", F("txtFromAuction", "N5D"));
+        site.Post("btnSubmit", Site.Fields("txtFromAuction", "N5D"));
         Assert.Equal("/Forward/Admin/DutchRpt.aspx?Rfqid=N5D", site.Url.PathAndQuery);
         Assert.Contains("N5 Dutch Coils", site.Html);
     }
@@ -177,18 +164,18 @@ public class Area5ReportsTests
     {
         var site = AdminTests.SignIn();
         site.Get("AuctionBidTimeStamp.aspx");
-        site.Post(site.Field("btnSubmit"), F(site.Field("txtFromAuction"), "N5A001", site.Field("txtToAuction"), "N5A002"));
+        site.Post(site.Field("btnSubmit"), Site.Fields(site.Field("txtFromAuction"), "N5A001", site.Field("txtToAuction"), "N5A002"));
         Assert.Equal(new[] { "N5 Alpha Co|1150.00", "N5 Beta Co|1100.00", "N5 Alpha Co|1050.00", "N5 Gamma Co|1120.00" },
             Rows(site, "^N5A001\\|").Select(r => string.Join("|", r.Split('|').Skip(2).Take(2))));
         Assert.Contains("N5A001|N5 Copper Scrap|N5 Gamma Co|1120.00|Manual|Valid|05/11/2026 10:30:00.000000|10.0.5.", Rows(site, "^N5A001\\|").Last());
 
         site.Get("PrebidReport.aspx");
-        var range = F(site.Field("txtFromAuction"), "N5A001", site.Field("txtToAuction"), "N5M02");
+        var range = Site.Fields(site.Field("txtFromAuction"), "N5A001", site.Field("txtToAuction"), "N5M02");
         site.Post(site.Field("btnSubmit"), range);
         Assert.Equal(new[] { "N5A001|N5 Copper Scrap|N5 Alpha Co|1190.00|&nbsp;|04/11/2026 09:00:00.000000|10.0.5.7",
             "N5A001|N5 Copper Scrap|N5 Beta Co|1180.00|&nbsp;|04/11/2026 09:30:00.000000|10.0.5.7",
             "N5M01|N5 Pipe 2in|N5 Gamma Co|495.00|n5 delivery in 2 weeks|05/11/2026 12:00:00.000000|10.0.5.7" }, Rows(site, "^N5"));
-        site.Post(Link(site, "lnkExporttoexcel"), range, linkButton: true);
+        site.Post(site.LinkField("lnkExporttoexcel"), range, linkButton: true);
         Assert.Contains("n5 delivery in 2 weeks", site.Html);
         Assert.DoesNotContain("__VIEWSTATE", site.Html);
         site.Get("PrebidReport.aspx");
@@ -203,7 +190,7 @@ public class Area5ReportsTests
         site.Get("Timestamp.aspx");
         Assert.Equal("", Regex.Match(site.Html, "<span id=\"lblHeading\">(.*?)</span>").Groups[1].Value);
         site.Get("SingleConsolatedReport.aspx");
-        site.Post("btnsubmit", F("TextBox1", "N5A001"));
+        site.Post("btnsubmit", Site.Fields("TextBox1", "N5A001"));
         Assert.EndsWith("/Forward/Admin/SingleConsolatedReport.aspx", site.Url.AbsolutePath);
         Assert.Contains("value=\"N5A001\"", site.Html);
         site.Get("~/Forward/Admin/adminlogout.aspx");
@@ -218,9 +205,9 @@ public class Area5ReportsTests
         var site = AdminTests.SignIn();
         site.Get("RaJapaneseCompleteReport.aspx");
         Assert.Contains("<option value=\"" + seller + "\">N5 Seller Co</option>", site.Html);
-        site.Post("btnsubmit", F("ddlSellerName", seller, "txtPreferredDateTime", "09/11/2026"));
+        site.Post("btnsubmit", Site.Fields("ddlSellerName", seller, "txtPreferredDateTime", "09/11/2026"));
         Assert.Contains("<option value=\"n5 bars\">n5 bars</option>", site.Html);
-        var report = F("ddlSellerName", seller, "txtPreferredDateTime", "09/11/2026", "ddlsearchkey", "n5 bars");
+        var report = Site.Fields("ddlSellerName", seller, "txtPreferredDateTime", "09/11/2026", "ddlsearchkey", "n5 bars");
         site.Post("btngetreport", report);
         Assert.Equal(new[] { "Lots|2|Material|N5 Bar 10mm lot", "Quantity|12.000 MT|Location|Pune yard", "Step|10.00|Start|09/11/2026 10:00" },
             Rows(site, "^(Lots|Quantity|Step)\\|"));
@@ -247,13 +234,13 @@ public class Area5ReportsTests
         Assert.Equal(new[] { "n5 pipe A", "10", "45", "450", "n5 pipe B", "5", "50", "250", "Grand Total:", "700.00" },
             Regex.Matches(site.Html, "<input[^>]*type=\"text\"[^>]*value=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value));
         Assert.Contains("id=\"txtRate1\"", site.Html);
-        site.Post(Link(site, "lnkExporttoexcel"), linkButton: true);
+        site.Post(site.LinkField("lnkExporttoexcel"), linkButton: true);
         Assert.Equal("Item\tQty\tRate\tTotal\nn5 pipe A\t10\t45\t450\nn5 pipe B\t5\t50\t250\n", site.Html);
 
         site.Get("Postbiddetails.aspx?BuyerAuctionid=" + reg);
         Assert.Equal(new[] { "n5 pipe A", "10", "30", "300", "n5 pipe B", "5", "34", "170", "Grand Total:", "470.00" },
             Regex.Matches(site.Html, "<input[^>]*type=\"text\"[^>]*value=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value));
-        site.Post(Link(site, "lnkExporttoexcel"), linkButton: true);
+        site.Post(site.LinkField("lnkExporttoexcel"), linkButton: true);
         Assert.StartsWith("Supplier DataLot ID:N5MProject:N5 Steel EventSuppllier Name:N5 Beta CoBid Amount:470.00", site.Html);
     }
 }

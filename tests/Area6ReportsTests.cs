@@ -8,30 +8,21 @@ using Xunit;
 /// bidder registrations and regrets, OTPs, a bidder's audit trail and recently added records; data in tests/area6_reports.sql.</summary>
 public class Area6ReportsTests
 {
-    static Dictionary<string, string> F(params string[] nameValues)
-    {
-        var f = new Dictionary<string, string>();
-        for (int i = 0; i < nameValues.Length; i += 2) f[nameValues[i]] = nameValues[i + 1];
-        return f;
-    }
-
     /// <summary>Posts the page back as a click on a grid's pager or row link (__doPostBack(grid, argument)).</summary>
     static string GridEvent(Site site, string grid, string argument)
     {
-        return site.Post("__grid", F("__EVENTTARGET", grid, "__EVENTARGUMENT", argument));
+        return site.Event(grid, argument);
     }
 
     /// <summary>The page with its table cells' attributes (tab indexes) left out.</summary>
     static string Cells(Site site) { return Regex.Replace(site.Html, "<td[^>]*>", "<td>"); }
-
-    static string Member(string login) { return Site.Query("SELECT MemberId FROM Member WHERE IELoginName = '" + login + "'")[0]; }
 
     [Fact]
     public void DaeReportOfARangeWithTotalsAndExcel()
     {
         var site = AdminTests.SignIn();
         site.Get("DaeReportMirazo.aspx");
-        site.Post("imgbtnSubmit", F("txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A003", "ddlYesNo", "No"));
+        site.Post("imgbtnSubmit", Site.Fields("txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A003", "ddlYesNo", "No"));
         Assert.EndsWith("/Forward/Admin/DAEreport.aspx", site.Url.AbsolutePath);
         Assert.Contains("Monday, March 02, 2026", site.Html);
         Assert.Contains("o6_Scrap metal", site.Html);
@@ -53,17 +44,17 @@ public class Area6ReportsTests
     {
         var site = AdminTests.SignIn();
         site.Get("DAEReportDutch.aspx");
-        string s1 = Member("o6_seller"), s2 = Member("o6_seller2");
-        site.Post("imgbtnSubmit", F("DdlSeller", "Select Seller Name", "txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A003"));
+        string s1 = Site.MemberId("o6_seller"), s2 = Site.MemberId("o6_seller2");
+        site.Post("imgbtnSubmit", Site.Fields("DdlSeller", "Select Seller Name", "txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A003"));
         Assert.Contains("alert('Select Seller Name')", site.Html);
-        site.Post("imgbtnSubmit", F("DdlSeller", s2, "txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A003"));
+        site.Post("imgbtnSubmit", Site.Fields("DdlSeller", s2, "txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A003"));
         Assert.Contains("alert('Seller Name & Auction Not Match')", site.Html);
-        site.Post("imgbtnSubmit", F("DdlSeller", s1, "txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A004"));
+        site.Post("imgbtnSubmit", Site.Fields("DdlSeller", s1, "txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A004"));
         Assert.Contains("AuctionID Does Not Match With Sellected Seller", site.Html);
-        site.Post("imgbtnSubmit", F("DdlSeller", s1, "txtAuctionIdFrom", "O6Z001", "txtAuctionIdTo", "O6Z009"));
+        site.Post("imgbtnSubmit", Site.Fields("DdlSeller", s1, "txtAuctionIdFrom", "O6Z001", "txtAuctionIdTo", "O6Z009"));
         Assert.Contains("alert('Record Not Found')", site.Html);
 
-        site.Post("imgbtnSubmit", F("DdlSeller", s1, "txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A003", "ddlYesNo", "No",
+        site.Post("imgbtnSubmit", Site.Fields("DdlSeller", s1, "txtAuctionIdFrom", "O6A001", "txtAuctionIdTo", "O6A003", "ddlYesNo", "No",
             "chkAuctionList$13", "13", "chkAuctionList$1", "1"));
         Assert.EndsWith("/Forward/Admin/DutchDAEReport.aspx", site.Url.AbsolutePath);
         Assert.Contains("End Time", site.Html);
@@ -82,7 +73,7 @@ public class Area6ReportsTests
     {
         var site = AdminTests.SignIn();
         site.Get("DisposalAuctionEventCatalogue.aspx");
-        site.Post("ImgbtnSubmit", F("txtAucidFrom", "O6A001", "txtAucidTo", "O6A003"));
+        site.Post("ImgbtnSubmit", Site.Fields("txtAucidFrom", "O6A001", "txtAucidTo", "O6A003"));
         Assert.EndsWith("/Forward/Admin/DisplayAuctionReport.aspx", site.Url.AbsolutePath);
         Assert.Contains("o6 HMS steel", site.Html);
         Assert.Contains("o6 Brass scrap", site.Html);
@@ -102,19 +93,19 @@ public class Area6ReportsTests
         var site = AdminTests.SignIn();
         site.Get("Prebidcomparisonformulti.aspx");
         Assert.Contains("CheckBlank(", site.Html);
-        site.Post("btnSubmit", F("txtFromAuction", "O6R1"));
+        site.Post("btnSubmit", Site.Fields("txtFromAuction", "O6R1"));
         string html = Cells(site).Replace("\n", " ");
         Assert.Matches("O6B001<.*O6 Alpha Traders</td><td>90.00</td><td>9000.00</td><td>L1</td>.*O6 Beta Metals</td><td>92.00</td><td>9200.00</td><td>L2", html);
         Assert.Matches("O6B002<.*O6 Gamma Recyclers</td><td>38.00</td><td>1900.00</td><td>L1", html);
         Assert.DoesNotContain("95.00", html);   // Alpha's older prebid
-        site.Post("lnkExporttoexcel", F("txtFromAuction", "O6R1"));
+        site.Post("lnkExporttoexcel", Site.Fields("txtFromAuction", "O6R1"));
         Assert.DoesNotContain("<form", site.Html);
         Assert.Contains("O6 Gamma Recyclers", site.Html);
 
         site.Get("PrebidComparisonfortranspotation.aspx");
-        site.Post("btnSubmit", F("txtFromAuction", "O6R2"));
+        site.Post("btnSubmit", Site.Fields("txtFromAuction", "O6R2"));
         Assert.Contains("<td>O6 Beta Metals</td><td>4800.00</td><td>O6 Alpha Traders</td><td>5000.00</td><td>O6 Gamma Recyclers</td><td>5100.00</td><td>3</td>", Cells(site));
-        site.Post("lnkExporttoexcel", F("txtFromAuction", "O6R2"));
+        site.Post("lnkExporttoexcel", Site.Fields("txtFromAuction", "O6R2"));
         Assert.StartsWith("Lot No\tAuction Id\tRoute", site.Html);
         Assert.Contains("O6T002\to6 Route Pune-Nashik\to6 Pune yard\t5.000\tTrip\tO6 Gamma Recyclers\t3000.00", site.Html);
     }
@@ -124,23 +115,23 @@ public class Area6ReportsTests
     {
         var site = AdminTests.SignIn();
         site.Get("CostBreakUpReport.aspx");
-        site.Post("btnsubmit", F("txtauctionid", "O6B001"));
+        site.Post("btnsubmit", Site.Fields("txtauctionid", "O6B001"));
         Assert.Matches("O6 Beta Metals</td><td>9200.00</td>(.|\n)*O6 Alpha Traders</td><td>9000.00</td>", site.Html);
-        site.Post("btnExport", F("txtauctionid", "O6R1"));
+        site.Post("btnExport", Site.Fields("txtauctionid", "O6R1"));
         Assert.DoesNotContain("<form", site.Html);
         Assert.Contains("10600.00", site.Html);
 
         site.Get("FinaleCostbreakupRpt.aspx");
-        site.Post("btnSearch", F("txtaucid", ""));
+        site.Post("btnSearch", Site.Fields("txtaucid", ""));
         Assert.Contains("alert('Please enter a valid Auction ID');", site.Html);
-        site.Post("btnSearch", F("txtaucid", "O6Z999"));
+        site.Post("btnSearch", Site.Fields("txtaucid", "O6Z999"));
         Assert.Contains("alert('No data found for this Auction ID');", site.Html);
-        site.Post("btnExportExcel", F("txtaucid", "O6Z999"));
+        site.Post("btnExportExcel", Site.Fields("txtaucid", "O6Z999"));
         Assert.Contains("alert('No Data to Export');", site.Html);
-        site.Post("btnSearch", F("txtaucid", "O6B001"));
+        site.Post("btnSearch", Site.Fields("txtaucid", "O6B001"));
         Assert.Matches("<td>L1</td><td>O6 Beta Metals</td>(.|\n)*<td>L2</td><td>O6 Alpha Traders</td>", site.Html);
         Assert.Contains("LANDED PRICE", site.Html);
-        site.Post("btnExportExcel", F("txtaucid", "O6B001"));
+        site.Post("btnExportExcel", Site.Fields("txtaucid", "O6B001"));
         Assert.Contains("Cost Breakup Report - AuctionID: O6B001", site.Html);
         Assert.Contains("10500.00", site.Html);
     }
@@ -159,7 +150,7 @@ public class Area6ReportsTests
         Assert.Contains("<span id=\"lblCustomerName\">O6 Alpha Traders</span>", html);   // purchase order to the winner
         Assert.Equal(3, Regex.Matches(html, "<td>O6 (Alpha|Beta)[^<]*</td><td>1[678]0.00</td>").Count); // time stamps
 
-        site.Post("btnUpdate", F("ddlSellerRequest", "N", "ddlDownPayment", "Y", "ddlPurchaseOrder", "Y",
+        site.Post("btnUpdate", Site.Fields("ddlSellerRequest", "N", "ddlDownPayment", "Y", "ddlPurchaseOrder", "Y",
             "ddlOrderAcknowledgement", "N", "ddlTransactionFee", "Y"));
         Assert.Equal("N Y Y N Y", Site.Query("SELECT CONCAT_WS(' ', RepostAuction, EmailStatus, PurchasOrderStatus, OrderAcknowledged, TransactionFeeStatus) FROM Auction WHERE AuctionId = 'O6A001'")[0]);
         site.Get("PostAuctionStatus.aspx?AuctionId=O6A001");
@@ -193,7 +184,7 @@ public class Area6ReportsTests
         Assert.Contains("<td>O6A001</td><td>o6 Copper scrap</td><td>O6 Seller Co</td><td>1000.00</td><td>1000.00</td><td>Received</td><td>Notsigned</td>", Cells(site));
         for (; !site.Html.Contains("O6A002") && page < 40; page++) GridEvent(site, "gvPaymentContractStatus", "Page$" + page);
         string box = Regex.Match(site.Html, "name=\"([^\"]*chkContractDetails)\"[^>]*>(?:(?!</tr>).)*<td[^>]*>O6A002</td>", RegexOptions.Singleline).Groups[1].Value;
-        site.Post("btnUpdate", F(box, "on"));
+        site.Post("btnUpdate", Site.Fields(box, "on"));
         Assert.Equal("Y", Site.Query("SELECT ContractStatus FROM Auction WHERE AuctionId = 'O6A002'")[0]);
         Assert.Equal("N", Site.Query("SELECT ContractStatus FROM Auction WHERE AuctionId = 'O6A003'")[0]);
         Assert.Contains("<td>O6A002</td><td>o6 Steel scrap</td><td>O6 Seller Co</td><td>1000.00</td><td>0.00</td><td>Pending</td><td>Signed</td>", Cells(site));
@@ -205,9 +196,9 @@ public class Area6ReportsTests
         var site = AdminTests.SignIn();
         site.Get("CatalogueAcceptanceReport.aspx");
         Assert.Matches("O6R1</td><td>o6 cables and pipes</td><td>O6 Beta Metals</td>(.|\n)*O6 Alpha Traders</td>", site.Html);
-        site.Post("ImgbtnSelectAll", F("ddlAllSupplier", "Select Supplier"));
+        site.Post("ImgbtnSelectAll", Site.Fields("ddlAllSupplier", "Select Supplier"));
         Assert.Contains("alert('Please Select Supplier');", site.Html);
-        site.Post("ImgbtnSelectAll", F("ddlAllSupplier", Member("o6_bidder1")));
+        site.Post("ImgbtnSelectAll", Site.Fields("ddlAllSupplier", Site.MemberId("o6_bidder1")));
         Assert.Contains("<td>O6 Alpha Traders</td><td>o6_bidder1</td><td>o6_catalogue.pdf</td>", site.Html);
         Assert.DoesNotContain("O6 Beta Metals</td>", site.Html);
         site.Post("btnExport");
@@ -220,13 +211,13 @@ public class Area6ReportsTests
     {
         var site = AdminTests.SignIn();
         site.Get("Supplierresponseshistory.aspx");
-        site.Post("submit", F("txtrfq", " "));
+        site.Post("submit", Site.Fields("txtrfq", " "));
         Assert.Contains("alert('Please enter RFQ ID');", site.Html);
         site.Post("Export");
         Assert.Contains("alert('No data to export');", site.Html);
-        site.Post("submit", F("txtrfq", "O6 R1"));
+        site.Post("submit", Site.Fields("txtrfq", "O6 R1"));
         Assert.Matches("O6 Alpha Traders(.|\n)*o6 we will participate(.|\n)*O6 Beta Metals(.|\n)*O6 Gamma Recyclers(.|\n)*o6 no stock this month</td><td>Regret<", site.Html);
-        site.Post("Export", F("txtrfq", "O6R1"));
+        site.Post("Export", Site.Fields("txtrfq", "O6R1"));
         Assert.DoesNotContain("<form", site.Html);
         Assert.Contains("o6 quoting by Friday", site.Html);
     }
@@ -236,7 +227,7 @@ public class Area6ReportsTests
     {
         var site = AdminTests.SignIn();
         site.Get("PelneLiaReport.aspx");
-        site.Post("ibtnSubmit", F("txtfromdate", "01/03/2026", "txttodate", "05/03/2026"));
+        site.Post("ibtnSubmit", Site.Fields("txtfromdate", "01/03/2026", "txttodate", "05/03/2026"));
         Assert.Contains("<td>O6A001</td><td>o6 Copper scrap</td><td>O6 Seller Co</td>", site.Html);
         Assert.Matches("O6A001<(.|\n)*?<td>2</td><td>3</td><td>180.00</td><td>O6 Alpha Traders</td>", site.Html);
         Assert.DoesNotContain("O6B001", site.Html);   // closes on 10 March
@@ -262,7 +253,7 @@ public class Area6ReportsTests
 
         site.Get("BuyerRegistrationLink.aspx");
         site.Post("lblReportforParticipation", null, true);
-        site.Post("btnSearch", F("DateTextBox", "01/02/2026", "txtToDate", "28/02/2026"));
+        site.Post("btnSearch", Site.Fields("DateTextBox", "01/02/2026", "txtToDate", "28/02/2026"));
         Assert.Contains("<td>O6R1</td><td>o6 cables and pipes</td><td>O6 Gamma Recyclers</td><td>o6_bidder3</td><td>o6 no stock this month</td>", site.Html);
         Assert.DoesNotContain("o6 no trucks free", site.Html);
     }
@@ -272,7 +263,7 @@ public class Area6ReportsTests
     {
         var site = AdminTests.SignIn();
         site.Get("Bidder_OTP_Details.aspx");
-        site.Post("btnsubmit", F("txtdate", "2026-03-02"));
+        site.Post("btnsubmit", Site.Fields("txtdate", "2026-03-02"));
         Assert.Matches("o6_bidder1</td><td>O6 Alpha Traders</td><td>654321</td>(.|\n)*o6_bidder2</td><td>O6 Beta Metals</td><td>112233</td>", site.Html);
         Assert.DoesNotContain("999000", site.Html);   // another day
         Assert.DoesNotContain("777000", site.Html);   // a seller's
@@ -286,16 +277,16 @@ public class Area6ReportsTests
         Assert.DoesNotContain("gvLogin", site.Html);
         site.Post("btnSearch");
         Assert.Contains("alert('Please enter Member ID.');", site.Html);
-        string id = Member("o6_bidder1");
-        site.Post("btnSearch", F("txtbidderid", id));
+        string id = Site.MemberId("o6_bidder1");
+        site.Post("btnSearch", Site.Fields("txtbidderid", id));
         Assert.Contains("alert('Please Select Date.');", site.Html);
-        site.Post("btnSearch", F("txtbidderid", id, "txtauctiondt", "02/30/2026"));
+        site.Post("btnSearch", Site.Fields("txtbidderid", id, "txtauctiondt", "02/30/2026"));
         Assert.Contains("alert('Please enter a valid date in MM/dd/yyyy format.');", site.Html);
-        site.Post("btnSearch", F("txtbidderid", id, "txtauctiondt", "03/02/2026"));
+        site.Post("btnSearch", Site.Fields("txtbidderid", id, "txtauctiondt", "03/02/2026"));
         foreach (var s in new[] { "o6 Firefox", "654321", "O6A001</td><td>o6 Copper scrap", "10.6.0.1</td><td>03/02/2026 08:00:00", ">180.00<", "o6 signed out" })
             Assert.Contains(s, site.Html);
         Assert.DoesNotContain("999000", site.Html);
-        site.Post("btnExport", F("txtbidderid", id, "txtauctiondt", "03/02/2026"));
+        site.Post("btnExport", Site.Fields("txtbidderid", id, "txtauctiondt", "03/02/2026"));
         Assert.Contains("Bidder Login Audit Trail Report", site.Html);
         Assert.Contains("o6 signed out", site.Html);
     }
@@ -309,6 +300,6 @@ public class Area6ReportsTests
         site.Post("ctl00$ContentPlaceHolder1$lbtnWatchDatabase", null, true);
         Assert.EndsWith("/Forward/Admin/WatchMyDatabase.aspx", site.Url.AbsolutePath);
         for (int page = 2; !site.Html.Contains("O6 Alpha Traders (o6_bidder1)") && page < 30; page++) GridEvent(site, "gvWatchDatabase", "Page$" + page);
-        Assert.Contains("<td>Member</td><td>" + Member("o6_bidder1") + "</td><td>O6 Alpha Traders (o6_bidder1)</td>", Cells(site));
+        Assert.Contains("<td>Member</td><td>" + Site.MemberId("o6_bidder1") + "</td><td>O6 Alpha Traders (o6_bidder1)</td>", Cells(site));
     }
 }

@@ -27,14 +27,13 @@ public class Area7BiddingTests
     static void RowCommand(Site site, string grid, string command, string text)
     {
         string row = Regex.Match(site.Html, Regex.Escape(command) + "\\$(\\d+)&#39;\\)\">" + Regex.Escape(text) + "<").Groups[1].Value;
-        site.Post("__none", new Dictionary<string, string> { { "__EVENTTARGET", grid }, { "__EVENTARGUMENT", command + "$" + row } });
+        site.Event(grid, command + "$" + row);
     }
 
     /// <summary>Clicks the link button whose text is <paramref name="text"/>.</summary>
     static void Link(Site site, string text)
     {
-        string target = Regex.Match(site.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">" + Regex.Escape(text) + "<").Groups[1].Value;
-        site.Post("__none", new Dictionary<string, string> { { "__EVENTTARGET", target }, { "__EVENTARGUMENT", "" } });
+        site.Event(site.LinkTarget(text));
     }
 
     static string Label(Site site, string id)
@@ -48,11 +47,6 @@ public class Area7BiddingTests
         var fields = new Dictionary<string, string> { { "RadioButtonList1", mode }, { "hdnbox", "Yes" } };
         if (field != null) fields[field] = value;
         site.Post("btnSubmit", fields);
-    }
-
-    static string Id(string login)
-    {
-        return Site.Query("SELECT MemberId FROM Member WHERE IELoginName = '" + login + "'").Single();
     }
 
     [Fact]
@@ -98,10 +92,10 @@ public class Area7BiddingTests
         var site = Bidder("j7_bidder", "J7bid@123");
         site.Get("multibidAuctionList.aspx");
         Assert.Contains("j7 Bidder Co", site.Html);
-        Assert.Contains("<option selected=\"selected\" value=\"" + Id("j7_seller") + "\">j7 Seller Co</option>", site.Html);
+        Assert.Contains("<option selected=\"selected\" value=\"" + Site.MemberId("j7_seller") + "\">j7 Seller Co</option>", site.Html);
         foreach (var lot in new[] { "J7A01", "J7A02", "J7A05", "J7A06" }) Assert.Contains(">" + lot + "<", site.Html);
         Assert.DoesNotContain("J7A03", site.Html);
-        Assert.Equal("Y", Site.Query("SELECT LoggedIn FROM AuctionBidder WHERE AuctionId = 'J7A02' AND BuyerRegId = " + Id("j7_bidder")).Single());
+        Assert.Equal("Y", Site.Query("SELECT LoggedIn FROM AuctionBidder WHERE AuctionId = 'J7A02' AND BuyerRegId = " + Site.MemberId("j7_bidder")).Single());
 
         Link(site, "J7A02");
         Assert.Contains("window.parent.frames['main'].location=\"AuctionMultibid2.aspx?auctionid=J7A02\"", site.Html);
@@ -110,7 +104,7 @@ public class Area7BiddingTests
 
         Link(site, "Home");
         Assert.Equal("/Forward/Homepage.aspx", site.Url.AbsolutePath, ignoreCase: true);
-        Assert.Equal("ILogout Y", Site.Query("SELECT CONCAT(Properlogout, ' ', logoutstatus) FROM MemberLoginTrack WHERE LogoutTime IS NOT NULL AND MemberId = " + Id("j7_bidder") + " ORDER BY LoginTrackId").Last());
+        Assert.Equal("ILogout Y", Site.Query("SELECT CONCAT(Properlogout, ' ', logoutstatus) FROM MemberLoginTrack WHERE LogoutTime IS NOT NULL AND MemberId = " + Site.MemberId("j7_bidder") + " ORDER BY LoginTrackId").Last());
     }
 
     [Fact]
@@ -154,7 +148,7 @@ public class Area7BiddingTests
         bidder.Post("btnBrodcast", new Dictionary<string, string> { { "txtMessage", "j7 please extend J7A01" } });
         Assert.Contains("alert('Message Has been sent')", bidder.Html);
         Assert.Contains("j7 please extend J7A01", bidder.Html);
-        Assert.Equal("S A " + Id("j7_bidder"), Site.Query("SELECT CONCAT_WS(' ', MsgFrom, MsgTo, MemberId) FROM AuctionMessage WHERE Message = 'j7 please extend J7A01'").Single());
+        Assert.Equal("S A " + Site.MemberId("j7_bidder"), Site.Query("SELECT CONCAT_WS(' ', MsgFrom, MsgTo, MemberId) FROM AuctionMessage WHERE Message = 'j7 please extend J7A01'").Single());
     }
 
     [Fact]
@@ -178,13 +172,13 @@ public class Area7BiddingTests
         Assert.Equal("495.00", Site.Query("SELECT GROUP_CONCAT(BidAmount) FROM Bid WHERE AuctionId = 'J7A02'").Single());
 
         // A bidder the admin has disabled on the lot can't bid.
-        Site.Query("UPDATE AuctionBidder SET Enabled = 'N' WHERE AuctionId = 'J7A02' AND BuyerRegId = " + Id("j7_bidder"));
+        Site.Query("UPDATE AuctionBidder SET Enabled = 'N' WHERE AuctionId = 'J7A02' AND BuyerRegId = " + Site.MemberId("j7_bidder"));
         try
         {
             Bid(site, "Enter Bid", "TxtBid", "480");
             Assert.Contains("alert('You are not enabled for auction.Contact system Administrator for more details')", site.Html);
         }
-        finally { Site.Query("UPDATE AuctionBidder SET Enabled = 'Y' WHERE AuctionId = 'J7A02' AND BuyerRegId = " + Id("j7_bidder")); }
+        finally { Site.Query("UPDATE AuctionBidder SET Enabled = 'Y' WHERE AuctionId = 'J7A02' AND BuyerRegId = " + Site.MemberId("j7_bidder")); }
         // The admin's flags (area 3): no typed bids, no auto-bids, no rank shown.
         Site.Query("UPDATE Auction SET ManualBidLock = 'Y', AutoBidDisable = 'Y', RankVisible = 'N' WHERE AuctionId = 'J7A02'");
         try
@@ -231,7 +225,7 @@ public class Area7BiddingTests
         Assert.Contains("<option value=\"690.00\">690.00</option>", site.Html);
         Bid(site, "Select Bid", "ddlBidValues", "690.00");
         Assert.Equal("L1", Label(site, "lblRank"));
-        Assert.Contains("window.parent.frames['menu'].location=\"multibidauctionlist.aspx?sellernamefq=" + Id("j7_seller") + "\"", site.Html);
+        Assert.Contains("window.parent.frames['menu'].location=\"multibidauctionlist.aspx?sellernamefq=" + Site.MemberId("j7_seller") + "\"", site.Html);
         Bid(site, "Own Decrement", "ddlbidownvalue", "670.00");
         Assert.Equal("670.00", Label(site, "lblYourBid"));
         Assert.Equal(new[] { "690.00", "670.00" }, Site.Query("SELECT BidAmount FROM Bid WHERE AuctionId = 'J7A05' ORDER BY BidId"));
@@ -262,7 +256,7 @@ public class Area7BiddingTests
         site.Post("__none", new Dictionary<string, string> { { "__EVENTTARGET", "gvRegisterAuction$ctl03$ddlbidvalues" }, { "__EVENTARGUMENT", "" }, { "gvRegisterAuction$ctl03$ddlbidvalues", "enter value" } });
         site.Post("gvRegisterAuction$ctl03$btnSubmit", new Dictionary<string, string> { { "gvRegisterAuction$ctl03$ddlbidvalues", "enter value" }, { "gvRegisterAuction$ctl03$TxtBid", "1250" } });
         Assert.Contains("alert('Bid amount must be round figure')", site.Html);
-        var bids = Site.Query("SELECT CONCAT(AuctionId, ' ', BidAmount) FROM Bid WHERE BuyerRegId = " + Id("j7_multi"));
+        var bids = Site.Query("SELECT CONCAT(AuctionId, ' ', BidAmount) FROM Bid WHERE BuyerRegId = " + Site.MemberId("j7_multi"));
         Assert.Contains("J7A08 1900.00", bids);
         Assert.Contains("J7A10 1400.00", bids);
         Assert.DoesNotContain("J7A10 1250.00", bids);
@@ -277,7 +271,7 @@ public class Area7BiddingTests
         Assert.Contains("window.open('AuctionBiddingPreview.aspx?AuctionID=J7A10'", site.Html);
         site.Get("AuctionBiddingPreview.aspx?AuctionID=J7A10");
         Assert.Equal("1500.00", Label(site, "ctl00_ContentPlaceHolder1_lblOpeningBidAmt"));
-        Assert.Equal("Y", Site.Query("SELECT LoggedIn FROM AuctionBidder WHERE AuctionId = 'J7A10' AND BuyerRegId = " + Id("j7_multi")).Single());
+        Assert.Equal("Y", Site.Query("SELECT LoggedIn FROM AuctionBidder WHERE AuctionId = 'J7A10' AND BuyerRegId = " + Site.MemberId("j7_multi")).Single());
         site.Post(P + "btnSubmit", new Dictionary<string, string> { { P + "txtBidValue", "1450" } });
         Assert.Equal("Your Bid should be Greater than HighestBid + BidIncrement.", Label(site, "ctl00_lblError"));
         site.Post(P + "btnSubmit", new Dictionary<string, string> { { P + "txtBidValue", "1700" } });
@@ -285,7 +279,7 @@ public class Area7BiddingTests
         Assert.Equal("1700.00", Label(site, "ctl00_ContentPlaceHolder1_lblHighestBid"));
         site.Post(P + "btnAutoSubmit", new Dictionary<string, string> { { P + "txtbidtyp", "2" }, { P + "txtAutoBidMaxLimit", "" } });
         Assert.Equal("Please enter maximum bid amount.", Label(site, "ctl00_lblError"));
-        Assert.Contains("1700.00", Site.Query("SELECT BidAmount FROM Bid WHERE AuctionId = 'J7A10' AND BuyerRegId = " + Id("j7_multi")));
+        Assert.Contains("1700.00", Site.Query("SELECT BidAmount FROM Bid WHERE AuctionId = 'J7A10' AND BuyerRegId = " + Site.MemberId("j7_multi")));
     }
 
     [Fact]

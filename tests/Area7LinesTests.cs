@@ -7,8 +7,6 @@ using Xunit;
 /// </summary>
 public class Area7LinesTests
 {
-    static string Id(string login) { return Assert.Single(Site.Query("SELECT MemberId FROM Member WHERE IELoginName = '" + login + "'")); }
-
     static string Button(Site site, string id, int row = 0) { return Regex.Matches(site.Html, "name=\"(gvRegisterAuction\\$[^\"]*\\$" + id + ")\"")[row].Groups[1].Value; }
 
     static readonly Dictionary<string, string> Confirmed = new Dictionary<string, string> { { "hdnbox", "Yes" } };
@@ -32,7 +30,7 @@ public class Area7LinesTests
 
         one.Post(Button(one, "lnkAuctionId"), Confirmed);
         Assert.Contains("alert('Bid sumitted Successfully')", one.Html);
-        Assert.Equal("1000.00 Valid", Assert.Single(Site.Query("SELECT CONCAT(BidAmount, ' ', Status) FROM Bid WHERE AuctionId = 'K7D0101' AND BuyerRegId = " + Id("k7_bid1"))));
+        Assert.Equal("1000.00 Valid", Assert.Single(Site.Query("SELECT CONCAT(BidAmount, ' ', Status) FROM Bid WHERE AuctionId = 'K7D0101' AND BuyerRegId = " + Site.MemberId("k7_bid1"))));
 
         var two = new Site().SignIn("k7_bid2", "K7bid@123");
         two.Get("~/Forward/Buyer/DutchbidAuctionList.aspx?Rfqid=K7D01");
@@ -41,7 +39,7 @@ public class Area7LinesTests
         Assert.Contains("alert('Please enter a bid greater than the current best bid price.')", two.Html);
         two.Post(Button(two, "lnkBestBid"), new Dictionary<string, string>(Confirmed) { { Button(two, "TextBox1"), "1200" } });
         Assert.Contains("alert('Bid submitted successfully.')", two.Html);
-        Assert.Equal("1200.00", Assert.Single(Site.Query("SELECT BidAmount FROM Bid WHERE BestBid = 'Y' AND AuctionId = 'K7D0101' AND BuyerRegId = " + Id("k7_bid2"))));
+        Assert.Equal("1200.00", Assert.Single(Site.Query("SELECT BidAmount FROM Bid WHERE BestBid = 'Y' AND AuctionId = 'K7D0101' AND BuyerRegId = " + Site.MemberId("k7_bid2"))));
         two.Post(Button(two, "lnkBestBid"), new Dictionary<string, string>(Confirmed) { { Button(two, "TextBox1"), "1200" } });
         Assert.Contains("alert('Bid already Submitted')", two.Html);
 
@@ -49,7 +47,7 @@ public class Area7LinesTests
         Assert.Contains("Auction is Over and Report Shall Be Submitted To K7 Seller Co.", one.Html);
         one.Post("lnkbtnlogout", null, true);
         Assert.Equal("/IndexLogout.aspx", one.Url.AbsolutePath, ignoreCase: true);
-        Assert.Contains("Y ILogout", Site.Query("SELECT CONCAT(logoutstatus, ' ', Properlogout) FROM MemberLoginTrack WHERE LogoutTime IS NOT NULL AND MemberId = " + Id("k7_bid1")));
+        Assert.Contains("Y ILogout", Site.Query("SELECT CONCAT(logoutstatus, ' ', Properlogout) FROM MemberLoginTrack WHERE LogoutTime IS NOT NULL AND MemberId = " + Site.MemberId("k7_bid1")));
     }
 
     [Fact]
@@ -62,14 +60,14 @@ public class Area7LinesTests
         one.Post(Button(one, "lnkAuctionId"), Confirmed);
         Assert.Contains("alert('Bid Submitted Successfully')", one.Html);
         Assert.Contains(">Accepted<", one.Html);
-        Assert.Equal("5000.00 Valid", Assert.Single(Site.Query("SELECT CONCAT(BidAmount, ' ', Status) FROM Bid WHERE AuctionId = 'K7J0101' AND BuyerRegId = " + Id("k7_bid1"))));
+        Assert.Equal("5000.00 Valid", Assert.Single(Site.Query("SELECT CONCAT(BidAmount, ' ', Status) FROM Bid WHERE AuctionId = 'K7J0101' AND BuyerRegId = " + Site.MemberId("k7_bid1"))));
 
         var two = new Site().SignIn("k7_bid2", "K7bid@123");
         two.Get("~/Forward/Buyer/RaJapaneseBidScreen.aspx?Rfqid=K7J01");
         two.Post(Button(two, "lnkBestBid"), Confirmed);
         Assert.Contains("alert('Bid rejected Successfully')", two.Html);
         Assert.Contains(">Rejected<", two.Html);
-        Assert.Equal("Rejected", Assert.Single(Site.Query("SELECT Status FROM Bid WHERE AuctionId = 'K7J0101' AND BuyerRegId = " + Id("k7_bid2"))));
+        Assert.Equal("Rejected", Assert.Single(Site.Query("SELECT Status FROM Bid WHERE AuctionId = 'K7J0101' AND BuyerRegId = " + Site.MemberId("k7_bid2"))));
     }
 
     [Fact]
@@ -95,7 +93,7 @@ public class Area7LinesTests
         Assert.Contains("alert('Bid value must be less than last register bid - Bid increment')", one.Html);
         one.Post(submit, new Dictionary<string, string> { { "txtHide", "Yes" }, { bid, "" }, { Button(one, "ddlBidValues"), "960.00" } });
         Assert.Contains("alert('Bid submitted successfully')", one.Html);
-        Assert.Equal(new List<string> { "980.00", "960.00" }, Site.Query("SELECT BidAmount FROM Bid WHERE AuctionId = 'K7M0101' AND BuyerRegId = " + Id("k7_bid1") + " ORDER BY BidId"));
+        Assert.Equal(new List<string> { "980.00", "960.00" }, Site.Query("SELECT BidAmount FROM Bid WHERE AuctionId = 'K7M0101' AND BuyerRegId = " + Site.MemberId("k7_bid1") + " ORDER BY BidId"));
     }
 
     [Fact]
@@ -117,7 +115,7 @@ public class Area7LinesTests
         Assert.Contains(">L1<", two.Html);
         two.Post(submit, new Dictionary<string, string> { { "txtHide", "Yes" }, { bid, "945" } });
         Assert.Contains("alert('Bid value must be less than last register bid - Bid increment')", two.Html);
-        Assert.Equal("950.00", Assert.Single(Site.Query("SELECT BidAmount FROM Bid WHERE AuctionId = 'K7Y0101' AND BuyerRegId = " + Id("k7_bid2"))));
+        Assert.Equal("950.00", Assert.Single(Site.Query("SELECT BidAmount FROM Bid WHERE AuctionId = 'K7Y0101' AND BuyerRegId = " + Site.MemberId("k7_bid2"))));
 
         var one = new Site().SignIn("k7_bid1", "K7bid@123");
         one.Get("~/Forward/Buyer/selvaroauction.aspx?Rfqid=K7Y01");
@@ -128,7 +126,7 @@ public class Area7LinesTests
         one.Post(submit, new Dictionary<string, string> { { "txtHide", "Yes" }, { bid, "940" }, { Button(one, "ddlmyqty"), "3" } });
         Assert.Contains("alert('Bid submitted successfully')", one.Html);
         Assert.Contains(">L1<", one.Html);
-        Assert.Equal("940.00 3.000", Assert.Single(Site.Query("SELECT CONCAT(BidAmount, ' ', Quantity) FROM Bid WHERE AuctionId = 'K7Y0101' AND BuyerRegId = " + Id("k7_bid1"))));
+        Assert.Equal("940.00 3.000", Assert.Single(Site.Query("SELECT CONCAT(BidAmount, ' ', Quantity) FROM Bid WHERE AuctionId = 'K7Y0101' AND BuyerRegId = " + Site.MemberId("k7_bid1"))));
     }
 
     [Fact]

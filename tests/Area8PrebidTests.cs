@@ -14,15 +14,7 @@ public class Area8PrebidTests
 {
     static Site Bidder(string user = "m8_bidder", string password = "M8bid@123") { return new Site().SignIn(user, password); }
 
-    /// <summary>The postback target of the link (a LinkButton) whose text is <paramref name="text"/>.</summary>
-    static string Link(Site site, string text)
-    {
-        return Regex.Match(site.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\"[^>]*>" + Regex.Escape(text) + "<").Groups[1].Value;
-    }
-
     static string Alert(Site site) { return Regex.Match(site.Html, "alert\\('([^']*)'\\)").Groups[1].Value; }
-
-    static string One(string sql) { return Assert.Single(Site.Query(sql)); }
 
     /// <summary>The page's text boxes and drop-down choices as the browser would post them, with <paramref name="set"/> changed.</summary>
     static Dictionary<string, string> Form(Site site, params string[] set)
@@ -44,25 +36,25 @@ public class Area8PrebidTests
         foreach (var rfq in new[] { "M8R01", "M8R02", "M8R03", "M8R04" }) Assert.Contains(rfq, site.Html);
         Assert.DoesNotContain("M8R05", site.Html);
 
-        site.Post(Link(site, "M8R01"), null, true);
+        site.Post(site.LinkTarget("M8R01"), null, true);
         Assert.EndsWith("/Forward/Buyer/CurrencyAcceptance.aspx", site.Url.AbsolutePath);
         Assert.Contains(">USD<", site.Html);
         site.Post("btnSubmit", new Dictionary<string, string> { { "ddlCurrency", "0" } });
         Assert.Equal("Select Your Currency", Alert(site));
         site.Post("btnSubmit", new Dictionary<string, string> { { "ddlCurrency", "2" } });
         Assert.Equal("/Forward/Buyer/CheckbuyerScreen.aspx", site.Hops[0]);
-        Assert.Equal("2", One("SELECT r.CurrencyId FROM RfqBidder r JOIN Member m ON m.MemberId = r.MemberId WHERE m.IELoginName = 'm8_bidder' AND r.RfqId = 'M8R01'"));
+        Assert.Equal("2", Site.One("SELECT r.CurrencyId FROM RfqBidder r JOIN Member m ON m.MemberId = r.MemberId WHERE m.IELoginName = 'm8_bidder' AND r.RfqId = 'M8R01'"));
 
         // With a prebid on every line he is enabled for (M8R04), the bidder is let into the Excel prebid screen.
         site.Get("~/Forward/Buyer/CheckExcelUploadPrebid.aspx");
-        site.Post(Link(site, "M8R04"), null, true);
+        site.Post(site.LinkTarget("M8R04"), null, true);
         Assert.EndsWith("/Forward/Buyer/ExcelUploadWithPrebid.aspx", site.Url.AbsolutePath);
         Assert.Contains("alert('Auction prebid time is over')", site.Html);
-        Assert.Equal("Y 127.0.0.1", One("SELECT CONCAT(b.LoggedIn, ' ', b.IPAddress) FROM AuctionBidder b JOIN Member m ON m.MemberId = b.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND b.AuctionId = 'M8A0401'"));
+        Assert.Equal("Y 127.0.0.1", Site.One("SELECT CONCAT(b.LoggedIn, ' ', b.IPAddress) FROM AuctionBidder b JOIN Member m ON m.MemberId = b.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND b.AuctionId = 'M8A0401'"));
 
         // Lines without his prebid keep him out; a bidder not enabled at all may not accept the RFQ's currency.
         site.Get("~/Forward/Buyer/CheckExcelUploadPrebid.aspx");
-        site.Post(Link(site, "M8R03"), null, true);
+        site.Post(site.LinkTarget("M8R03"), null, true);
         Assert.Equal("You are not registered", Alert(site));
         site.Get("~/Forward/Buyer/CurrencyAcceptance.aspx?Rfqid=M8R05");
         site.Post("btnSubmit", new Dictionary<string, string> { { "ddlCurrency", "1" } });
@@ -79,7 +71,7 @@ public class Area8PrebidTests
         Assert.Equal("You must have to accept agreement...!", Alert(site));
         site.Post("btnaggre", new Dictionary<string, string> { { "chkAggreement", "on" } });
         Assert.Equal("/Forward/Buyer/multibid.aspx", site.Hops[0]);
-        Assert.Equal("m8_catalogue.pdf", One("SELECT r.cataloguename FROM RfqBidder r JOIN Member m ON m.MemberId = r.MemberId WHERE m.IELoginName = 'm8_bidder' AND r.RfqId = 'M8R01' AND r.CatalogueAcceptedOn IS NOT NULL"));
+        Assert.Equal("m8_catalogue.pdf", Site.One("SELECT r.cataloguename FROM RfqBidder r JOIN Member m ON m.MemberId = r.MemberId WHERE m.IELoginName = 'm8_bidder' AND r.RfqId = 'M8R01' AND r.CatalogueAcceptedOn IS NOT NULL"));
 
         site.Get("~/Forward/Buyer/Catalogue_View.aspx?RFQId=M8R02");
         Assert.Contains("No Catalogue Available.", site.Html);
@@ -144,7 +136,7 @@ public class Area8PrebidTests
         site.Post("gvRegisterAuction$ctl02$btnSubmit", bid);
         Assert.Equal("Bid submitted successfully", Alert(site));
         Assert.Contains("15,000.00", site.Html);
-        Assert.Equal("750.00 m8 delivery in May 127.0.0.1", One("SELECT CONCAT_WS(' ', p.PrebidAmount, p.Remark, p.IPAddress) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0201'"));
+        Assert.Equal("750.00 m8 delivery in May 127.0.0.1", Site.One("SELECT CONCAT_WS(' ', p.PrebidAmount, p.Remark, p.IPAddress) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0201'"));
     }
 
     [Fact]
@@ -152,7 +144,7 @@ public class Area8PrebidTests
     {
         var site = Bidder("m8_other", "M8oth@123");
         site.Get("~/Forward/Buyer/multillineauctionprebidorig.aspx?rfqid=M8R02");
-        site.Post(Link(site, "M8A0202"), null, true);
+        site.Post(site.LinkTarget("M8A0202"), null, true);
         Assert.Contains("window.open(\"AuctionDetails.aspx?AuctionId=M8A0202\")", site.Html);
         var bid = new Dictionary<string, string> { { "txtHide", "Yes" }, { "gvRegisterAuction$ctl03$TxtBid", "650" } };
         site.Post("gvRegisterAuction$ctl03$btnSubmit", bid);
@@ -161,7 +153,7 @@ public class Area8PrebidTests
         site.Post("gvRegisterAuction$ctl03$btnSubmit", bid);
         Assert.Equal("Bid submitted successfully", Alert(site));
         Assert.Contains(">580.00<", site.Html);
-        Assert.Equal("580.00 Single", One("SELECT CONCAT_WS(' ', p.PrebidAmount, p.Type) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_other' AND p.AuctionId = 'M8A0202'"));
+        Assert.Equal("580.00 Single", Site.One("SELECT CONCAT_WS(' ', p.PrebidAmount, p.Type) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_other' AND p.AuctionId = 'M8A0202'"));
     }
 
     [Fact]
@@ -178,7 +170,7 @@ public class Area8PrebidTests
         site.Post("btnsubmit", new Dictionary<string, string> { { "txtprebid", "4700" } });
         Assert.Equal("PreBid Amount Inserted Successfully", Alert(site));
         Assert.Contains("value=\"4700.00\"", site.Html);
-        Assert.Equal("4700.00", One("SELECT p.PrebidAmount FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0101'"));
+        Assert.Equal("4700.00", Site.One("SELECT p.PrebidAmount FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0101'"));
 
         var other = Bidder("m8_other", "M8oth@123");
         other.Get("~/Forward/Buyer/SubmitSinglePrebid.aspx?auctionid=M8A0101");
@@ -203,7 +195,7 @@ public class Area8PrebidTests
         Assert.Contains("alert('Prebid submitted  successfully!!'); window.location='checkbuyerscreen.aspx';", site.Html);
         Assert.Equal(new List<string> { "1 m8 pump 4 250 1000 N", "2 m8 valve 10 40 400 N" }, Site.Query(
             "SELECT CONCAT_WS(' ', p.fld1, p.fld2, p.fld3, p.fld4, p.fld5, p.PostBid) FROM MultilinePrebid p JOIN Member m ON m.MemberId = p.bidderid WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8R06' ORDER BY p.RowId"));
-        Assert.Equal("1400.00", One("SELECT b.GrandTotal FROM AuctionBidder b JOIN Member m ON m.MemberId = b.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND b.AuctionId = 'M8A0601'"));
+        Assert.Equal("1400.00", Site.One("SELECT b.GrandTotal FROM AuctionBidder b JOIN Member m ON m.MemberId = b.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND b.AuctionId = 'M8A0601'"));
         site.Get("~/Forward/Buyer/MultilinePrebid.aspx?AuctionId=M8R06");
         Assert.Contains("value=\"1400.00\"", site.Html);
         Assert.Contains("value=\"250\"", site.Html);
@@ -268,7 +260,7 @@ public class Area8PrebidTests
         Assert.Contains("value=\"2000.00\"", site.Html);
         site.Post("btnSubmit");
         Assert.Equal("Cost Breakup Saved successfully.", Alert(site));
-        Assert.Equal("1800.00 150.00 50.00 324.00 2324.00 2000.00", One("SELECT CONCAT_WS(' ', c.Basic, c.Freight, c.AnyOtherCost, c.GSTAmount, c.TotalLanded, c.LandedNet) FROM CostBreakup c JOIN Member m ON m.MemberId = c.SupplierId WHERE m.IELoginName = 'm8_other' AND c.AuctionId = 'M8A0601'"));
+        Assert.Equal("1800.00 150.00 50.00 324.00 2324.00 2000.00", Site.One("SELECT CONCAT_WS(' ', c.Basic, c.Freight, c.AnyOtherCost, c.GSTAmount, c.TotalLanded, c.LandedNet) FROM CostBreakup c JOIN Member m ON m.MemberId = c.SupplierId WHERE m.IELoginName = 'm8_other' AND c.AuctionId = 'M8A0601'"));
 
         site.Get("costbreakup.aspx?AuctionId=M8R06");
         Assert.Contains("alert('Price already matched by you!!'); window.location='Finalecostbreakup.aspx';", site.Html);
@@ -304,13 +296,13 @@ public class Area8PrebidTests
         Assert.Equal("PAN No. already Registered , Try Different PAN No.", Alert(site));
         site.Post("ibtnSave", Form(site, "txtmobileNo", "9811111184", "txtPan", "AAAPM8004D", "txtCity", "Nashik", "txtDepartment", "Stores"));
         Assert.Equal("Profile updated successfully", Alert(site));
-        Assert.Equal("Nashik 9811111184 Stores 54 21 8", One("SELECT CONCAT_WS(' ', City, Mobile, UserDepartment, CountryId, StateId, DesigId) FROM Member WHERE IELoginName = 'm8_profile'"));
+        Assert.Equal("Nashik 9811111184 Stores 54 21 8", Site.One("SELECT CONCAT_WS(' ', City, Mobile, UserDepartment, CountryId, StateId, DesigId) FROM Member WHERE IELoginName = 'm8_profile'"));
 
         site.Post("ibtnChangePassword", new Dictionary<string, string> { { "txtOldPassword", "wrong" }, { "txtNewPassword", "M8new@123" } });
         Assert.Contains("Sorry, Invalid information !", site.Html);
         site.Post("ibtnChangePassword", new Dictionary<string, string> { { "txtOldPassword", "M8pro@123" }, { "txtNewPassword", "M8new@123" } });
         Assert.Contains("Password has been changed !", site.Html);
-        Assert.Equal("M8new@123", One("SELECT IEPassword FROM Member WHERE IELoginName = 'm8_profile'"));
+        Assert.Equal("M8new@123", Site.One("SELECT IEPassword FROM Member WHERE IELoginName = 'm8_profile'"));
     }
 
     [Fact]
@@ -353,7 +345,7 @@ public class Area8PrebidTests
         site.Post("ibtnSubmit", new Dictionary<string, string> { { "AddrTo", "rbtnSeller" }, { "txtSubject", "m8 inspection" },
             { "txtQuestion", "Can the brass be inspected on site?" } });
         Assert.Contains("Your Question has been sent.", site.Html);
-        Assert.Equal("Seller m8 inspection Can the brass be inspected on site? N 0", One("SELECT CONCAT_WS(' ', f.AddTo, f.Subject, f.Question, f.Enabled, f.Parent) FROM Forum f JOIN Member m ON m.MemberId = f.SellBuyId WHERE m.IELoginName = 'm8_bidder' AND f.AuctionId = 'M8A0102'"));
+        Assert.Equal("Seller m8 inspection Can the brass be inspected on site? N 0", Site.One("SELECT CONCAT_WS(' ', f.AddTo, f.Subject, f.Question, f.Enabled, f.Parent) FROM Forum f JOIN Member m ON m.MemberId = f.SellBuyId WHERE m.IELoginName = 'm8_bidder' AND f.AuctionId = 'M8A0102'"));
     }
 
     [Fact]

@@ -71,7 +71,7 @@ public class GroupTests
         site.SignIn("i_seller", "Seller@123");
         Assert.EndsWith("/Forward/BuyerPGList.aspx", site.Url.AbsolutePath);
         Assert.Contains("i_Paper Group", site.Html);
-        string steel = Regex.Match(site.Html, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;&#39;\)"">i_Steel Group<").Groups[1].Value;
+        string steel = site.LinkTarget("i_Steel Group");
         site.Post(steel, null, true);
         Assert.EndsWith("/Forward/PGLogin.aspx", site.Url.AbsolutePath);
 

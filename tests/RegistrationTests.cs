@@ -18,7 +18,7 @@ public class RegistrationTests
             { "ICStatus", "rbtCompany" }, { "txtYourName", "Ravi Kumar" }, { "ddlDesignation", "3" },
             { "txtEmail", login + "@example.test" }, { "txtMobile", mobile }, { "txtPhone", "2212345678" },
             { "txtOfficeAddress", "1 " + login + " Road" }, { "txtCity", "Pune" }, { "txtPinCode", "411001" },
-            { "ddlCountry", "54" }, { "ddlState", "21" }, { "ddlMainCategory", Id("MainCatId FROM MainCategory WHERE MainCatDesc = 'Reg Metals'") },
+            { "ddlCountry", "54" }, { "ddlState", "21" }, { "ddlMainCategory", Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'Reg Metals'") },
             { "ddlAnnualTrunover", "2" }, { "ddlNumofEmployee", "2" }, { "ddlCurrency", "1" }, { "ddlPurchase", "2" },
             { "ddlImports", "1" }, { "DBIRS", "rbtDBIRSNo" }, { "ddlISOCertification", "None" }, { "chkAggreement", "on" } };
     }
@@ -29,11 +29,6 @@ public class RegistrationTests
         return new Dictionary<string, string> { { "ICStatus", "rbtCompany" }, { "DBIRS", "rbtDBIRSNo" }, { field, value } };
     }
 
-    static string Id(string select)
-    {
-        return Site.Query("SELECT " + select).FirstOrDefault();
-    }
-
     [Fact]
     public void BuyerRegistersGetsMailAndSignsIn()
     {
@@ -42,11 +37,11 @@ public class RegistrationTests
         site.Get("~/Forward/Registration.aspx");
         site.PostCaptcha("btnSubmit", "txtCaptcha", Form("reg_buyer1", "9822222222", false));
         Assert.Equal("/forward/buyer/registrationthankyou.aspx", Regex.Replace(site.Url.AbsolutePath, "/+", "/").ToLower());
-        string member = Id("MemberId FROM Member WHERE IELoginName = 'reg_buyer1' AND EMailAddress = 'reg_buyer1@example.test'");
+        string member = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'reg_buyer1' AND EMailAddress = 'reg_buyer1@example.test'");
         Assert.Contains("LastMemberId=" + member, site.Url.Query);
-        Assert.Equal("1", Id("COUNT(*) FROM Buyer b JOIN BuyerCategory c ON c.MemberId = b.MemberId WHERE b.MemberId = " + member));
+        Assert.Equal("1", Site.One("SELECT COUNT(*) FROM Buyer b JOIN BuyerCategory c ON c.MemberId = b.MemberId WHERE b.MemberId = " + member));
 
-        string password = Id("IEPassword FROM Member WHERE MemberId = " + member);
+        string password = Site.One("SELECT IEPassword FROM Member WHERE MemberId = " + member);
         string mail = Site.Mail("reg_buyer1@example.test", since);
         Assert.Contains("Registration Details.", mail);
         Assert.Contains("<th>reg_buyer1</th> <th>" + password + "</th>", mail);
@@ -70,18 +65,18 @@ public class RegistrationTests
         form["txtPANNo"] = "REGSP5678K";
         site.PostCaptcha("btnSubmit", "txtCaptcha", form);
         Assert.EndsWith("/Forward/ProductRegistrationTahnks.aspx", site.Url.AbsolutePath);
-        string member = Id("MemberId FROM Member WHERE IELoginName = 'reg_seller1'");
+        string member = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'reg_seller1'");
         Assert.Contains("LastMemberId=" + member, site.Url.Query);
-        Assert.Equal("REGSP5678K", Id("panno FROM Product WHERE MemberId = " + member));
-        Assert.Equal("0", Id("COUNT(*) FROM Buyer WHERE MemberId = " + member));
+        Assert.Equal("REGSP5678K", Site.One("SELECT panno FROM Product WHERE MemberId = " + member));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Buyer WHERE MemberId = " + member));
 
         // The product form: the main category chosen lists its sub-categories; the product goes in with its zones.
         site.Get("ProductRegistrationForm.aspx?LastMemberId=" + member);
         foreach (string category in new[] { "Reg Plastics", "Reg Metals" })
             site.Post(site.Field("ddlMainCategory"), new Dictionary<string, string> {
-                { site.Field("ddlMainCategory"), Id("MainCatId FROM MainCategory WHERE MainCatDesc = '" + category + "'") } }, true);
+                { site.Field("ddlMainCategory"), Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = '" + category + "'") } }, true);
         Assert.Contains("Reg Steel scrap", site.Html);
-        string copper = Id("SubCatId FROM SubCategory WHERE SubCatDesc = 'Reg Copper scrap'");
+        string copper = Site.One("SELECT SubCatId FROM SubCategory WHERE SubCatDesc = 'Reg Copper scrap'");
         site.Post(site.Field("imgbtnSumbmit"), new Dictionary<string, string> {
             { site.Field("ddlSubCategory"), copper }, { site.Field("ddlTypeOfSupplier"), "Trader" },
             { site.Field("txtProductDesc"), "Reg steel billets" }, { site.Field("ddlDesignation"), "3" },
@@ -89,7 +84,7 @@ public class RegistrationTests
             { site.Field("chkDealerCoverage$0"), "1" }, { site.Field("chkServiceCoverage$0"), "1" },
             { site.Field("rbExporterImportar"), "N" } });
         Assert.EndsWith("/Forward/ProductRegistrationTahnks.aspx", site.Url.AbsolutePath);
-        string product = Id("ProdId FROM Product WHERE MemberId = " + member + " AND productdesc = 'Reg steel billets' AND SubCatId = " + copper);
+        string product = Site.One("SELECT ProdId FROM Product WHERE MemberId = " + member + " AND productdesc = 'Reg steel billets' AND SubCatId = " + copper);
         Assert.NotNull(product);
         Assert.Equal("D S", string.Join(" ", Site.Query("SELECT Type FROM ProductZone WHERE ZoneId = 1 AND ProdId = " + product + " ORDER BY Type")));
 
@@ -115,7 +110,7 @@ public class RegistrationTests
         typed["txtCompanyName"] = "reg_dup Co";
         site.Post("txtMobile", typed, true);
         Assert.Contains("alert('Mobile No. already Registered , Try Different mobile No.')", site.Html);
-        Assert.Equal("Mobile", Id("Reason FROM FailedRegistration WHERE ChkFld = '9811111111' AND Comp_name = 'reg_dup Co'"));
+        Assert.Equal("Mobile", Site.One("SELECT Reason FROM FailedRegistration WHERE ChkFld = '9811111111' AND Comp_name = 'reg_dup Co'"));
         site.Post("txtPANNo", Radios("txtPANNo", "REGPA1234N"), true);
         Assert.Contains("alert('PAN No. already Registered , Try Different PAN No.')", site.Html);
 
@@ -124,7 +119,7 @@ public class RegistrationTests
         form["txtEmail"] = "reg_dup@example.test";
         site.PostCaptcha("btnSubmit", "txtCaptcha", form);
         Assert.Contains("alert('Login id already exist.')", site.Html);
-        Assert.Equal("0", Id("COUNT(*) FROM Member WHERE EMailAddress = 'reg_dup@example.test' OR IELoginName = ''"));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Member WHERE EMailAddress = 'reg_dup@example.test' OR IELoginName = ''"));
 
         form = Form("reg_noagree", "9855555555", false);
         form.Remove("chkAggreement");
@@ -138,7 +133,7 @@ public class RegistrationTests
         form["txtCaptcha"] = "zzzzz";
         site.Post("btnSubmit", form);
         Assert.Contains("alert('Invalid captcha code!')", site.Html);
-        Assert.Equal("0", Id("COUNT(*) FROM Member WHERE IELoginName IN ('reg_noagree', 'reg_nomobile', 'reg_wrongcap')"));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Member WHERE IELoginName IN ('reg_noagree', 'reg_nomobile', 'reg_wrongcap')"));
     }
 
     [Fact]

@@ -67,6 +67,54 @@ public class Site
         return this;
     }
 
+    /// <summary>Signs a seller in as a member, picks his purchasing group <paramref name="group"/> and signs in to it.</summary>
+    public Site SignInToGroup(string user, string password, string group, string pgLogin, string pgPassword)
+    {
+        SignIn(user, password);
+        Post(LinkTarget(group), null, true);
+        Post("IbtnLogin", new Dictionary<string, string> { { "txtUsername", pgLogin }, { "txtPassword", pgPassword } });
+        return this;
+    }
+
+    /// <summary>Posts the form back as the event __doPostBack(<paramref name="target"/>, <paramref name="argument"/>) of a link or grid.</summary>
+    public string Event(string target, string argument = "", Dictionary<string, string> fields = null)
+    {
+        // Post adds a field named after the clicked control: a name no control has keeps it out of the way.
+        return Post("__none", new Dictionary<string, string>(fields ?? new Dictionary<string, string>())
+            { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = argument });
+    }
+
+    /// <summary>Posts back the grid command (Edit$n, Select$n ...) of the link <paramref name="text"/> in the row of <paramref name="key"/>.</summary>
+    public string GridCommand(string key, string text, Dictionary<string, string> fields = null, string also = "")
+    {
+        var m = Regex.Match(Row(key, also), @"__doPostBack\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\)""[^>]*>" + text + "<");
+        return Event(m.Groups[1].Value, m.Groups[2].Value, fields);
+    }
+
+    /// <summary>The first table row of the page that holds <paramref name="key"/> (and <paramref name="also"/>, when given).</summary>
+    public string Row(string key, string also = "")
+    {
+        return Regex.Matches(Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(key) && m.Value.Contains(also)).Value;
+    }
+
+    /// <summary>The posted name of the control <paramref name="id"/> in the row of <paramref name="key"/> (see <see cref="Row"/>).</summary>
+    public string RowField(string key, string id, string also = "")
+    {
+        return Regex.Match(Row(key, also), "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+    }
+
+    /// <summary>The posted name (__doPostBack target) of the link button whose id ends in <paramref name="id"/>.</summary>
+    public string LinkField(string id)
+    {
+        return Regex.Match(Html, "__doPostBack\\(&#39;([^&]*\\$" + id + ")&#39;").Groups[1].Value;
+    }
+
+    /// <summary>The __doPostBack target of the link button that shows <paramref name="text"/>.</summary>
+    public string LinkTarget(string text)
+    {
+        return Regex.Match(Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\"[^>]*>" + Regex.Escape(text) + "<").Groups[1].Value;
+    }
+
     /// <summary>Posts the form with the captcha read into <paramref name="captchaField"/>; on a misread, again with a new image.</summary>
     public Site PostCaptcha(string control, string captchaField, Dictionary<string, string> fields)
     {
@@ -103,6 +151,26 @@ public class Site
             .Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
     }
 
+    /// <summary>The one value (first column) of a query of one row; null when it gives none.</summary>
+    public static string One(string sql)
+    {
+        return Query(sql).SingleOrDefault();
+    }
+
+    /// <summary>The MemberId of the member signing in as <paramref name="login"/>.</summary>
+    public static string MemberId(string login)
+    {
+        return One("SELECT MemberId FROM Member WHERE IELoginName = '" + login + "'");
+    }
+
+    /// <summary>Form fields from pairs: name, value, name, value ...</summary>
+    public static Dictionary<string, string> Fields(params string[] nameValues)
+    {
+        var fields = new Dictionary<string, string>();
+        for (int i = 0; i < nameValues.Length; i += 2) fields[nameValues[i]] = nameValues[i + 1];
+        return fields;
+    }
+
     /// <summary>The newest mail to <paramref name="to"/> that the SMTP sink kept in MAIL_DIR (run.sh) since <paramref name="since"/>, or null.</summary>
     public static string Mail(string to, DateTime since)
     {
@@ -131,7 +199,8 @@ public class Site
         return Html;
     }
 
-    static string Attr(string tag, string name)
+    /// <summary>The decoded value of attribute <paramref name="name"/> of the html <paramref name="tag"/>, or null.</summary>
+    public static string Attr(string tag, string name)
     {
         var m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase);
         return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
