@@ -22,8 +22,8 @@
     <tr><td>Opening bid</td><td><asp:Label ID="lblOpeningBidType" runat="server" /> <asp:Label ID="lblOpeningBidAmt" runat="server" /></td></tr>
     <tr><td>Bid increment</td><td><asp:Label ID="lblBidincType" runat="server" /> <asp:Label ID="lblBidIncrement" runat="server" /></td></tr>
     <tr><td>Highest bid</td><td><asp:Label ID="lblValueType" runat="server" /> <asp:Label ID="lblHighestBid" runat="server" />
-      <asp:Image ID="imgHighestBid" runat="server" ImageUrl="~/Images/blank.gif" /></td></tr>
-    <tr><td>Your rank</td><td><asp:Label ID="lblYourRank" runat="server" /> <asp:Image ID="imgYourRank" runat="server" ImageUrl="~/Images/blank.gif" /></td></tr>
+      <asp:Image ID="imgHighestBid" runat="server" ImageUrl="~/Images/blank.gif" GenerateEmptyAlternateText="true" /></td></tr>
+    <tr><td>Your rank</td><td><asp:Label ID="lblYourRank" runat="server" /> <asp:Image ID="imgYourRank" runat="server" ImageUrl="~/Images/blank.gif" GenerateEmptyAlternateText="true" /></td></tr>
     <tr><td>Bidders</td><td><asp:Label ID="lblTotalbidders" runat="server" /></td></tr>
     <tr><td>Your bid</td><td><asp:Label ID="lblValue" runat="server" /> <asp:TextBox ID="txtBidValue" runat="server" />
       <asp:Button ID="btnSubmit" runat="server" Text="Bid" OnClick="btnSubmit_Click" /></td></tr>
@@ -54,7 +54,7 @@
   </asp:GridView>
   <asp:HyperLink ID="hpPopup" runat="server" />
   <asp:Panel ID="pnlMsg" runat="server">
-    <asp:Image ID="imgIcon" runat="server" ImageUrl="~/Images/blank.gif" /> <asp:Label ID="lblHeader" runat="server" /> <asp:Label ID="lblMsg" runat="server" />
+    <asp:Image ID="imgIcon" runat="server" ImageUrl="~/Images/blank.gif" GenerateEmptyAlternateText="true" /> <asp:Label ID="lblHeader" runat="server" /> <asp:Label ID="lblMsg" runat="server" />
   </asp:Panel>
   <ajax:ModalPopupExtender ID="ModalPopupExtMsg" runat="server" TargetControlID="hpPopup" PopupControlID="pnlMsg" />
 </asp:Content>

@@ -30,14 +30,14 @@
       <tr><td>Opening price</td><td><asp:Label ID="lblOPening" runat="server" /> <asp:Label ID="lblOpval" runat="server" /> <asp:Label ID="lblcurrencyopeningprice" runat="server" /></td></tr>
       <tr><td>Bid decrement</td><td><asp:Label ID="lblIncrement" runat="server" /> <asp:Label ID="lblincval" runat="server" /> <asp:Label ID="lblbiddescrement" runat="server" /></td></tr>
       <tr><td>Current lowest</td><td><asp:Label ID="lblCurrentHighest" runat="server" /> <asp:Label ID="lblBidval" runat="server" /> <asp:Label ID="lbllowestbid" runat="server" />
-        <asp:Image ID="Image1" runat="server" ImageUrl="~/Images/blank.gif" /></td></tr>
+        <asp:Image ID="Image1" runat="server" ImageUrl="~/Images/blank.gif" GenerateEmptyAlternateText="true" /></td></tr>
       <tr><td>Your bid</td><td><asp:Label ID="lblYourBid" runat="server" /> <asp:Label ID="lblmyval" runat="server" /> <asp:Label ID="lblmybid" runat="server" />
         <asp:Image ID="ybflggreen" runat="server" ImageUrl="~/Images/flag-green.gif" AlternateText="AutoBid On" />
         <asp:Image ID="ybflgred" runat="server" ImageUrl="~/Images/flag-red.gif" AlternateText="AutoBid Off" /></td></tr>
       <tr><td>Rank</td><td><asp:Label ID="lblRank" runat="server" />
         <asp:Image ID="rflggreen" runat="server" ImageUrl="~/Images/flag-green.gif" AlternateText="L1" />
         <asp:Image ID="rflgred" runat="server" ImageUrl="~/Images/flag-red.gif" AlternateText="Not L1" />
-        <asp:Image ID="Image2" runat="server" ImageUrl="~/Images/blank.gif" /> <asp:Label ID="lblmn" runat="server" Text="(flags: auto-bid, L1)" /></td></tr>
+        <asp:Image ID="Image2" runat="server" ImageUrl="~/Images/blank.gif" GenerateEmptyAlternateText="true" /> <asp:Label ID="lblmn" runat="server" Text="(flags: auto-bid, L1)" /></td></tr>
     </table>
     <asp:RadioButtonList ID="RadioButtonList1" runat="server" AutoPostBack="true" OnSelectedIndexChanged="RadioButtonList1_SelectedIndexChanged">
       <asp:ListItem Value="Enter Bid">Enter Bid</asp:ListItem>
