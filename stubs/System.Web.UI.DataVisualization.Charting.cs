@@ -4,7 +4,9 @@
 // The chart really draws its titles, series (column, bar, line/spline, point, area, pie), value labels,
 // axes, legend and text annotations with System.Drawing, renders itself as an <img> holding that PNG,
 // and SaveImage writes the same picture to a file or stream. Layout is plain: every series is drawn in
-// one plot area, points of all series sharing an X label share a slot on the category axis.
+// one plot area, points of all series sharing an X label share a slot on the category axis. As the real
+// chart, it keeps its series (Data) and its other elements (Appearance) in view state only when
+// EnableViewState is set (off by default), so a postback can save the picture an earlier request drew.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,7 +18,9 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -40,7 +44,9 @@ namespace System.Web.UI.DataVisualization.Charting
     public enum LegendStyle { Column, Row, Table }
     public enum LegendTableStyle { Auto, Wide, Tall }
     public enum LabelOutsidePlotAreaStyle { Yes, No, Partial }
+    [Flags] public enum SerializationContents { Default = 1, Data = 2, Appearance = 4, All = Default | Data | Appearance }
 
+    [Serializable]
     public class ElementPosition
     {
         public ElementPosition() { Auto = true; }
@@ -73,6 +79,7 @@ namespace System.Web.UI.DataVisualization.Charting
         public T FindByName(string name) { return this.FirstOrDefault(i => nameOf(i) == name); }
     }
 
+    [Serializable]
     public class Grid
     {
         public bool Enabled { get; set; } = true;
@@ -80,11 +87,13 @@ namespace System.Web.UI.DataVisualization.Charting
         public Color LineColor { get; set; } = Color.Gainsboro;
     }
 
+    [Serializable]
     public class TickMark
     {
         public bool Enabled { get; set; } = true;
     }
 
+    [Serializable]
     public class LabelStyle
     {
         public bool Enabled { get; set; } = true;
@@ -101,6 +110,7 @@ namespace System.Web.UI.DataVisualization.Charting
     }
 
     [ParseChildren(true)]
+    [Serializable]
     public class Axis
     {
         public string Title { get; set; } = "";
@@ -119,6 +129,7 @@ namespace System.Web.UI.DataVisualization.Charting
     }
 
     [ParseChildren(true)]
+    [Serializable]
     public class ChartArea
     {
         public ChartArea() { }
@@ -151,6 +162,7 @@ namespace System.Web.UI.DataVisualization.Charting
     }
 
     [ParseChildren(true)]
+    [Serializable]
     public class Title
     {
         public Title() { }
@@ -180,6 +192,7 @@ namespace System.Web.UI.DataVisualization.Charting
     }
 
     [ParseChildren(true)]
+    [Serializable]
     public class Legend
     {
         public Legend() { }
@@ -208,12 +221,14 @@ namespace System.Web.UI.DataVisualization.Charting
         }
     }
 
+    [Serializable]
     public class SmartLabelStyle
     {
         public bool Enabled { get; set; } = true;
         public LabelOutsidePlotAreaStyle AllowOutsidePlotArea { get; set; } = LabelOutsidePlotAreaStyle.Partial;
     }
 
+    [Serializable]
     public class DataPoint
     {
         public DataPoint() { YValues = new double[] { 0 }; }
@@ -246,6 +261,7 @@ namespace System.Web.UI.DataVisualization.Charting
         internal string Category { get { return AxisLabel.Length > 0 ? AxisLabel : XText; } }
     }
 
+    [Serializable]
     public class DataPointCollection : Collection<DataPoint>
     {
         internal static object Field(object item, string name)
@@ -295,6 +311,7 @@ namespace System.Web.UI.DataVisualization.Charting
     }
 
     [ParseChildren(true)]
+    [Serializable]
     public class Series
     {
         readonly Dictionary<string, string> custom = new Dictionary<string, string>();
@@ -359,6 +376,7 @@ namespace System.Web.UI.DataVisualization.Charting
         public BorderSkinStyle SkinStyle { get; set; }
     }
 
+    [Serializable]
     public abstract class Annotation
     {
         public string Name { get; set; }
@@ -373,8 +391,10 @@ namespace System.Web.UI.DataVisualization.Charting
         public DataPoint AnchorDataPoint { get; set; }
     }
 
+    [Serializable]
     public class TextAnnotation : Annotation { }
 
+    [Serializable]
     public class CalloutAnnotation : Annotation { }
 
     public class AnnotationCollection : NamedCollection<Annotation>
@@ -393,7 +413,10 @@ namespace System.Web.UI.DataVisualization.Charting
             Color.FromArgb(202, 107, 75), Color.FromArgb(0, 92, 219), Color.FromArgb(243, 210, 136), Color.FromArgb(80, 99, 129)
         };
 
-        public Chart() : base(HtmlTextWriterTag.Img) { }
+        public Chart() : base(HtmlTextWriterTag.Img) { base.EnableViewState = false; }
+
+        [DefaultValue(false)] public override bool EnableViewState { get { return base.EnableViewState; } set { base.EnableViewState = value; } }
+        public SerializationContents ViewStateContent { get; set; } = SerializationContents.Default;
 
         [PersistenceMode(PersistenceMode.InnerProperty)] public SeriesCollection Series { get; } = new SeriesCollection();
         [PersistenceMode(PersistenceMode.InnerProperty)] public ChartAreaCollection ChartAreas { get; } = new ChartAreaCollection();
@@ -421,6 +444,53 @@ namespace System.Web.UI.DataVisualization.Charting
             if (rows == null) return;
             foreach (Series series in Series.Where(s => !string.IsNullOrEmpty(s.YValueMembers)))
                 series.Points.DataBind(rows, series.XValueMember, series.YValueMembers, null);
+        }
+
+        /// <summary>The chart's own elements, serialized (deflated) after WebControl's state: the series when ViewStateContent
+        /// holds Data (or Default), the areas, legends, titles, annotations and border when it holds Appearance (or Default).</summary>
+        protected override object SaveViewState()
+        {
+            bool data = (ViewStateContent & (SerializationContents.Default | SerializationContents.Data)) != 0;
+            bool look = (ViewStateContent & (SerializationContents.Default | SerializationContents.Appearance)) != 0;
+            object[] chart =
+            {
+                data ? Series.ToList() : null,
+                look ? new object[] { ChartAreas.ToList(), Legends.ToList(), Titles.ToList(), Annotations.ToList(), BorderSkin.SkinStyle,
+                                      BorderlineColor, BorderlineWidth, BorderlineDashStyle, Palette, AlternateText } : null
+            };
+            using (MemoryStream state = new MemoryStream())
+            {
+                using (DeflateStream deflate = new DeflateStream(state, CompressionMode.Compress)) new BinaryFormatter().Serialize(deflate, chart);
+                return new Pair(base.SaveViewState(), state.ToArray());
+            }
+        }
+
+        protected override void LoadViewState(object savedState)
+        {
+            Pair pair = (Pair)savedState;
+            base.LoadViewState(pair.First);
+            object[] chart;
+            using (DeflateStream state = new DeflateStream(new MemoryStream((byte[])pair.Second), CompressionMode.Decompress))
+                chart = (object[])new BinaryFormatter().Deserialize(state);
+            if (chart[0] != null) Refill(Series, (List<Series>)chart[0]);
+            object[] look = (object[])chart[1];
+            if (look == null) return;
+            Refill(ChartAreas, (List<ChartArea>)look[0]);
+            Refill(Legends, (List<Legend>)look[1]);
+            Refill(Titles, (List<Title>)look[2]);
+            Refill(Annotations, (List<Annotation>)look[3]);
+            BorderSkin.SkinStyle = (BorderSkinStyle)look[4];
+            BorderlineColor = (Color)look[5];
+            BorderlineWidth = (int)look[6];
+            BorderlineDashStyle = (ChartDashStyle)look[7];
+            Palette = (string)look[8];
+            AlternateText = (string)look[9];
+        }
+
+        static void Refill<T>(Collection<T> collection, List<T> items)
+        {
+            collection.Clear();
+            foreach (T item in items) collection.Add(item);
         }
 
         int PixelWidth { get { return Width.IsEmpty ? 300 : (int)Width.Value; } }

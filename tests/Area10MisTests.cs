@@ -37,6 +37,12 @@ public class Area10MisTests
         return g;
     }
 
+    /// <summary>The PNG the page shows as chart <paramref name="id"/>.</summary>
+    static byte[] Chart(string html, string id)
+    {
+        return Convert.FromBase64String(Regex.Match(html, "src=\"data:image/png;base64,([^\"]*)\"[^>]*id=\"ctl00_ContentPlaceHolder1_" + id + "\"").Groups[1].Value);
+    }
+
     [Fact]
     public void MisLandingShowsPoGridTotalsAndDownload()
     {
@@ -135,6 +141,7 @@ public class Area10MisTests
     {
         var site = MMSignIn();
         site.Get("Final_DashBoard.aspx");                  // the master's "Summary" link
+        byte[] empty = Chart(site.Html, "Chart1");
         var form = F("savingtype", "rdoSaving", "chkMonths$0", "All", "lstYears", "2025");
         site.Post(P + "btnSubmit", form);
         Assert.Contains("alert('Please select a Buyer.')", site.Html);
@@ -145,10 +152,13 @@ public class Area10MisTests
         Assert.Contains("<td>50000.00</td><td>50000</td>", site.Html);   // April: saving, annualised
         site.Post(P + "btngrp", With(form, "savingtype", "rdoAnnualized"));
         Assert.Contains("Annualized Saving Analysis", site.Html);
+        var shown = new[] { "Chart4", "Chart5", "Chart1", "Chart2", "Chart6" }.Select(c => Chart(site.Html, c)).ToList();
         site.Post(P + "btnExportExcel", With(form, "savingtype", "rdoAnnualized"));
         Assert.Contains("<h2 style='color:green;'>Saving Report</h2>", site.Html);
         Assert.Contains("g10_Jharia", site.Html);
-        Assert.True(Regex.Matches(site.Html, "data:image/png;base64,").Count >= 5);
+        var exported = Regex.Matches(site.Html, "data:image/png;base64,([^']*)").Cast<Match>().Select(m => Convert.FromBase64String(m.Groups[1].Value)).ToList();
+        Assert.Equal(shown, exported);                     // the charts the page showed, drawn from the data
+        Assert.DoesNotContain(empty, exported);
     }
 
     [Fact]
@@ -156,14 +166,20 @@ public class Area10MisTests
     {
         var site = MMSignIn();
         site.Get("olddahboard.aspx");
+        byte[] empty = Chart(site.Html, "Chart1");
         var form = F("chkMonths$1", "1", "chkMonths$2", "2", "lstYears", DateTime.Now.Year.ToString(), "ddlBuyerName", Buyer(site, "g10_Buyer One"));
         site.Post(P + "ddlBuyerName", form, true);
         site.Post(P + "btnSubmit", form);
         Assert.Contains("<td>1</td><td>g10_Jharia</td><td>g10_Coal</td><td>5</td>", site.Html);
         Assert.Contains("2 - Total", site.Html);
+        var shown = new[] { Chart(site.Html, "Chart1"), Chart(site.Html, "Chart2") };
         site.Post(P + "btnExportExcel", form);
         Assert.DoesNotContain("<form", site.Html);
         Assert.Contains("g10_Angul", site.Html);
+        // the sheet's images are files on the server, named by their path there
+        var exported = Regex.Matches(site.Html, "<img src='([^']*)'").Cast<Match>().Select(m => File.ReadAllBytes(m.Groups[1].Value)).ToList();
+        Assert.Equal(shown, exported);
+        Assert.DoesNotContain(empty, exported);
     }
 
     [Fact]

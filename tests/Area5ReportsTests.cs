@@ -40,7 +40,10 @@ public class Area5ReportsTests
             "L2|N5 Beta Co|1100.00|05/11/2026 10:10:00", "L3|N5 Gamma Co|1120.00|05/11/2026 10:30:00" }, Rows(site, "(^|\\|)L\\d\\|"));
         Assert.Contains("n5 is freight included?", site.Html);
         Assert.Contains("1190.00", site.Html);
-        Assert.Contains("<img", Regex.Match(site.Html, "Bid Trend</h3>.*?<h3>", RegexOptions.Singleline).Value);
+        string chart = Regex.Match(site.Html, "Bid Trend</h3>\\s*<img src=\"(data:image/png;base64,[^\"]+)\"").Groups[1].Value;
+        site.Post(site.LinkField("cmdExporttoword"), linkButton: true);
+        Assert.Equal("<img src='" + chart + "' />", Regex.Match(site.Html, "<img[^>]*>").Value);   // the Word file holds the chart shown
+        site.Get("Consolidatedreportrevised.aspx?AuctionId=N5A001");
 
         site.Post(site.LinkField("lnkAuctionAnalysisReport"), linkButton: true);
         Assert.Contains("/Forward/Admin/PostaucanaReport.aspx", site.Hops.Last());

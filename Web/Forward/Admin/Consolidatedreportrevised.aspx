@@ -19,7 +19,7 @@
   <h3>Participants</h3>
   <asp:GridView ID="grdparticipant" runat="server" AutoGenerateColumns="true" />
   <h3>Bid Trend</h3>
-  <asp:Chart ID="Chart1" runat="server" Width="700" Height="400" AlternateText="Bid trend" />
+  <asp:Chart ID="Chart1" runat="server" EnableViewState="true" ViewStateContent="All" Width="700" Height="400" AlternateText="Bid trend" />
   <h3>Messages</h3>
   <asp:GridView ID="Gridmessage" runat="server" AutoGenerateColumns="true" EmptyDataText="No messages." />
   <h3>Lot Summary: <asp:Label ID="lbllotdesc" runat="server" /></h3>

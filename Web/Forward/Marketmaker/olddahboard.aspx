@@ -14,8 +14,8 @@
     <asp:Button ID="btnclearfilter" runat="server" Text="Clear Filter" OnClick="btnclearfilter_Click" />
     <asp:Button ID="btnExportExcel" runat="server" Text="Export" Visible="false" OnClick="btnExportExcel_Click" />
     <asp:DropDownList ID="ddlcriteria" runat="server" Visible="false" AutoPostBack="true" OnSelectedIndexChanged="ddlcriteria_SelectedIndexChanged"><asp:ListItem Value="location">Location</asp:ListItem><asp:ListItem Value="category">Category</asp:ListItem></asp:DropDownList>
-    <asp:Chart ID="Chart1" runat="server" Width="700" Height="350"><ChartAreas><asp:ChartArea Name="ChartArea1" /></ChartAreas></asp:Chart>
-    <asp:Chart ID="Chart2" runat="server" Width="700" Height="350"><ChartAreas><asp:ChartArea Name="ChartArea2" /></ChartAreas></asp:Chart>
-    <asp:Chart ID="Chart3" runat="server" Width="700" Height="350"><ChartAreas><asp:ChartArea Name="ChartArea3" /></ChartAreas></asp:Chart>
+    <asp:Chart ID="Chart1" runat="server" EnableViewState="true" ViewStateContent="All" Width="700" Height="350"><ChartAreas><asp:ChartArea Name="ChartArea1" /></ChartAreas></asp:Chart>
+    <asp:Chart ID="Chart2" runat="server" EnableViewState="true" ViewStateContent="All" Width="700" Height="350"><ChartAreas><asp:ChartArea Name="ChartArea2" /></ChartAreas></asp:Chart>
+    <asp:Chart ID="Chart3" runat="server" EnableViewState="true" ViewStateContent="All" Width="700" Height="350"><ChartAreas><asp:ChartArea Name="ChartArea3" /></ChartAreas></asp:Chart>
     <asp:GridView ID="gvMISReport" runat="server" ShowFooter="true" OnRowDataBound="gvMISReport_RowDataBound" />
 </asp:Content>
