@@ -4,7 +4,8 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Area 4, the admin's live auction consoles and messages (data of tests/area4_admin.sql: seller l4_seller,
-/// live lots L4A00001-L4A00002, upcoming L4A00003, Dutch RFQ L4R002 with live lot L4D00001).</summary>
+/// live lots L4A00001-L4A00002 and L4A00004, upcoming L4A00003, Dutch RFQ L4R002 with live lot L4D00001; the canned
+/// messages of db/data).</summary>
 public class Area4AdminTests
 {
     static string Name(Site site, string pattern) { return Regex.Match(site.Html, pattern).Groups[1].Value; }
@@ -56,6 +57,11 @@ public class Area4AdminTests
         Assert.DoesNotContain("L4A00003", site.Html);
         Assert.Matches("L4 Steel scrap[\\s\\S]*900\\.00 L4 Bidder One[\\s\\S]*920\\.00 L4 Bidder Two[\\s\\S]*L4 Copper wire", site.Html);
         Assert.Matches("\\d+ Hours: \\d+ Mins: \\d+ Secs", site.Html);
+        Assert.Matches("L4 Iron rods[\\s\\S]*960\\.00 L4 Bidder Three[\\s\\S]*960\\.00 L4 Bidder One", site.Html);
+        Assert.Contains("Sys.UI._Timer", site.Html);
+        Site.Query("INSERT INTO Bid (AuctionId, BuyerRegId, BidAmount) SELECT 'L4A00002', MemberId, 1800 FROM Member WHERE IELoginName = 'l4_bidder1'");
+        try { site.Event("Timer1"); Assert.Contains("1800.00 L4 Bidder One", site.Html); }
+        finally { Site.Query("DELETE FROM Bid WHERE AuctionId = 'L4A00002' AND BidAmount = 1800"); }
     }
 
     [Fact]
@@ -106,6 +112,17 @@ public class Area4AdminTests
         Assert.Equal("A S", Site.One("SELECT CONCAT(MsgFrom, ' ', MsgTo) FROM AuctionMessage WHERE Message = 'L4 lot console message'"));
         site.Post("grvAuctionBiddersRankPreview$ctl02$lnkBidder", Form(site), true);
         Assert.Matches("L4 Bidder One</td><td>900\\.00</td>[\\s\\S]*L4 Bidder One</td><td>950\\.00</td>", site.Html);
+    }
+
+    [Fact]
+    public void AuctionMultibidscreen2ShowsEachBestBidAtItsTimeAndTheCannedMessage()
+    {
+        var at = Site.Query("SELECT DATE_FORMAT(BidTime, '%m/%d/%Y %H:%i:%s') FROM Bid WHERE AuctionId = 'L4A00004' AND BidAmount = 960 ORDER BY BidTime");
+        var site = AdminTests.SignIn();
+        site.Get("AuctionMultibidscreen2.aspx?AuctionId=L4A00004");
+        Assert.Matches(">l4_bidder3</a></td><td[^>]*>L1</td><td[^>]*>L4 Bidder Three</td><td[^>]*>960\\.00</td><td[^>]*>" + at[0] + "</td>[\\s\\S]*" +
+            ">l4_bidder1</a></td><td[^>]*>L2</td><td[^>]*>L4 Bidder One</td><td[^>]*>960\\.00</td><td[^>]*>" + at[1] + "</td>", site.Html);
+        Assert.Matches(">\\s*Welcome to the auction. Bidding is open.</textarea>", site.Html);
     }
 
     [Fact]
@@ -233,11 +250,11 @@ public class Area4AdminTests
         ClickLink(site, ">" + id + "<", "Delete", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002");
         Assert.Contains("alert('Messages deleted successfully.!')", site.Html);
         Assert.Empty(Site.Query("SELECT MessageId FROM AuctionMessage WHERE MessageId = " + id));
-        site.Post("DDLMessage", Form(site, "DDLMessage", "l4_Closing", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002"), true);
-        Assert.Matches(">\\s*L4 auction closes soon</textarea>", site.Html);
-        Click(site, "btnBrodcast", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002", "txtMessage", "L4 auction closes soon");
+        site.Post("DDLMessage", Form(site, "DDLMessage", "Closing", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002"), true);
+        Assert.Matches(">\\s*The auction closes soon. Please place your best bid.</textarea>", site.Html);
+        Click(site, "btnBrodcast", "txtAuctionIdFrom", "L4A00001", "txtAuctionIdTo", "L4A00002", "txtMessage", "The auction closes soon. Please place your best bid.");
         Assert.Contains("alert('Message Has been sent')", site.Html);
-        Assert.Equal("L4A00001 A B,L4A00002 A B", Site.One("SELECT GROUP_CONCAT(CONCAT_WS(' ', AuctionId, MsgFrom, MsgTo) ORDER BY AuctionId) FROM AuctionMessage WHERE Message = 'L4 auction closes soon'"));
+        Assert.Equal("L4A00001 A B,L4A00002 A B", Site.One("SELECT GROUP_CONCAT(CONCAT_WS(' ', AuctionId, MsgFrom, MsgTo) ORDER BY AuctionId) FROM AuctionMessage WHERE Message = 'The auction closes soon. Please place your best bid.'"));
     }
 
     [Fact]
@@ -246,7 +263,7 @@ public class Area4AdminTests
         var site = AdminTests.SignIn();
         site.Post("ctl00$ContentPlaceHolder1$lblOPenLots", null, true);
         site.Post("lblManageMessages", null, true);
-        Assert.Contains("L4 welcome to the auction", site.Html);
+        Assert.Contains("Welcome to the auction. Bidding is open.", site.Html);
         string next = (int.Parse(Site.One("SELECT MAX(MessageId) FROM AdminMessage")) + 1).ToString();
         site.Post(site.Field("ibtnAddMessage"));
         site.Post(site.Field("ibtnUpdate"), Site.Fields(site.Field("tbName"), "l4_Extended", site.Field("tbMessage"), "L4 time was extended"));

@@ -47,10 +47,11 @@ END //
 -- AuctionAllOnlinePreview).
 CREATE PROCEDURE GetHighAucMultipleBiddersBids(IN AuctionId VARCHAR(20))
 BEGIN
-  SELECT MIN(b.BidAmount) AS bidamount, m.ICName AS icname
-  FROM Bid b JOIN Member m ON m.MemberId = b.BuyerRegId
-  WHERE b.AuctionId = AuctionId AND b.Status = 'Valid'
-  GROUP BY b.BuyerRegId, m.ICName ORDER BY bidamount, MIN(b.BidTime);
+  SELECT x.BidAmount AS bidamount, m.ICName AS icname
+  FROM (SELECT b.BuyerRegId, b.BidAmount, b.BidTime, ROW_NUMBER() OVER (PARTITION BY b.BuyerRegId ORDER BY b.BidAmount, b.BidTime) AS n
+        FROM Bid b WHERE b.AuctionId = AuctionId AND b.Status = 'Valid') x
+  JOIN Member m ON m.MemberId = x.BuyerRegId
+  WHERE x.n = 1 ORDER BY x.BidAmount, x.BidTime;
 END //
 
 -- A seller's auctions online now from the given auction id on (AuctionAllOnlinePreview.GetTotalOnlineAuctionFromDetails:
@@ -103,11 +104,11 @@ CREATE PROCEDURE rajapaneseadmin(IN AuctionId VARCHAR(20))
 BEGIN
   SELECT ab.BuyerAuctionId AS buyerauctionid, m.IELoginName AS ieloginname,
          CONCAT('L', ROW_NUMBER() OVER (ORDER BY x.BidAmount, x.BidTime)) AS BidRank, m.ICName, x.BidAmount, x.BidTime
-  FROM (SELECT b.BuyerRegId, MIN(b.BidAmount) AS BidAmount, MIN(b.BidTime) AS BidTime
-        FROM Bid b WHERE b.AuctionId = AuctionId AND b.Status = 'Valid' GROUP BY b.BuyerRegId) x
+  FROM (SELECT b.BuyerRegId, b.BidAmount, b.BidTime, ROW_NUMBER() OVER (PARTITION BY b.BuyerRegId ORDER BY b.BidAmount, b.BidTime) AS n
+        FROM Bid b WHERE b.AuctionId = AuctionId AND b.Status = 'Valid') x
   JOIN Member m ON m.MemberId = x.BuyerRegId
   LEFT JOIN AuctionBidder ab ON ab.AuctionId = AuctionId AND ab.BuyerRegId = x.BuyerRegId
-  ORDER BY x.BidAmount, x.BidTime;
+  WHERE x.n = 1 ORDER BY x.BidAmount, x.BidTime;
 END //
 
 -- The bidders registered (enabled) on a lot (AuctionViewOnlinePreview.GetNOOFARBuyers).
@@ -249,12 +250,13 @@ CREATE PROCEDURE GetHighestBidauctionDetailsforadminDutch(IN rfqid VARCHAR(20))
 BEGIN
   SELECT ab.BuyerAuctionId AS buyerauctionid, m.IELoginName AS ieloginname,
          CONCAT('L', ROW_NUMBER() OVER (ORDER BY x.BidAmount, x.BidTime)) AS BidRank, m.ICName, x.AuctionId, x.BidAmount, x.BidTime
-  FROM (SELECT b.AuctionId, b.BuyerRegId, MIN(b.BidAmount) AS BidAmount, MIN(b.BidTime) AS BidTime
+  FROM (SELECT b.AuctionId, b.BuyerRegId, b.BidAmount, b.BidTime,
+               ROW_NUMBER() OVER (PARTITION BY b.AuctionId, b.BuyerRegId ORDER BY b.BidAmount, b.BidTime) AS n
         FROM Bid b JOIN Auction a ON a.AuctionId = b.AuctionId
-        WHERE a.RfqId = rfqid AND a.DutchFlag = '1' AND b.Status = 'Valid' GROUP BY b.AuctionId, b.BuyerRegId) x
+        WHERE a.RfqId = rfqid AND a.DutchFlag = '1' AND b.Status = 'Valid') x
   JOIN Member m ON m.MemberId = x.BuyerRegId
   LEFT JOIN AuctionBidder ab ON ab.AuctionId = x.AuctionId AND ab.BuyerRegId = x.BuyerRegId
-  ORDER BY x.BidAmount, x.BidTime;
+  WHERE x.n = 1 ORDER BY x.BidAmount, x.BidTime;
 END //
 
 -- The bidders registered on a Dutch RFQ's lots (AuctionViewOnlinePreview.GetNOOFARBuyersDutch).

@@ -124,11 +124,12 @@ END //
 CREATE PROCEDURE GetAuctionBiddersRankDetailsDutchforBuyer(IN rfqid VARCHAR(20))
 BEGIN
   SELECT m.ICName, CONCAT('L', ROW_NUMBER() OVER (ORDER BY x.BidAmount, x.BidTime)) AS BidRank, x.AuctionId, x.BidAmount, x.BidTime
-  FROM (SELECT b.AuctionId, b.BuyerRegId, MIN(b.BidAmount) AS BidAmount, MIN(b.BidTime) AS BidTime
+  FROM (SELECT b.AuctionId, b.BuyerRegId, b.BidAmount, b.BidTime,
+               ROW_NUMBER() OVER (PARTITION BY b.AuctionId, b.BuyerRegId ORDER BY b.BidAmount, b.BidTime) AS n
         FROM Bid b JOIN Auction a ON a.AuctionId = b.AuctionId
-        WHERE a.RfqId = rfqid AND a.DutchFlag = '1' AND b.Status = 'Valid' GROUP BY b.AuctionId, b.BuyerRegId) x
+        WHERE a.RfqId = rfqid AND a.DutchFlag = '1' AND b.Status = 'Valid') x
   JOIN Member m ON m.MemberId = x.BuyerRegId
-  ORDER BY x.BidAmount, x.BidTime;
+  WHERE x.n = 1 ORDER BY x.BidAmount, x.BidTime;
 END //
 
 -- Each bidder's best bid on the lots of an RA-Japanese RFQ, ranked L1, L2 ... (AuctionViewOnlinePreview
@@ -136,11 +137,12 @@ END //
 CREATE PROCEDURE rajapanesebuyerrankdetails(IN rfqid VARCHAR(20))
 BEGIN
   SELECT m.ICName, CONCAT('L', ROW_NUMBER() OVER (ORDER BY x.BidAmount, x.BidTime)) AS BidRank, x.AuctionId, x.BidAmount, x.BidTime
-  FROM (SELECT b.AuctionId, b.BuyerRegId, MIN(b.BidAmount) AS BidAmount, MIN(b.BidTime) AS BidTime
+  FROM (SELECT b.AuctionId, b.BuyerRegId, b.BidAmount, b.BidTime,
+               ROW_NUMBER() OVER (PARTITION BY b.AuctionId, b.BuyerRegId ORDER BY b.BidAmount, b.BidTime) AS n
         FROM Bid b JOIN Auction a ON a.AuctionId = b.AuctionId
-        WHERE a.RfqId = rfqid AND b.Status = 'Valid' GROUP BY b.AuctionId, b.BuyerRegId) x
+        WHERE a.RfqId = rfqid AND b.Status = 'Valid') x
   JOIN Member m ON m.MemberId = x.BuyerRegId
-  ORDER BY x.BidAmount, x.BidTime;
+  WHERE x.n = 1 ORDER BY x.BidAmount, x.BidTime;
 END //
 
 -- The seller's lots of one RFQ online now, for opening price and blocking (AuctionAllOnlinePreview
@@ -205,8 +207,9 @@ BEGIN
   SELECT a.AuctionId, a.ItemName, m.ICName, x.BidAmount,
          CONCAT('L', ROW_NUMBER() OVER (PARTITION BY a.AuctionId ORDER BY x.BidAmount, x.BidTime)) AS BidRank
   FROM Auction a
-  JOIN (SELECT b.AuctionId, b.BuyerRegId, MIN(b.BidAmount) AS BidAmount, MIN(b.BidTime) AS BidTime
-        FROM Bid b WHERE b.Status = 'Valid' GROUP BY b.AuctionId, b.BuyerRegId) x ON x.AuctionId = a.AuctionId
+  JOIN (SELECT b.AuctionId, b.BuyerRegId, b.BidAmount, b.BidTime,
+               ROW_NUMBER() OVER (PARTITION BY b.AuctionId, b.BuyerRegId ORDER BY b.BidAmount, b.BidTime) AS n
+        FROM Bid b WHERE b.Status = 'Valid') x ON x.AuctionId = a.AuctionId AND x.n = 1
   JOIN Member m ON m.MemberId = x.BuyerRegId
   WHERE a.RfqId = Rfqid AND a.AccountCd = accountcd AND a.PurchasingGroupId = purchasinggroupid AND a.Deleted = 'N'
   ORDER BY a.AuctionId, x.BidAmount, x.BidTime;
@@ -256,11 +259,11 @@ CREATE PROCEDURE GetHighestBidauctionDetailsRA(IN AuctionId VARCHAR(20))
 BEGIN
   SELECT CONCAT('L', ROW_NUMBER() OVER (ORDER BY x.BidAmount, x.BidTime)) AS BidRank, m.ICName, x.BidAmount,
          NULL AS TimeZone, x.BidTime, ab.BuyerAuctionId AS buyerauctionid
-  FROM (SELECT b.BuyerRegId, MIN(b.BidAmount) AS BidAmount, MIN(b.BidTime) AS BidTime
-        FROM Bid b WHERE b.AuctionId = AuctionId AND b.Status = 'Valid' GROUP BY b.BuyerRegId) x
+  FROM (SELECT b.BuyerRegId, b.BidAmount, b.BidTime, ROW_NUMBER() OVER (PARTITION BY b.BuyerRegId ORDER BY b.BidAmount, b.BidTime) AS n
+        FROM Bid b WHERE b.AuctionId = AuctionId AND b.Status = 'Valid') x
   JOIN Member m ON m.MemberId = x.BuyerRegId
   LEFT JOIN AuctionBidder ab ON ab.AuctionId = AuctionId AND ab.BuyerRegId = x.BuyerRegId
-  ORDER BY x.BidAmount, x.BidTime;
+  WHERE x.n = 1 ORDER BY x.BidAmount, x.BidTime;
 END //
 
 -- ===== The seller's lots in progress with their best bids (also called after the auction, area 9) =====
@@ -277,8 +280,9 @@ BEGIN
          IF(a.EndTime <= NOW(), 'Over', 'Online') AS LotStatus
   FROM Auction a
   LEFT JOIN (SELECT x.AuctionId, x.BuyerRegId, x.Best, ROW_NUMBER() OVER (PARTITION BY x.AuctionId ORDER BY x.Best, x.FirstAt) AS BidRank
-             FROM (SELECT d.AuctionId, d.BuyerRegId, MIN(d.BidAmount) AS Best, MIN(d.BidTime) AS FirstAt FROM Bid d
-                   WHERE d.Status = 'Valid' AND d.BestBid IS NULL GROUP BY d.AuctionId, d.BuyerRegId) x) s
+             FROM (SELECT d.AuctionId, d.BuyerRegId, d.BidAmount AS Best, d.BidTime AS FirstAt,
+                          ROW_NUMBER() OVER (PARTITION BY d.AuctionId, d.BuyerRegId ORDER BY d.BidAmount, d.BidTime) AS n FROM Bid d
+                   WHERE d.Status = 'Valid' AND d.BestBid IS NULL) x WHERE x.n = 1) s
     ON s.AuctionId = a.AuctionId AND s.BidRank <= 3
   LEFT JOIN Member m ON m.MemberId = s.BuyerRegId
   WHERE a.AccountCd = accountcd AND a.Deleted = 'N' AND a.StartTime <= NOW() AND (a.EndTime > NOW() OR a.Opinion IS NULL)

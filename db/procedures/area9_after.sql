@@ -54,8 +54,9 @@ BEGIN
          ab.Response AS bidderdresponse
   FROM Auction a
   JOIN (SELECT x.AuctionId, x.BuyerRegId, x.Best, ROW_NUMBER() OVER (PARTITION BY x.AuctionId ORDER BY x.Best, x.FirstAt) AS BidRank
-        FROM (SELECT d.AuctionId, d.BuyerRegId, MIN(d.BidAmount) AS Best, MIN(d.BidTime) AS FirstAt FROM Bid d
-              WHERE d.Status = 'Valid' AND d.BestBid IS NULL GROUP BY d.AuctionId, d.BuyerRegId) x) s
+        FROM (SELECT d.AuctionId, d.BuyerRegId, d.BidAmount AS Best, d.BidTime AS FirstAt,
+                     ROW_NUMBER() OVER (PARTITION BY d.AuctionId, d.BuyerRegId ORDER BY d.BidAmount, d.BidTime) AS n FROM Bid d
+              WHERE d.Status = 'Valid' AND d.BestBid IS NULL) x WHERE x.n = 1) s
     ON s.AuctionId = a.AuctionId AND s.BidRank = 1
   JOIN Member m ON m.MemberId = s.BuyerRegId
   LEFT JOIN AuctionBidder ab ON ab.AuctionId = a.AuctionId AND ab.BuyerRegId = s.BuyerRegId
@@ -80,8 +81,9 @@ BEGIN
            ELSE COALESCE(ab.Opinion, 'No Result') END AS result
   FROM Auction a
   JOIN (SELECT x.AuctionId, x.BuyerRegId, x.Best, ROW_NUMBER() OVER (PARTITION BY x.AuctionId ORDER BY x.Best, x.FirstAt) AS BidRank
-        FROM (SELECT d.AuctionId, d.BuyerRegId, MIN(d.BidAmount) AS Best, MIN(d.BidTime) AS FirstAt FROM Bid d
-              WHERE d.Status = 'Valid' AND d.BestBid IS NULL GROUP BY d.AuctionId, d.BuyerRegId) x) s ON s.AuctionId = a.AuctionId
+        FROM (SELECT d.AuctionId, d.BuyerRegId, d.BidAmount AS Best, d.BidTime AS FirstAt,
+                     ROW_NUMBER() OVER (PARTITION BY d.AuctionId, d.BuyerRegId ORDER BY d.BidAmount, d.BidTime) AS n FROM Bid d
+              WHERE d.Status = 'Valid' AND d.BestBid IS NULL) x WHERE x.n = 1) s ON s.AuctionId = a.AuctionId
   JOIN Member m ON m.MemberId = s.BuyerRegId
   LEFT JOIN AuctionBidder ab ON ab.AuctionId = a.AuctionId AND ab.BuyerRegId = s.BuyerRegId
   WHERE a.AccountCd = accountcd AND a.RfqId = TRIM(rfqid) AND a.Deleted = 'N' AND a.EndTime <= NOW()
@@ -148,13 +150,15 @@ END //
 CREATE PROCEDURE Getallbidderhighestbid(IN Auctionid VARCHAR(20))
 BEGIN
   SELECT a.ItemName, a.AuctionId AS auctionid, a.EMD, a.Quantity, m.ICName AS biddername, CONCAT('L', s.BidRank) AS bidrank,
-         s.Best AS bidamount, s.LastAt AS bidtime, a.OpeningPrice, s.Bids, a.ReservePrice, a.EndTime,
+         s.Best AS bidamount, s.FirstAt AS bidtime, a.OpeningPrice, s.Bids, a.ReservePrice, a.EndTime,
          (SELECT MIN(d.BidAmount) FROM Bid d WHERE d.AuctionId = a.AuctionId AND d.Status = 'Valid' AND d.BestBid IS NULL) AS L1Bid,
          COALESCE(a.Opinion, 'No Result') AS result
   FROM Auction a
-  JOIN (SELECT x.AuctionId, x.BuyerRegId, x.Best, x.LastAt, x.Bids, ROW_NUMBER() OVER (PARTITION BY x.AuctionId ORDER BY x.Best, x.FirstAt) AS BidRank
-        FROM (SELECT d.AuctionId, d.BuyerRegId, MIN(d.BidAmount) AS Best, MIN(d.BidTime) AS FirstAt, MAX(d.BidTime) AS LastAt, COUNT(*) AS Bids
-              FROM Bid d WHERE d.Status = 'Valid' AND d.BestBid IS NULL GROUP BY d.AuctionId, d.BuyerRegId) x) s ON s.AuctionId = a.AuctionId
+  JOIN (SELECT x.AuctionId, x.BuyerRegId, x.Best, x.FirstAt, x.Bids, ROW_NUMBER() OVER (PARTITION BY x.AuctionId ORDER BY x.Best, x.FirstAt) AS BidRank
+        FROM (SELECT d.AuctionId, d.BuyerRegId, d.BidAmount AS Best, d.BidTime AS FirstAt,
+                     ROW_NUMBER() OVER (PARTITION BY d.AuctionId, d.BuyerRegId ORDER BY d.BidAmount, d.BidTime) AS n,
+                     COUNT(*) OVER (PARTITION BY d.AuctionId, d.BuyerRegId) AS Bids
+              FROM Bid d WHERE d.Status = 'Valid' AND d.BestBid IS NULL) x WHERE x.n = 1) s ON s.AuctionId = a.AuctionId
   JOIN Member m ON m.MemberId = s.BuyerRegId
   WHERE a.AuctionId = TRIM(Auctionid)
   ORDER BY s.BidRank;
@@ -188,8 +192,9 @@ BEGIN
          a.OpeningPrice, ab.Response AS bidderdresponse, a.RfqId, a.AccountCd AS accountcd
   FROM Auction a
   JOIN (SELECT x.AuctionId, x.BuyerRegId, x.Best, ROW_NUMBER() OVER (PARTITION BY x.AuctionId ORDER BY x.Best, x.FirstAt) AS BidRank
-        FROM (SELECT d.AuctionId, d.BuyerRegId, MIN(d.BidAmount) AS Best, MIN(d.BidTime) AS FirstAt FROM Bid d
-              WHERE d.Status = 'Valid' AND d.BestBid IS NULL GROUP BY d.AuctionId, d.BuyerRegId) x) s
+        FROM (SELECT d.AuctionId, d.BuyerRegId, d.BidAmount AS Best, d.BidTime AS FirstAt,
+                     ROW_NUMBER() OVER (PARTITION BY d.AuctionId, d.BuyerRegId ORDER BY d.BidAmount, d.BidTime) AS n FROM Bid d
+              WHERE d.Status = 'Valid' AND d.BestBid IS NULL) x WHERE x.n = 1) s
     ON s.AuctionId = a.AuctionId AND s.BuyerRegId = memberid
   JOIN Member m ON m.MemberId = a.AccountCd
   LEFT JOIN AuctionBidder ab ON ab.AuctionId = a.AuctionId AND ab.BuyerRegId = memberid
@@ -333,8 +338,9 @@ BEGIN
          ab.Response AS bidderdresponse
   FROM Auction a
   JOIN (SELECT x.AuctionId, x.BuyerRegId, x.Best, ROW_NUMBER() OVER (PARTITION BY x.AuctionId ORDER BY x.Best, x.FirstAt) AS BidRank
-        FROM (SELECT d.AuctionId, d.BuyerRegId, MIN(d.BidAmount) AS Best, MIN(d.BidTime) AS FirstAt FROM Bid d
-              WHERE d.Status = 'Valid' AND d.BestBid IS NULL GROUP BY d.AuctionId, d.BuyerRegId) x) s ON s.AuctionId = a.AuctionId
+        FROM (SELECT d.AuctionId, d.BuyerRegId, d.BidAmount AS Best, d.BidTime AS FirstAt,
+                     ROW_NUMBER() OVER (PARTITION BY d.AuctionId, d.BuyerRegId ORDER BY d.BidAmount, d.BidTime) AS n FROM Bid d
+              WHERE d.Status = 'Valid' AND d.BestBid IS NULL) x WHERE x.n = 1) s ON s.AuctionId = a.AuctionId
   JOIN Member m ON m.MemberId = s.BuyerRegId
   LEFT JOIN AuctionBidder ab ON ab.AuctionId = a.AuctionId AND ab.BuyerRegId = s.BuyerRegId
   WHERE a.AuctionId = TRIM(auctionid) OR (a.RfqId = TRIM(rfqid) AND a.Deleted = 'N')

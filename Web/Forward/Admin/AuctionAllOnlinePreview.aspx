@@ -4,6 +4,9 @@
 <head runat="server"><title>Online Auctions</title></head>
 <body>
   <form id="form1" runat="server">
+    <asp:ScriptManager ID="ScriptManager1" runat="server" />
+    <asp:Timer ID="Timer1" runat="server" Interval="20000" OnTick="Timer1_Tick" />
+    <asp:Timer ID="Timer2" runat="server" Interval="60000" OnTick="Timer2_Tick" />
     <h2>Online Auctions</h2>
     <table>
       <asp:Repeater ID="Repeater1" runat="server" OnItemCommand="Repeater1_ItemCommand" OnItemDataBound="Repeater1_ItemDataBound1">

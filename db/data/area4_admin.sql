@@ -1,0 +1,6 @@
+-- First-run data of the admin's live consoles: the canned messages (AdminMessage) that ManageMessages edits and that
+-- AuctionMessage and the lot console (AuctionMultibidscreen2) offer to broadcast; both read the first one on opening.
+INSERT INTO AdminMessage (MessageId, Name, Message) VALUES
+ (1,'Welcome','Welcome to the auction. Bidding is open.'),
+ (2,'Extended','The auction time has been extended.'),
+ (3,'Closing','The auction closes soon. Please place your best bid.');
