@@ -423,11 +423,11 @@ END //
 -- The bidders of an auction by their highest bid, highest first (BLPostAucAnaReport.GetPostaucanareport1).
 CREATE PROCEDURE GetPostaucanareport1(IN aucid VARCHAR(20))
 BEGIN
-  SELECT m.ICName, MAX(b.BidAmount) AS BidAmount
-  FROM Bid b JOIN Member m ON m.MemberId = b.BuyerRegId
-  WHERE b.AuctionId = aucid AND b.Status = 'Valid'
-  GROUP BY b.BuyerRegId, m.ICName
-  ORDER BY MAX(b.BidAmount) DESC, MIN(b.BidTime);
+  SELECT m.ICName, x.BidAmount
+  FROM (SELECT b.BuyerRegId, b.BidAmount, b.BidTime, ROW_NUMBER() OVER (PARTITION BY b.BuyerRegId ORDER BY b.BidAmount DESC, b.BidTime) AS n
+        FROM Bid b WHERE b.AuctionId = aucid AND b.Status = 'Valid') x
+  JOIN Member m ON m.MemberId = x.BuyerRegId
+  WHERE x.n = 1 ORDER BY x.BidAmount DESC, x.BidTime;
 END //
 
 -- Keeps (or renews) an auction's analysis report row; the callers send 0 for a missing bidder or bid

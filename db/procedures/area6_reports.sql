@@ -21,11 +21,11 @@ END //
 -- without a bid are '-' (BLDisposalEventCatalogue.GetDAEreport: DAEreport, DutchDAEReport).
 CREATE PROCEDURE GetDAEreportRA(IN AucIDFrom VARCHAR(20), IN AucIDTo VARCHAR(20))
 BEGIN
-  WITH best AS (SELECT b.AuctionId, b.BuyerRegId, MAX(b.BidAmount) AS amt, MIN(b.BidTime) AS firstbid
-                FROM Bid b WHERE b.Status = 'Valid' AND b.AuctionId BETWEEN AucIDFrom AND AucIDTo
-                GROUP BY b.AuctionId, b.BuyerRegId),
+  WITH best AS (SELECT b.AuctionId, b.BuyerRegId, b.BidAmount AS amt, b.BidTime AS firstbid,
+                       ROW_NUMBER() OVER (PARTITION BY b.AuctionId, b.BuyerRegId ORDER BY b.BidAmount DESC, b.BidTime) AS n
+                FROM Bid b WHERE b.Status = 'Valid' AND b.AuctionId BETWEEN AucIDFrom AND AucIDTo),
        ranked AS (SELECT best.*, ROW_NUMBER() OVER (PARTITION BY best.AuctionId ORDER BY best.amt DESC, best.firstbid) AS rn
-                  FROM best)
+                  FROM best WHERE best.n = 1)
   SELECT a.AuctionId, COALESCE(NULLIF(a.Description, ''), a.ItemName) AS Description, a.Quantity AS quantity,
          a.UnitOfMeasurement AS UOM, COALESCE(a.OpeningPrice, 0) AS openingprice, COALESCE(a.ReservePrice, 0) AS reserveprice,
          CAST(COALESCE(a.Quantity, 0) * COALESCE(a.ReservePrice, 0) AS DECIMAL(18,2)) AS totalreserveprice,

@@ -510,10 +510,11 @@ END //
 -- Each bidder's highest bid on a lot, best first, and whether his auto-bid is on (GetAuctionBiddingDetails.getAuctionAutoBidValues).
 CREATE PROCEDURE GetAuctionAutoBidDetails(IN auctionId VARCHAR(20))
 BEGIN
-  SELECT b.BuyerRegId, MAX(b.BidAmount) AS BidAmount,
+  SELECT b.BuyerRegId, b.BidAmount,
          IF(EXISTS (SELECT 1 FROM AutoBid x WHERE x.AuctionId = b.AuctionId AND x.BuyerRegId = b.BuyerRegId AND x.Active = 'Y'), 'Y', 'N') AS Autobid
-  FROM Bid b WHERE b.AuctionId = auctionId AND b.Status = 'Valid'
-  GROUP BY b.AuctionId, b.BuyerRegId ORDER BY MAX(b.BidAmount) DESC, MIN(b.BidTime);
+  FROM (SELECT b.AuctionId, b.BuyerRegId, b.BidAmount, b.BidTime, ROW_NUMBER() OVER (PARTITION BY b.BuyerRegId ORDER BY b.BidAmount DESC, b.BidTime) AS n
+        FROM Bid b WHERE b.AuctionId = auctionId AND b.Status = 'Valid') b
+  WHERE b.n = 1 ORDER BY b.BidAmount DESC, b.BidTime;
 END //
 
 -- A lot's highest bid, 0 before the first (GetAuctionBiddingDetails.getOnlineAuctionBidAmount).
