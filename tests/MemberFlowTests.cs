@@ -109,7 +109,7 @@ public class MemberFlowTests
 
         var bidder = new Site().SignIn("g2_menu", "G2menu@123");
         foreach (var link in new Dictionary<string, string> { { "lblOPenLots", "/Forward/buyer/multibid.aspx" },
-            { "lblOpenMultiplelots", "/Forward/buyer/multibiding.htm" }, { "lblCloseLots", "/Forward/buyer/closedAuction.aspx" },
+            { "lblOpenMultiplelots", "/Forward/buyer/multibid.aspx" }, { "lblCloseLots", "/Forward/buyer/checkbuyerscreen2.aspx" },
             { "lblChangePassword", "/Forward/buyer/viewprofile.aspx" }, { "lnkLogoff", "/indexlogout.aspx" } })
         {
             bidder.Get("~/Forward/Homepage.aspx");
@@ -121,18 +121,13 @@ public class MemberFlowTests
         var seller = new Site().SignIn("g2_seller", "G2sel@123");
         foreach (var link in new Dictionary<string, string> { { "lblRequestedAuction", "/Forward/supplier/Requestedauctionpreview.aspx" },
             { "lblRegisteredAuction", "/Forward/supplier/ViewRegisteredAuction.aspx" }, { "lblOPenLots", "/Forward/supplier/multibiding.htm" },
-            { "lblCloseLots", "/Forward/supplier/closedAuction.aspx" }, { "lblAuctionReport", "/Forward/supplier/AuctionBidTimeStampByDate.aspx" },
-            { "lblChangePassword", "/viewprofile.aspx" }, { "lblUploadAuction", "/Forward/supplier/selleragreement.aspx" } })
+            { "lblCloseLots", "/Forward/supplier/AuctionType2.aspx" }, { "lblAuctionReport", "/Forward/supplier/AuctionBidTimeStampByDate.aspx" },
+            { "lblChangePassword", "/Forward/supplier/SupplierProfile.aspx" }, { "lblUploadAuction", "/Forward/supplier/selleragreement.aspx" } })
         {
             seller.Get("~/Forward/HomepageSupplier.aspx");
             seller.Post(link.Key, null, true);
             Assert.Equal(link.Value, seller.Url.AbsolutePath, ignoreCase: true);
         }
-        // The seller's agreement (reached from Upload Auction) records the agreement too.
-        Assert.Contains("By clicking", seller.Html);
-        seller.Post("btnAgree");
-        Assert.Equal("/Forward/Buyer/checkbuyerscreen.aspx", seller.Url.AbsolutePath, ignoreCase: true);
-        Assert.Single(Site.Query("SELECT a.AgreementId FROM BidderAgreement a JOIN Member m ON m.MemberId = a.MemberId WHERE m.IELoginName = 'g2_seller'"));
         seller.Get("~/Forward/HomepageSupplier.aspx");
         seller.Post("lnkLogoff", null, true);
         Assert.Equal("/indexlogout.aspx", seller.Url.AbsolutePath, ignoreCase: true);

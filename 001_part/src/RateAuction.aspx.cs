@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using BusinessLayer;
 
-public partial class Forward_Buyer_RateAuction : System.Web.UI.Page
+public partial class Forward_Supplier_RateAuction : System.Web.UI.Page
 {
     private RateAuction rateAuction;
 

@@ -4,7 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.IO;
 
-public partial class Forward_Supplier_SellerAgreement : System.Web.UI.Page
+public partial class Forward_BidderAgreement : System.Web.UI.Page
 {
     BusinessLayer.BidderAgreementAdd bAgreementAdd = new BusinessLayer.BidderAgreementAdd();
     BusinessLayer.AuctionUpdate admethod = new BusinessLayer.AuctionUpdate();

@@ -1,4 +1,4 @@
-public partial class Forward_Supplier_SellerAgreement
+public partial class Forward_BidderAgreement
 {
     protected global::System.Web.UI.WebControls.TextBox TxtAgreement;
 }

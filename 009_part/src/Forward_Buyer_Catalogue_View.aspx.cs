@@ -114,7 +114,7 @@ public partial class Forward_Buyer_Catalogue_View : System.Web.UI.Page
 
     protected void btndisagree_Click(object sender, EventArgs e)
     {
-        Response.Redirect("../../Homepage.aspx");
+        Response.Redirect("../Homepage.aspx");
     }
     private void ShowMessage(string message)
     {

@@ -481,7 +481,7 @@ public partial class Forward_Buyer_multibidAuctionList : System.Web.UI.Page
     }
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
-        Response.Redirect(@"../Buyer/ClosedAuction.aspx");
+        Response.Redirect(@"../Buyer/checkbuyerscreen2.aspx");
     }
     protected void ddlSellerName_SelectedIndexChanged(object sender, EventArgs e)
     {

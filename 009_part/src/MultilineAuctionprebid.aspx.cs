@@ -671,7 +671,7 @@ public partial class Forward_Buyer_MultilineAuctionprebid : System.Web.UI.Page, 
     }
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
-        Response.Redirect("../Buyer/ClosedAuction.aspx");
+        Response.Redirect("../Buyer/checkbuyerscreen2.aspx");
     }
     protected void btnSeller_Click(object sender, EventArgs e)
     {

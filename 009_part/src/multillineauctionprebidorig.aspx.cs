@@ -579,7 +579,7 @@ public partial class Forward_Buyer_multillineauctionprebidorig : System.Web.UI.P
 
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
-        Response.Redirect("../Buyer/ClosedAuction.aspx");
+        Response.Redirect("../Buyer/checkbuyerscreen2.aspx");
     }
     protected void btnSeller_Click(object sender, EventArgs e)
     {

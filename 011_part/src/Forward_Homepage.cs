@@ -72,7 +72,7 @@ public class Forward_Homepage : System.Web.UI.Page, System.Web.SessionState.IReq
 
     protected void lblCloseLots_Click(object sender, EventArgs e)
     {
-        Response.Redirect("buyer/closedAuction.aspx");
+        Response.Redirect("buyer/checkbuyerscreen2.aspx");
     }
     protected void lblChangePassword_Click(object sender, EventArgs e)
     {
@@ -80,7 +80,7 @@ public class Forward_Homepage : System.Web.UI.Page, System.Web.SessionState.IReq
     }
     protected void lblOpenMultiplelots_Click(object sender, EventArgs e)
     {
-        Response.Redirect("buyer/multibiding.htm");
+        Response.Redirect("buyer/multibid.aspx");
     }
 
 

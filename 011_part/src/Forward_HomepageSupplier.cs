@@ -47,11 +47,11 @@ public class Forward_HomepageSupplier : System.Web.UI.Page, System.Web.SessionSt
 
     protected void lblCloseLots_Click(object sender, EventArgs e)
     {
-        Response.Redirect("supplier/closedAuction.aspx");
+        Response.Redirect("supplier/AuctionType2.aspx");
     }
     protected void lblChangePassword_Click(object sender, EventArgs e)
     {
-        Response.Redirect(@"..\viewprofile.aspx");
+        Response.Redirect("supplier/SupplierProfile.aspx");
     }
     protected void lblUploadAuction_Click(object sender, EventArgs e)
     {

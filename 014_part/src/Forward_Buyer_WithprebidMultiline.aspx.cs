@@ -864,7 +864,7 @@ public partial class Forward_Buyer_WithprebidMultiline : System.Web.UI.Page
 
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
-        Response.Redirect("../Buyer/ClosedAuction.aspx");
+        Response.Redirect("../Buyer/checkbuyerscreen2.aspx");
     }
 
     #endregion

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Inherits="Forward_Supplier_SellerAgreement" %>
+<%@ Page Language="C#" Inherits="Forward_BidderAgreement" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>Agreement</title></head>

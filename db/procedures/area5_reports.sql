@@ -105,6 +105,19 @@ BEGIN
   ORDER BY b.AuctionId, b.BidTime, b.BidId;
 END //
 
+-- The bids on the seller memberid's lots placed from FromDate to ToDate (dd/mm/yyyy, with or without a time; a date
+-- alone takes its whole day), in time order (AuctionBidTimeStamps.BindAuctionBidTimeStamp: Supplier/AuctionBidTimeStampByDate).
+CREATE PROCEDURE GetAuctionBidTimeStampnew(IN FromDate VARCHAR(30), IN ToDate VARCHAR(30), IN memberid INT)
+BEGIN
+  SELECT b.AuctionId, a.ItemName, m.ICName AS Bidder, b.BidAmount, IF(b.AutoBid = 'Y', 'Auto', 'Manual') AS BidType,
+         b.Status, DATE_FORMAT(b.BidTime, '%d/%m/%Y %H:%i:%s.%f') AS BidTime, b.IPAddress
+  FROM Bid b JOIN Auction a ON a.AuctionId = b.AuctionId LEFT JOIN Member m ON m.MemberId = b.BuyerRegId
+  WHERE a.AccountCd = memberid
+    AND b.BidTime >= STR_TO_DATE(TRIM(FromDate), '%d/%m/%Y %H:%i:%s')
+    AND b.BidTime < IF(LENGTH(TRIM(ToDate)) > 10, STR_TO_DATE(TRIM(ToDate), '%d/%m/%Y %H:%i:%s'), STR_TO_DATE(TRIM(ToDate), '%d/%m/%Y') + INTERVAL 1 DAY)
+  ORDER BY b.BidTime, b.BidId;
+END //
+
 -- The prebids on the lots FromAuction..ToAuction (one lot when ToAuction is empty), in time order
 -- (AuctionBidTimeStamps.BindAuctionPreBidTimeStamps: PrebidReport, Consolidatedreportrevised).
 CREATE PROCEDURE GetAuctionpreBidTimeStamps(IN FromAuction VARCHAR(20), IN ToAuction VARCHAR(20))

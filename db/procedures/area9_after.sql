@@ -126,11 +126,14 @@ BEGIN
   CALL InsertOpinion(AuctionId, opinion, bidderid);
 END //
 
--- A lot's description, opening and reserve price, then its L1 bid (GetAuctionDeatails.GetAuctionDetails:
--- Supplier/AuctionOverPreview, RateAuction).
+-- A lot's description (Supplier/AuctionOverPreview reads it first, Supplier/RateAuction second), reserve price and its
+-- L1 bidder (id, name), then its L1 bid (GetAuctionDeatails.GetAuctionDetails).
 CREATE PROCEDURE GetBuyerAuctionDetailsra(IN AuctionId VARCHAR(20))
 BEGIN
-  SELECT COALESCE(a.ItemName, a.Description) AS Description, a.OpeningPrice, a.ReservePrice FROM Auction a WHERE a.AuctionId = AuctionId;
+  SELECT COALESCE(a.ItemName, a.Description) AS Description, COALESCE(a.ItemName, a.Description) AS ItemName, a.ReservePrice,
+         m.MemberId AS BuyerId, m.ICName AS BuyerName
+  FROM Auction a LEFT JOIN Member m ON m.MemberId = (SELECT b.BuyerRegId FROM Bid b WHERE b.AuctionId = a.AuctionId AND b.Status = 'Valid'
+    AND b.BestBid IS NULL ORDER BY b.BidAmount, b.BidTime, b.BidId LIMIT 1) WHERE a.AuctionId = AuctionId;
   SELECT MIN(d.BidAmount) AS SellingPrice FROM Bid d WHERE d.AuctionId = AuctionId AND d.Status = 'Valid' AND d.BestBid IS NULL;
 END //
 
