@@ -481,10 +481,6 @@ CREATE TABLE Auction (
   VAT DECIMAL(18,2),
   TCS DECIMAL(18,2),
   Sales DECIMAL(18,2),
-  GST DECIMAL(18,2),
-  CGST DECIMAL(18,2),
-  SGST DECIMAL(18,2),
-  IGST DECIMAL(18,2),
   BaseOn VARCHAR(200),
   TransportShipping VARCHAR(500),
   Insurance VARCHAR(500),
@@ -567,6 +563,12 @@ CREATE TABLE AuctionTax (
   TaxAmount VARCHAR(50),
   PRIMARY KEY (AuctionId, TaxId)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- A lot's GST values as the sheets and line screens read them: its AuctionTax rows GST 10, CGST 7, SGST 8, IGST 9.
+CREATE VIEW AuctionGst AS
+  SELECT x.AuctionId, MAX(IF(x.TaxId = 10, x.TaxAmount, NULL)) AS GST, MAX(IF(x.TaxId = 7, x.TaxAmount, NULL)) AS CGST,
+         MAX(IF(x.TaxId = 8, x.TaxAmount, NULL)) AS SGST, MAX(IF(x.TaxId = 9, x.TaxAmount, NULL)) AS IGST
+  FROM AuctionTax x GROUP BY x.AuctionId;
 
 -- Documents a seller asks bidders for (InsertaucDocument).
 CREATE TABLE AuctionDocument (

@@ -89,6 +89,16 @@ public class Area1CategoriesTests
         Assert.Contains("Category added successfully.", site.Html);
         Assert.Contains("<td>B1 Glass</td>", site.Html);
         string glass = Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Glass'");
+        site.Post("btnAdd", new Dictionary<string, string> { { "txtMainCat", "B1 Wood" } });
+        Command(site, "Edit", "B1 Wood");
+        Command(site, "Update", "B1 Wood", new Dictionary<string, string> { { site.Field("tbMainCat"), "B1 Timber" } });
+        Assert.Contains("Category updated successfully.", site.Html);
+        site.Post("btnSearch", new Dictionary<string, string> { { "txtMainCat", "Timb" } });
+        Assert.Contains("<td>B1 Timber</td>", site.Html);
+        Assert.DoesNotContain("B1 Glass", site.Html);
+        Command(site, "Delete", "B1 Timber");
+        Assert.Contains("Category deleted successfully.", site.Html);
+        Assert.Empty(Site.Query("SELECT MainCatId FROM MainCategory WHERE MainCatDesc IN ('B1 Wood', 'B1 Timber')"));
 
         site.Get("category.aspx");
         site.Post("lblManageSubCategory", null, true);
@@ -97,7 +107,8 @@ public class Area1CategoriesTests
         Action<string> add = name =>
         {
             site.Get("ManageSubCategories.aspx");
-            site.Post(site.Field("ibtnAddSubCategory")); // shows the row to fill in
+            Assert.DoesNotContain("tbSubCat", site.Html);    // the row to fill in is hidden until Add shows it
+            site.Post(site.Field("ibtnAddSubCategory"));
             site.Post(site.Field("ibtnAddSubCategory"), new Dictionary<string, string> { { site.Field("ddlMainCat"), glass }, { site.Field("tbSubCat"), name } });
         };
         add("B1 Bottles");
@@ -119,6 +130,18 @@ public class Area1CategoriesTests
         site.Post(site.Field("ibtnSearch"), new Dictionary<string, string> { { site.Field("ddlMainCat"), Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = 'B1 Metals'") }, { site.Field("tbSubCat"), "Ste" } });
         Assert.Contains(">B1 Steel<", site.Html);
         Assert.DoesNotContain(">B1 Copper<", site.Html);
+    }
+
+    [Fact]
+    public void MessageSearchFindsCannedMessagesByName()
+    {
+        var site = Admin();
+        site.Get("ManageMessages.aspx");
+        Assert.Contains("B1 bidding closes", site.Html);
+        site.Post(site.Field("ibtnSearch")); // shows the row to fill in
+        site.Post(site.Field("ibtnSearch"), new Dictionary<string, string> { { site.Field("tbName"), "b1_Tend" } });
+        Assert.Matches(">b1_Tender</td><td[^>]*>B1 tenders close at noon<", site.Html);
+        Assert.DoesNotContain("B1 bidding closes", site.Html);
     }
 
     [Fact]

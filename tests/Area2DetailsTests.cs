@@ -18,6 +18,7 @@ public class Area2DetailsTests
         var site = new Site().SignIn("r2_bidder", "R2bid@123");
         site.Post("btnAgree");
         site.Get("AuctionMultibid2.aspx?auctionid=R2A0001");
+        Assert.Contains("<td>GST</td><td><span id=\"lblGST\">18</span>", site.Html);
         site.Event("lnkAuctioniD");
         Assert.Contains("window.open(\"AuctionDetails.aspx\")", site.Html);
         site.Get("AuctionDetails.aspx");

@@ -135,12 +135,21 @@ public class Area2EventsTests
         Assert.Equal(2, lots.Count);
         Assert.Contains("RFQ Details : " + rfq, site.Html);
         Assert.Contains(lots[0] + " " + lots[1], site.Html);
-        Assert.Equal(new[] { "1 c2_Steel plates INR 1000.00 800.00 1 N 1", "2 c2_Steel plates INR 1000.00 800.00 1 N 1" }, Site.Query(
+        Assert.Equal(new[] { "1 c2_Steel plates INR 1000.00 800.00 Y N 1", "2 c2_Steel plates INR 1000.00 800.00 Y N 1" }, Site.Query(
             "SELECT CONCAT_WS(' ', LotNo, ItemName, CurrencyId, OpeningPrice, ReservePrice, HideSeller, IsTemp, " +
             "TIMESTAMPDIFF(MINUTE, StartTime, EndTime) = 90 AND DATE(StartTime) = CURDATE() + INTERVAL 3 DAY AND TIME(StartTime) = '10:30:00') " +
             "FROM Auction WHERE RfqId = '" + rfq + "' ORDER BY AuctionId"));
         Assert.Equal(new[] { "7 -1", "8 -2", "9 -2", "10 18" }, Site.Query("SELECT CONCAT(TaxId, ' ', TaxAmount) FROM AuctionTax WHERE AuctionId = '" + lots[0] + "' ORDER BY TaxId"));
         Assert.Equal("Instruction Manual", Site.One("SELECT Type FROM AuctionDocument WHERE AuctionId = '" + lots[1] + "'"));
+
+        // The admin reschedules the new lot, its seller hidden (the thanks page) and its prebid shown.
+        var admin = AdminTests.SignIn();
+        admin.Get("SellerAuctionDetailsPreview.aspx?AuctionID=" + lots[0] + "&FLAG=ON");
+        Assert.Contains("checked=\"checked\"", Regex.Match(admin.Html, "<input[^>]*rbthsYes[^>]*>").Value);
+        Assert.Contains("value=\"1\"", Regex.Match(admin.Html, "<input[^>]*txtPrebidUpto[^>]*>").Value);
+        admin.Post(admin.Field("ImgbtnSubmit"), Area2ReviewTests.Form(admin, new Dictionary<string, string> { { "ddlHours", "11" } }));
+        Assert.Contains("Records updated successfully", admin.Html);
+        Assert.Equal("11:30:00 10:30:00 Y", Site.One("SELECT CONCAT_WS(' ', TIME(StartTime), TIME(PreBidCutOffTime), HideSeller) FROM Auction WHERE AuctionId = '" + lots[0] + "'"));
 
         // The seller's requested auctions: the new lots, a reserve price changed in the grid, the item preview.
         site.Get("~/Forward/HomepageSupplier.aspx");

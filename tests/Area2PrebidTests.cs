@@ -88,9 +88,13 @@ public class Area2PrebidTests
             files: Excel("e2lots.xls", sheet));
         Assert.Contains("alert('EXCEL file has been uploaded successfully!!'); window.location='SellerItemsPreview.aspx';", site.Html);
         Assert.Contains("alert('Auctionid not in range!')", site.Html);
-        Assert.Equal("e2 plate 12|12 mm plate|1500.00|1.00|9.000|MT|e2 Nagpur|12.00|9.00|e2 Tata|e2 ex-works",
-            Site.Query("SELECT CONCAT_WS('|', ItemName, Description, OpeningPrice, BidIncrement, Quantity, UnitOfMeasurement, Location, GST, CGST, Brand, BaseOn) FROM Auction WHERE AuctionId = 'E2A0004'").Single());
+        Assert.Equal("e2 plate 12|12 mm plate|1500.00|1.00|9.000|MT|e2 Nagpur|e2 Tata|e2 ex-works",
+            Site.Query("SELECT CONCAT_WS('|', ItemName, Description, OpeningPrice, BidIncrement, Quantity, UnitOfMeasurement, Location, Brand, BaseOn) FROM Auction WHERE AuctionId = 'E2A0004'").Single());
         Assert.Equal("e2 coil", Site.Query("SELECT ItemName FROM Auction WHERE AuctionId = 'E2A0006'").Single());
+        site.Get("auctionItemDetailsPreview.aspx?AuctionId=E2A0004");   // the sheet's GST in the lot's tax grid
+        Assert.Contains("<td>GST</td><td>12</td>", site.Html);
+        Assert.Contains("<td>CGST</td><td>9</td>", site.Html);
+        site.Get("UpdateAuctionDetails.aspx");
 
         site.Post("btnExport", Form(site, "txtfromaucid", "E2A0004", "txttoaucid", "E2A0005"));
         Assert.Equal("/Forward/Admin/AucExporttoExcel.aspx", site.Url.AbsolutePath);
@@ -100,8 +104,8 @@ public class Area2PrebidTests
         site.Post("btnExport");
         var lines = site.Html.Split('\n');
         Assert.Equal("AuctionId\tItem\tDescription\tOpeningPrice\tBidIncrement\tQty\tUOM\tLocation\tGST\tCGST\tSGST\tIGST\tBrand\tBaseOn", lines[0]);
-        Assert.StartsWith("E2A0004\te2 plate 12\t12 mm plate\t1500.00\t1.00\t9.000\tMT", lines[1]);
-        Assert.StartsWith("E2A0005\te2 sheet\t", lines[2]);
+        Assert.Equal("E2A0004\te2 plate 12\t12 mm plate\t1500.00\t1.00\t9.000\tMT\te2 Nagpur\t12\t9\t9\t-2\te2 Tata\te2 ex-works", lines[1].TrimEnd('\r'));
+        Assert.StartsWith("E2A0005\te2 sheet\t2 mm sheet\t1000.00\t10.00\t6.000\tMT\te2 Pune\t18\t", lines[2]);
         Assert.Equal("", lines[3]);
     }
 

@@ -14,7 +14,7 @@ public class Area2ReviewTests
     readonly DateTime began = DateTime.UtcNow.AddSeconds(-1);
 
     /// <summary>The page's fields as a browser would post them: text boxes, text areas, chosen options, ticked boxes.</summary>
-    static Dictionary<string, string> Form(Site site, Dictionary<string, string> changes = null)
+    internal static Dictionary<string, string> Form(Site site, Dictionary<string, string> changes = null)
     {
         var form = new Dictionary<string, string>();
         foreach (Match m in Regex.Matches(site.Html, "<input[^>]*>"))

@@ -1,5 +1,6 @@
 -- Data for Area1CategoriesTests (names b1_*): a member with two purchasing groups, categories, bidders in a
--- sub-category and on an auction with bids, a bidder to give categories to, two sellers, and bidders who sign in.
+-- sub-category and on an auction with bids, a bidder to give categories to, two sellers, bidders who sign in, and a
+-- canned messages to search.
 INSERT INTO MainCategory (MainCatDesc) VALUES ('B1 Metals'), ('B1 Plastics');
 INSERT INTO SubCategory (MainCatId, SubCatDesc)
   SELECT c.MainCatId, s.d FROM MainCategory c JOIN (SELECT 'B1 Metals' AS m, 'B1 Copper' AS d UNION SELECT 'B1 Metals', 'B1 Steel'
@@ -29,3 +30,5 @@ INSERT INTO AuctionBidder (AuctionId, BuyerRegId) SELECT 'B1A0001', MemberId FRO
 INSERT INTO Bid (AuctionId, BuyerRegId, BidAmount, BidTime)
   SELECT 'B1A0001', m.MemberId, b.a, b.t FROM Member m JOIN (SELECT 'b1_bidone' AS l, 100.00 AS a, '2001-04-01 10:00:00' AS t
     UNION SELECT 'b1_bidtwo', 105.00, '2001-04-01 10:01:00' UNION SELECT 'b1_bidone', 110.00, '2001-04-01 10:02:00') b ON b.l = m.IELoginName;
+INSERT INTO AdminMessage (MessageId, Name, Message) VALUES
+  (101, 'b1_Tender', 'B1 tenders close at noon'), (102, 'b1_Closing', 'B1 bidding closes');

@@ -1,6 +1,7 @@
 -- Data for Area2ReviewTests (names d2_*, auction ids D2A*): a seller and a bidder, seller lots waiting to be posted
 -- online (D2A0001-2), an offline lot in the temp table (D2A0003), signed and unsigned lots to post (D2A0004-6), a lot
--- with taxes, photos and a bidder for the item views (D2A0007) and one whose photos are deleted (D2A0008).
+-- with taxes, photos and a bidder for the item views (D2A0007) and one whose photos are deleted (D2A0008). Their
+-- prebid cut-off is the upload time, as AuctionItemUpload stores it.
 -- The look-up rows are those of the first-run data of area 2 (db/data/area2_events.sql), kept if already there.
 INSERT IGNORE INTO AuctionType (AuctionTypeId, Name, Feature) VALUES (1,'English Auction','N');
 INSERT IGNORE INTO PresentCondition (ConditionId, ConditionType) VALUES
@@ -18,7 +19,7 @@ INSERT INTO Auction (AuctionId, AccountCd, AuctionTypeId, ItemName, Description,
   UnitOfMeasurement, ConditionId, PaymentId, TermsConditions, ReservePrice, OpeningPrice, BidIncrement, ValueType, EMD,
   TotalSDPayable, SDReceived, StartTime, EndTime, PreBidCutOffTime, ContractStatus, IsTemp, ItemUse, Sample, SearchKeywords)
 SELECT x.Id, m.MemberId, 1, x.Item, CONCAT(x.Item, ' lot'), 'Pune plant', '2x2 m', '500 kg', 10, 'Nos', 1, 1, 'Advance',
-  x.RP, 900, 10, x.VT, x.EMD, 1000, x.SD, '2027-01-10 15:30:00', '2027-01-10 17:05:00', '2027-01-10 14:30:00', x.Signed,
+  x.RP, 900, 10, x.VT, x.EMD, 1000, x.SD, '2027-01-10 15:30:00', '2027-01-10 17:05:00', NOW(), x.Signed,
   x.Temp, 'Y', 'N', 'd2 scrap'
 FROM Member m, (
   SELECT 'D2A0001' AS Id, 'D2 Lathe' AS Item, 1000 AS RP, 'Value' AS VT, NULL AS EMD, NULL AS SD, 'N' AS Signed, 'N' AS Temp

@@ -613,8 +613,9 @@ namespace BusinessLayer
             htInputParameters.Add("@EMD", EMD);
             htInputParameters.Add("@TransactionFee", TransactionFee);
             htInputParameters.Add("@HSCode", HSCode);
-            // Unlike UpdateAuctionItem, this insert does not send ValuationDate, the cut-off dates
-            // or SDPaymentDate. Those properties have no effect when creating an auction here.
+            // Unlike UpdateAuctionItem, this insert does not send ValuationDate, the registration and
+            // forum cut-off dates or SDPaymentDate; of the cut-offs only the prebid one is stored.
+            htInputParameters.Add("@PreBidCutOffTime", PreBidCutOffTime);
             htInputParameters.Add("@Category", CatCd);
           
             htInputParameters.Add("@UNSPSC", UNSPSC);

@@ -324,7 +324,7 @@ public partial class Forward_Buyer_AuctionMultibid2 : System.Web.UI.Page
         dt = auctionItemDetailsPreview.BindAAuctionTaxDetails();
         if (dt.Rows.Count > 0)
         {
-            lblGST.Text = dt.Rows[5]["TaxAmount"].ToString();
+            lblGST.Text = dt.Rows[6]["TaxAmount"].ToString();
         }
     }
 #endregion

@@ -44,6 +44,35 @@ BEGIN
   INSERT INTO MainCategory (MainCatDesc) VALUES (MainCatDesc);
 END //
 
+-- Renames a main category (ManageCat.UpdateMainCategoty).
+CREATE PROCEDURE UpdateMainCat(IN MainCatID INT, IN MainCatDesc VARCHAR(200))
+BEGIN
+  UPDATE MainCategory c SET c.MainCatDesc = MainCatDesc WHERE c.MainCatId = MainCatID;
+END //
+
+-- Deletes a main category with its sub-categories (ManageCat.DelMainCat).
+CREATE PROCEDURE DelMainCat(IN MainCatID INT)
+BEGIN
+  DELETE FROM SubCategory WHERE SubCategory.MainCatId = MainCatID;
+  DELETE FROM MainCategory WHERE MainCategory.MainCatId = MainCatID;
+END //
+
+-- What is named like MainCatDesc, for the three pages whose search calls it: the main categories (MainCatId,
+-- MainCatDesc: ManageCat.SearchMainCat, ManageCategories), the admin's canned messages by name (MessageId, Name,
+-- Message: ManageMsg.SearchMainCat, ManageMessages) and the common messages by their text (MessageId, Message,
+-- SellerId, AuctionId: ManageCommonMessages); a row's other columns are empty.
+CREATE PROCEDURE SearchMainCat(IN MainCatDesc VARCHAR(200))
+BEGIN
+  SELECT c.MainCatId, c.MainCatDesc, NULL AS MessageId, NULL AS Name, NULL AS Message, NULL AS SellerId, NULL AS AuctionId
+  FROM MainCategory c WHERE c.MainCatDesc LIKE CONCAT('%', TRIM(MainCatDesc), '%')
+  UNION ALL
+  SELECT NULL, NULL, am.MessageId, am.Name, am.Message, NULL, NULL
+  FROM AdminMessage am WHERE am.Name LIKE CONCAT('%', TRIM(MainCatDesc), '%')
+  UNION ALL
+  SELECT NULL, NULL, cm.MessageId, NULL, cm.Message, NULLIF(cm.MessageSender, 0), cm.AuctionId
+  FROM CommonMessage cm WHERE cm.Message LIKE CONCAT('%', TRIM(MainCatDesc), '%');
+END //
+
 -- Every sub-category with its main category (ManageSubCat.BindGrid).
 CREATE PROCEDURE GetSubCat()
 BEGIN

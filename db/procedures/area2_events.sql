@@ -142,7 +142,7 @@ CREATE PROCEDURE InsertAuctionDetails(
   IN TransportShipping VARCHAR(500), IN Insurance VARCHAR(500), IN SpecialRequirements TEXT,
   IN StandardPacking VARCHAR(500), IN ExportPacking VARCHAR(500), IN AnyOther VARCHAR(500),
   IN AnyOtherAmount DECIMAL(18,2), IN OnSiteDetails VARCHAR(500), IN thisMonth VARCHAR(4), IN RFQIds VARCHAR(20),
-  IN Duration VARCHAR(20), IN rfqdescription VARCHAR(1000), IN TimeDist INT, IN auctioncnt INT)
+  IN Duration VARCHAR(20), IN rfqdescription VARCHAR(1000), IN TimeDist INT, IN auctioncnt INT, IN PreBidCutOffTime DATETIME)
 BEGIN
   DECLARE newId VARCHAR(20);
   DECLARE startAt DATETIME;
@@ -159,7 +159,7 @@ BEGIN
     AnyOther, AnyOtherAmount, TermsConditions, PaymentId, TransportShipping, Insurance, SpecialRequirements,
     StandardPacking, ExportPacking, SearchKeywords, ReservePrice, OpeningPrice, BidIncrement, BestOn, DutchFlag,
     OpeningPriceForDutch, ReservePriceForDutch, BidDicrementForDutch, TimeDist, TimeDistForDutch, Duration, EMD,
-    TransactionFee, StartTime, EndTime, Status, IsTemp)
+    TransactionFee, StartTime, EndTime, PreBidCutOffTime, Status, IsTemp)
   VALUES (newId, RFQIds, NULLIF(EventId, ''), COALESCE(auctioncnt, 0) + 1, memberid, NULLIF(PurchasingGroupId, ''),
     AuctionType, Category, CurrencyId, ItemName, Description, ItemUse, AdditionalInfo, Manufacturer, ManufactureYear,
     ModelNumber, brand, HSCode, UNSPSC, Photos, Warranty, Location, Size, Weight, NULLIF(Quantity, ''), UnitOfMeasurement,
@@ -167,8 +167,8 @@ BEGIN
     `Condition`, AnyOther, AnyOtherAmount, TermsConditions, Payment, TransportShipping, Insurance, SpecialRequirements,
     StandardPacking, ExportPacking, SearchKeywords, ReservePrice, OpeningPrice, BidIncrement, BestOn,
     COALESCE(NULLIF(DutchFlag, ''), '0'), OpeningPriceForDutch, ReservePriceForDutch, BidDicrementForDutch, TimeDist,
-    TimeDistForDutch, Duration, EMD, TransactionFee, startAt, startAt + INTERVAL COALESCE(Duration, 0) MINUTE, 'New',
-    IF(tablename = 'tbFAaucTempAuction', 'Y', 'N'));
+    TimeDistForDutch, Duration, EMD, TransactionFee, startAt, startAt + INTERVAL COALESCE(Duration, 0) MINUTE,
+    PreBidCutOffTime, 'New', IF(tablename = 'tbFAaucTempAuction', 'Y', 'N'));
   SELECT newId AS AuctionId;
 END //
 
@@ -190,11 +190,11 @@ BEGIN
   INSERT INTO AuctionDocument (AuctionId, Type) VALUES (aucId, type);
 END //
 
--- Hides (HIdeSller '1') or shows ('0') the seller's name on the lots of an id range just created
+-- Hides (HIdeSller '1': HideSeller 'Y') or shows ('0': 'N') the seller's name on the lots of an id range just created
 -- (BLEnabledisableBidder.HideSellerNametemp: Supplier/AuctionItemDetailsThanks.aspx).
 CREATE PROCEDURE AuctionRangeHideSellertemp(IN AuctionIdFrom VARCHAR(20), IN AuctionIdTo VARCHAR(20), IN HIdeSller VARCHAR(1))
 BEGIN
-  UPDATE Auction a SET a.HideSeller = HIdeSller WHERE a.AuctionId BETWEEN AuctionIdFrom AND AuctionIdTo;
+  UPDATE Auction a SET a.HideSeller = IF(HIdeSller = '1', 'Y', 'N') WHERE a.AuctionId BETWEEN AuctionIdFrom AND AuctionIdTo;
 END //
 
 -- ===== The seller's requested auctions (AuctionDetailsView: Supplier/Requestedauctionpreview.aspx) =====

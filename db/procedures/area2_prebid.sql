@@ -141,7 +141,8 @@ BEGIN
   WHERE a.AuctionId = TRIM(ExcelAucId) AND a.AuctionId BETWEEN TRIM(Fromaucid) AND TRIM(Toaucid);
 END //
 
--- Updates a lot from a sheet row with its GST values; -1 is a tax the sheet does not give, which stays as it was
+-- Updates a lot from a sheet row with its GST values, which are its AuctionTax rows (GST 10, CGST 7, SGST 8, IGST 9,
+-- as InsertTax keeps them); -1 is a tax the sheet does not give, which stays as it was
 -- (NewBalforauc.UpdateAuctionDetails: UpdateAuctionDetails).
 CREATE PROCEDURE spUpdateAuctionDetailsforauc(IN Auc VARCHAR(20), IN Item VARCHAR(500), IN `Desc` TEXT,
   IN openingprice DECIMAL(18,2), IN BidIncrement DECIMAL(18,2), IN Qty DECIMAL(18,3), IN UOM VARCHAR(50),
@@ -150,9 +151,12 @@ CREATE PROCEDURE spUpdateAuctionDetailsforauc(IN Auc VARCHAR(20), IN Item VARCHA
 BEGIN
   UPDATE Auction a SET a.ItemName = Item, a.Description = `Desc`, a.OpeningPrice = openingprice,
     a.BidIncrement = BidIncrement, a.Quantity = Qty, a.UnitOfMeasurement = UOM, a.Location = loaction,
-    a.GST = IF(GST = -1, a.GST, GST), a.CGST = IF(CGST = -1, a.CGST, CGST), a.SGST = IF(SGST = -1, a.SGST, SGST),
-    a.IGST = IF(IGST = -1, a.IGST, IGST), a.Brand = brand, a.BaseOn = baseon
+    a.Brand = brand, a.BaseOn = baseon
   WHERE a.AuctionId = TRIM(Auc);
+  REPLACE INTO AuctionTax (AuctionId, TaxId, TaxAmount)
+  SELECT a.AuctionId, t.TaxId, CAST(CAST(t.Amount AS DOUBLE) AS CHAR) FROM Auction a,
+    (SELECT 10 AS TaxId, GST AS Amount UNION ALL SELECT 7, CGST UNION ALL SELECT 8, SGST UNION ALL SELECT 9, IGST) t
+  WHERE a.AuctionId = TRIM(Auc) AND t.Amount <> -1;
 END //
 
 -- Updates a lot with its excise, TCS and VAT (NewBAL.UpdateAuctionDetails; no page calls it, NewBalforauc's
@@ -172,8 +176,9 @@ END //
 CREATE PROCEDURE getAucdetailsforexporttoexcel(IN `From` VARCHAR(20), IN `To` VARCHAR(20))
 BEGIN
   SELECT a.AuctionId, a.ItemName AS Item, a.Description, a.OpeningPrice, a.BidIncrement, a.Quantity AS Qty,
-         a.UnitOfMeasurement AS UOM, a.Location, a.GST, a.CGST, a.SGST, a.IGST, a.Brand, a.BaseOn
-  FROM Auction a WHERE a.AuctionId BETWEEN TRIM(`From`) AND TRIM(`To`) ORDER BY a.AuctionId;
+         a.UnitOfMeasurement AS UOM, a.Location, g.GST, g.CGST, g.SGST, g.IGST, a.Brand, a.BaseOn
+  FROM Auction a LEFT JOIN AuctionGst g ON g.AuctionId = a.AuctionId
+  WHERE a.AuctionId BETWEEN TRIM(`From`) AND TRIM(`To`) ORDER BY a.AuctionId;
 END //
 
 DELIMITER ;

@@ -300,7 +300,7 @@ BEGIN
         FROM (SELECT a.AuctionId AS auctionid, a.LotNo AS lotno, a.ItemName AS itemname, a.Description AS description,
                      a.Quantity AS quantity, a.UnitOfMeasurement AS uom, a.OpeningPrice AS openingprice,
                      a.BidIncrement AS bidincrement, a.StartTime AS starttime, a.EndTime AS endtime, a.BaseOn AS baseon,
-                     a.GST, a.CGST, a.SGST, a.IGST, CAST(a.Excise AS CHAR) AS Excise, CAST(a.VAT AS CHAR) AS VAT,
+                     g.GST, g.CGST, g.SGST, g.IGST, CAST(a.Excise AS CHAR) AS Excise, CAST(a.VAT AS CHAR) AS VAT,
                      (SELECT MAX(d.BidTime) FROM Bid d WHERE d.AuctionId = a.AuctionId AND d.BuyerRegId = memberid AND d.BestBid IS NULL) AS bidtime,
                      IFNULL((SELECT d.BidAmount FROM Bid d WHERE d.AuctionId = a.AuctionId AND d.BuyerRegId = memberid AND d.Status = 'Valid'
                              AND d.BestBid IS NULL ORDER BY d.BidId DESC LIMIT 1), 0) AS mybid,
@@ -309,6 +309,7 @@ BEGIN
                      IFNULL((SELECT MIN(d.BidAmount) FROM Bid d WHERE d.AuctionId = a.AuctionId AND d.Status = 'Valid' AND d.BestBid IS NULL), 0) AS lowestbid,
                      (SELECT p.PrebidAmount FROM PreBid p WHERE p.AuctionId = a.AuctionId AND p.BuyerRegId = memberid ORDER BY p.PreBidId DESC LIMIT 1) AS prebid
               FROM Auction a JOIN AuctionBidder b ON b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid AND b.Enabled = 'Y'
+              LEFT JOIN AuctionGst g ON g.AuctionId = a.AuctionId
               WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N' AND NOW() >= a.StartTime AND NOW() < a.EndTime) l) r
   ORDER BY r.lotno, r.auctionid;
 END //

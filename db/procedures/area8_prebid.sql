@@ -80,10 +80,10 @@ BEGIN
          a.StartTime AS starttime, a.EndTime AS endtime,
          IFNULL(p.PrebidAmount, 0) AS prebidamount, CAST(IFNULL(p.PrebidAmount, 0) * IFNULL(a.Quantity, 0) AS DECIMAL(18,2)) AS total,
          IFNULL(p.Remark, '') AS remark, a.AccountCd AS sellerid, m.ICName AS sellername,
-         a.GST, a.CGST, a.SGST, a.IGST, a.Location AS location,
+         g.GST, g.CGST, g.SGST, g.IGST, a.Location AS location,
          CAST(a.Excise AS CHAR) AS Excise, CAST(a.VAT AS CHAR) AS VAT
   FROM Auction a JOIN AuctionBidder b ON b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid AND b.Enabled = 'Y'
-  LEFT JOIN Member m ON m.MemberId = a.AccountCd
+  LEFT JOIN Member m ON m.MemberId = a.AccountCd LEFT JOIN AuctionGst g ON g.AuctionId = a.AuctionId
   LEFT JOIN PreBid p ON p.PreBidId = (SELECT MAX(x.PreBidId) FROM PreBid x WHERE x.AuctionId = a.AuctionId AND x.BuyerRegId = memberid)
   WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N'
   ORDER BY a.LotNo, a.AuctionId;
@@ -125,10 +125,10 @@ BEGIN
          a.BidIncrement AS bidincrement, a.Location AS location, IF(p.PreBidId IS NULL, 'Open', 'Prebid given') AS lotstatus,
          IFNULL(p.PrebidAmount, 0) AS prebidamount, CAST(IFNULL(p.PrebidAmount, 0) * IFNULL(a.Quantity, 0) AS DECIMAL(18,2)) AS Totalprice,
          IFNULL(p.Remark, '') AS remark, m.ICName AS sellername, a.AccountCd AS sellerid, a.LotNo AS lotno,
-         a.StartTime AS starttime, a.EndTime AS endtime, a.GST, a.CGST, a.SGST, a.IGST,
+         a.StartTime AS starttime, a.EndTime AS endtime, g.GST, g.CGST, g.SGST, g.IGST,
          CAST(a.Excise AS CHAR) AS Excise, CAST(a.VAT AS CHAR) AS VAT
   FROM Auction a JOIN AuctionBidder b ON b.AuctionId = a.AuctionId AND b.BuyerRegId = memberid AND b.Enabled = 'Y'
-  LEFT JOIN Member m ON m.MemberId = a.AccountCd
+  LEFT JOIN Member m ON m.MemberId = a.AccountCd LEFT JOIN AuctionGst g ON g.AuctionId = a.AuctionId
   LEFT JOIN PreBid p ON p.PreBidId = (SELECT MAX(x.PreBidId) FROM PreBid x WHERE x.AuctionId = a.AuctionId AND x.BuyerRegId = memberid)
   WHERE a.RfqId = TRIM(rfqid) AND a.Deleted = 'N'
   ORDER BY a.LotNo, a.AuctionId;
