@@ -59,17 +59,19 @@ END //
 
 -- What is named like MainCatDesc, for the three pages whose search calls it: the main categories (MainCatId,
 -- MainCatDesc: ManageCat.SearchMainCat, ManageCategories), the admin's canned messages by name (MessageId, Name,
--- Message: ManageMsg.SearchMainCat, ManageMessages) and the common messages by their text (MessageId, Message,
--- SellerId, AuctionId: ManageCommonMessages); a row's other columns are empty.
+-- Message: ManageMsg.SearchMainCat, ManageMessages) and the common messages by their text (CommonMessageId, Message,
+-- SellerId, AuctionId: ManageCommonMessages); a row's other columns are empty, so neither message page holds a key
+-- to the other's rows.
 CREATE PROCEDURE SearchMainCat(IN MainCatDesc VARCHAR(200))
 BEGIN
-  SELECT c.MainCatId, c.MainCatDesc, NULL AS MessageId, NULL AS Name, NULL AS Message, NULL AS SellerId, NULL AS AuctionId
+  SELECT c.MainCatId, c.MainCatDesc, NULL AS MessageId, NULL AS Name, NULL AS Message, NULL AS CommonMessageId,
+         NULL AS SellerId, NULL AS AuctionId
   FROM MainCategory c WHERE c.MainCatDesc LIKE CONCAT('%', TRIM(MainCatDesc), '%')
   UNION ALL
-  SELECT NULL, NULL, am.MessageId, am.Name, am.Message, NULL, NULL
+  SELECT NULL, NULL, am.MessageId, am.Name, am.Message, NULL, NULL, NULL
   FROM AdminMessage am WHERE am.Name LIKE CONCAT('%', TRIM(MainCatDesc), '%')
   UNION ALL
-  SELECT NULL, NULL, cm.MessageId, NULL, cm.Message, NULLIF(cm.MessageSender, 0), cm.AuctionId
+  SELECT NULL, NULL, NULL, NULL, cm.Message, cm.MessageId, NULLIF(cm.MessageSender, 0), cm.AuctionId
   FROM CommonMessage cm WHERE cm.Message LIKE CONCAT('%', TRIM(MainCatDesc), '%');
 END //
 

@@ -443,7 +443,7 @@ END //
 -- The common messages (SellerId empty) and the sellers' messages with their auction (ManageMsg.GetCommonMessagesAdmin).
 CREATE PROCEDURE GetCommonMessagesAdmin()
 BEGIN
-  SELECT cm.MessageId, cm.Message, NULLIF(cm.MessageSender, 0) AS SellerId, m.ICName, cm.AuctionId, cm.MsgTime
+  SELECT cm.MessageId AS CommonMessageId, cm.Message, NULLIF(cm.MessageSender, 0) AS SellerId, m.ICName, cm.AuctionId, cm.MsgTime
   FROM CommonMessage cm LEFT JOIN Member m ON m.MemberId = cm.MessageSender
   ORDER BY cm.MessageId;
 END //

@@ -6,7 +6,7 @@
   <form id="form1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" />
     <h2>Manage Common Messages</h2>
-    <asp:GridView ID="grvMessages" runat="server" AutoGenerateColumns="false" DataKeyNames="MessageId" AllowPaging="true" ShowFooter="true"
+    <asp:GridView ID="grvMessages" runat="server" AutoGenerateColumns="false" DataKeyNames="CommonMessageId" AllowPaging="true" ShowFooter="true"
         OnRowEditing="grvMessages_RowEditing" OnRowUpdating="grvMessages_RowUpdating" OnRowCancelingEdit="grvMessages_RowCancelingEdit"
         OnRowDeleting="grvMessages_RowDeleting" OnRowCommand="grvMessages_RowCommand" OnPageIndexChanging="grvMessages_PageIndexChanging"
         OnSelectedIndexChanged="grvMessages_SelectedIndexChanged" OnRowDataBound="grvMessages_RowDataBound" OnDataBound="grvMessages_DataBound">
