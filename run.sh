@@ -32,9 +32,9 @@ database() {  # $1 = reload: drop and load db/ (and $2.. extra SQL files) anew
 start() {
   stop
   mkdir -p "$RUN/mail/cur" "$RUN/mail/new" "$RUN/mail/tmp" "$RUN/nginx" "$RUN/sms"  # a Maildir for the SMTP sink
-  WEB="$ROOT/Web"
+  WEB="$ROOT/Web"; rm -rf "$RUN/Web"  # no copy left from a run with other settings
   if [ "$DB_NAME:$SMTP_PORT" != "auction:2525" ]; then  # another run's settings: serve a copy of Web/ with them
-    rm -rf "$RUN/Web"; cp -r "$ROOT/Web" "$RUN/Web"; WEB="$RUN/Web"
+    cp -r "$ROOT/Web" "$RUN/Web"; WEB="$RUN/Web"
     sed -i -e "s/Database=auction;/Database=$DB_NAME;/" -e "s/port=\"2525\"/port=\"$SMTP_PORT\"/" "$WEB/Web.config"
   fi
   # the sink takes the code's long HTML lines, as real mail servers do
