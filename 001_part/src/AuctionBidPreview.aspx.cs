@@ -46,7 +46,7 @@ public partial class Forward_Supplier_AuctionBidPreview : System.Web.UI.Page
         DataTable dtGetAuctionDetails = new DataTable();
         auctionBidPreview.AuctionId =Request.QueryString["AuctionId"].ToString();
         dtGetAuctionDetails = auctionBidPreview.GetAuctionDetails();
-        lblAuctionId.Text = Request.QueryString["AuctionId"].ToString();
+        lblAuctionId.Text = HttpUtility.HtmlEncode(Request.QueryString["AuctionId"].ToString());
         lblItemDescription.Text = dtGetAuctionDetails.Rows[0]["ItemName"].ToString();
         lblReservePrice.Text = dtGetAuctionDetails.Rows[0]["reserveprice"].ToString();
         lblValueType.Text = dtGetAuctionDetails.Rows[0]["ValueType"].ToString();
@@ -115,11 +115,11 @@ public partial class Forward_Supplier_AuctionBidPreview : System.Web.UI.Page
 
             System.TimeSpan Sub = dtEnd.Subtract(ServerTime);
 
-            if (Sub.Hours <= 0 && Sub.Minutes <= 0 && Sub.Seconds <= 0)
+            if (Sub.Days <= 0 && Sub.Hours <= 0 && Sub.Minutes <= 0 && Sub.Seconds <= 0)
             {
                 Response.Redirect("AuctionOverPreview.aspx?Aucid=" + lblAuctionId.Text);
             }
-            string strTime = Sub.Hours.ToString() + " Hours : " + Sub.Minutes.ToString() + " Mins : " + Sub.Seconds.ToString() + " Secs ";
+            string strTime = ((int)Sub.TotalHours).ToString() + " Hours : " + Sub.Minutes.ToString() + " Mins : " + Sub.Seconds.ToString() + " Secs ";
             txttime.Text = strTime.ToString();
         }
     }
