@@ -40,6 +40,11 @@ public class Forward_Supplier_AuctionBidTimeStampByDate : System.Web.UI.Page
     }
     protected void btnSubmit_Click(object sender, ImageClickEventArgs e)
     {
+        if (Session["uid"] == null)
+        {
+            Response.Redirect("~/admin.aspx");
+            return;
+        }
 
         auctionBidTimeStamps.FromDate = txtDateFrom.Text.Replace("12:00:00", "07:00:00");
         auctionBidTimeStamps.ToDate = txtDateTo.Text.Replace("12:00:00", "23:00:00");
