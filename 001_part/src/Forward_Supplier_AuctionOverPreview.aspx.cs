@@ -31,7 +31,7 @@ public partial class Forward_Supplier_AuctionOverPreview : System.Web.UI.Page
 
                 DataSet	ds	=	new	DataSet();
                 ds = getaucdet.GetAuctionDetails();
-                lblAuctionId.Text = Request.QueryString[0].ToString();
+                lblAuctionId.Text = HttpUtility.HtmlEncode(Request.QueryString[0].ToString());
                 lblItemDescription.Text = (ds.Tables[0].Rows[0][0].ToString());
                 lblReservePrice.Text = (ds.Tables[0].Rows[0][2].ToString());
                 lblSellingPrice.Text = (ds.Tables[1].Rows[0][0].ToString());
@@ -58,6 +58,6 @@ public partial class Forward_Supplier_AuctionOverPreview : System.Web.UI.Page
     protected void LnkTimeStamp_Click(object sender, EventArgs e)
     {
         string url = "TimeStamp.aspx?AuctionID=" + lblAuctionId.Text;
-        ScriptManager.RegisterClientScriptBlock(LnkTimeStamp, typeof(LinkButton), "Auction", "window.showModalDialog('" + url + "',null,'status:no; resizable: no; toolbar: no; location: no; menubar: no; center: Yes; dialogHeight: 450px; dialogWidth: 920px;');", true);
+        ScriptManager.RegisterClientScriptBlock(LnkTimeStamp, typeof(LinkButton), "Auction", "window.showModalDialog('" + HttpUtility.JavaScriptStringEncode(url) + "',null,'status:no; resizable: no; toolbar: no; location: no; menubar: no; center: Yes; dialogHeight: 450px; dialogWidth: 920px;');", true);
     }
 }
