@@ -459,8 +459,8 @@ public partial class Forward_Supplier_selvarobuyerview : System.Web.UI.Page
 
             foreach (int i in hiddenColumnIndexes)
             {
-                // columnNames[i] throws if a hidden index is at or past its 27 entries.
-                GridView1ShowHideColumns.Items.Add(new ListItem(columnNames[i], i.ToString()));
+                // A hidden index at or past the 27 entries of columnNames is listed by its number.
+                GridView1ShowHideColumns.Items.Add(new ListItem(i < columnNames.Count ? columnNames[i] : i.ToString(), i.ToString()));
             }
         }
         else
@@ -568,7 +568,8 @@ public partial class Forward_Supplier_selvarobuyerview : System.Web.UI.Page
         cell = new TableHeaderCell();
         // AddAt(0) on the header row's parent puts the new row before the standard header, so it
         // renders on top.
-        GridView1.HeaderRow.Parent.Controls.AddAt(0, headerRow);
+        if (GridView1.HeaderRow != null)
+            GridView1.HeaderRow.Parent.Controls.AddAt(0, headerRow);
     }
 
     private void ReloadPageAfterClose()
