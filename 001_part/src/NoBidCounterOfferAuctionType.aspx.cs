@@ -41,6 +41,8 @@ public partial class Forward_Supplier_NoBidCounterOfferAuctionType : System.Web.
     {
         if (e.CommandName == "RfqID")
         {
+            if (Session["Buyerid"] == null || getauctiondetails == null)
+                return;
             dtAuctiondetails2 = new DataTable();
             int index = Convert.ToInt32(e.CommandArgument);
             GridViewRow row = gvAuctionDetails.Rows[index];
