@@ -82,7 +82,7 @@ public partial class Forward_Supplier_RateAuction : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-
+            ClientScript.RegisterStartupScript(GetType(), "Message", "<SCRIPT LANGUAGE='javascript'>window.alert('Your rating details could not be submitted. Please answer all questions and try again.');</script>");
         }
 
     }
