@@ -104,13 +104,18 @@ public partial class Forward_Supplier_SetAuctionfield : System.Web.UI.Page
     
     protected void btnsubmit_Click(object sender, EventArgs e)
     {
-        string strid = Request.QueryString["AuctionId"];
+        string strid = TxtRfqID.Text;
         saveprebidfield();
         insertformula();
         Response.Redirect("AddEditableField.aspx?Auctionid=" + strid);
     }
     public void insertformula()
     {
+        if (ddlFormula1fld1.SelectedItem == null || ddlFormula1fld2.SelectedItem == null || ddlFormula1fld3.SelectedItem == null
+            || ddlFormula1fld1.SelectedItem.ToString().IndexOf("[") < 0 || ddlFormula1fld2.SelectedItem.ToString().IndexOf("[") < 0 || ddlFormula1fld3.SelectedItem.ToString().IndexOf("[") < 0)
+        {
+            return;
+        }
         string setformula = ddlFormula1fld3.SelectedItem.ToString().Substring(0, ddlFormula1fld3.SelectedItem.ToString().IndexOf("[")) + "=" + ddlFormula1fld1.SelectedItem.ToString().Substring(0, ddlFormula1fld1.SelectedItem.ToString().IndexOf("[")) + ddlOperation1.SelectedItem + ddlFormula1fld2.SelectedItem.ToString().Substring(0, ddlFormula1fld2.SelectedItem.ToString().IndexOf("["));
         ObjBLPrebidfield.AuciD = TxtRfqID.Text;
         ObjBLPrebidfield.fldtoupdate = ddlFormula1fld3.SelectedItem.ToString().Substring(0, ddlFormula1fld3.SelectedItem.ToString().IndexOf("["));
@@ -121,7 +126,10 @@ public partial class Forward_Supplier_SetAuctionfield : System.Web.UI.Page
     public void saveprebidfield()
     {
         ObjBLPrebidfield.AuciD = TxtRfqID.Text;
-        ObjBLPrebidfield.Totalnofields = Convert.ToInt32(TxtTtlContField.Text.ToString());
+        int totalfields;
+        if (!int.TryParse(TxtTtlContField.Text.ToString(), out totalfields))
+            return;
+        ObjBLPrebidfield.Totalnofields = totalfields;
         ObjBLPrebidfield.Quantityfield = Ddlquantity.SelectedValue.ToString();
         ObjBLPrebidfield.Ratefield = Ddlrate.SelectedValue.ToString();
         ObjBLPrebidfield.Totalfield = ddltotal.SelectedValue.ToString();
