@@ -59,9 +59,9 @@ public partial class Forward_Supplier_UploadAucexcel : System.Web.UI.Page
     {
         string connstr = string.Empty;
 
-        if (Path.GetExtension(pth).ToLower().Equals(".xls") || (Path.GetExtension(pth).ToLower().Equals(".xlsx")))
+        if (Path.GetExtension(pth).ToLower().Equals(".xlsx"))
         {
-            connstr = "Provider=Microsoft.jet.OLEDB.4.0;Data Source=" + pth + ";Extended Properties=\"Excel 8.0;IMEX=1;HDR=Yes;\"";
+            connstr = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + pth + ";Extended Properties=\"Excel 12.0 Xml;IMEX=1;HDR=Yes;\"";
         }
         else
         {
@@ -245,7 +245,7 @@ public partial class Forward_Supplier_UploadAucexcel : System.Web.UI.Page
                                 {
                                     if (i < dt.Columns.Count - 1)
                                     {
-                                        if (dtrow[i].ToString() == "")
+                                        if (dtrow[i].ToString() == "" && dt.Columns[i].DataType == typeof(System.String))
                                         {
                                             dtrow[i] = '-';
                                         }
@@ -315,7 +315,7 @@ public partial class Forward_Supplier_UploadAucexcel : System.Web.UI.Page
                             }
                         }
 
-                        ScriptManager.RegisterStartupScript(this, this.GetType(), "Excel uploading", "alert('EXCEL file has been uploaded successfully!!'); window.location='SetAuctionfield.aspx?AuctionId=" + InserufileName + "';", true);
+                        ScriptManager.RegisterStartupScript(this, this.GetType(), "Excel uploading", "alert('EXCEL file has been uploaded successfully!!'); window.location='SetAuctionfield.aspx?AuctionId=" + HttpUtility.JavaScriptStringEncode(InserufileName) + "';", true);
                     }
                 }
                 catch (Exception)
