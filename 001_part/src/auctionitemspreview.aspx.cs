@@ -25,9 +25,9 @@ public partial class Forward_Supplier_auctionitemspreview : System.Web.UI.Page
         DataTable dtGetitemdetails = new DataTable();
         dtGetitemdetails = auctionItemDetailsPreview.BindAAuctionItemDetailsForSupplier();
         lblAuctionId.Text = Request.QueryString["AuctionId"].ToString();
-        lblDescription.Text = dtGetitemdetails.Rows[0]["Description"].ToString();
+        lblDescription.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["Description"].ToString());
         TxtDescription.Text = dtGetitemdetails.Rows[0]["Description"].ToString();
-        lblItemCategory.Text = dtGetitemdetails.Rows[0]["SubCatDesc"].ToString();
+        lblItemCategory.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["SubCatDesc"].ToString());
 
         if (dtGetitemdetails.Rows[0]["ItemUse"].ToString().Trim() == "Y")
         {
@@ -70,19 +70,19 @@ public partial class Forward_Supplier_auctionitemspreview : System.Web.UI.Page
         {
             lblPhotographs.Text = "NO";
         }
-        lblManufacturer.Text = dtGetitemdetails.Rows[0]["Manufacturer"].ToString();
-        lblModelNumber.Text = dtGetitemdetails.Rows[0]["ModelNumber"].ToString();
-        lblYearOfManufacture.Text = dtGetitemdetails.Rows[0]["ManufactureYear"].ToString();
-        lblHSCode.Text = dtGetitemdetails.Rows[0]["HSCode"].ToString();
-        lblUNSPSCCode.Text = dtGetitemdetails.Rows[0]["UNSPSC"].ToString();
-        lblWarranty.Text = dtGetitemdetails.Rows[0]["Warranty"].ToString();
+        lblManufacturer.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["Manufacturer"].ToString());
+        lblModelNumber.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["ModelNumber"].ToString());
+        lblYearOfManufacture.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["ManufactureYear"].ToString());
+        lblHSCode.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["HSCode"].ToString());
+        lblUNSPSCCode.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["UNSPSC"].ToString());
+        lblWarranty.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["Warranty"].ToString());
 
-        lblLocation.Text = dtGetitemdetails.Rows[0]["Location"].ToString();
-        lblSize.Text = dtGetitemdetails.Rows[0]["Size"].ToString();
-        lblWeight.Text = dtGetitemdetails.Rows[0]["Weight"].ToString();
-        lblQuantity.Text = dtGetitemdetails.Rows[0]["Quantity"].ToString();
-        lblUnitOfMeasurement.Text = dtGetitemdetails.Rows[0]["UnitOfMeasurement"].ToString();
-        lblPresentCondition.Text = dtGetitemdetails.Rows[0]["ConditionType"].ToString();
+        lblLocation.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["Location"].ToString());
+        lblSize.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["Size"].ToString());
+        lblWeight.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["Weight"].ToString());
+        lblQuantity.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["Quantity"].ToString());
+        lblUnitOfMeasurement.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["UnitOfMeasurement"].ToString());
+        lblPresentCondition.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["ConditionType"].ToString());
 
         if (dtGetitemdetails.Rows[0]["Sample"].ToString().Trim() == "Y")
         {
@@ -106,7 +106,7 @@ public partial class Forward_Supplier_auctionitemspreview : System.Web.UI.Page
         }
         else
         {
-            lblClearTitle.Text = "NO" + dtGetitemdetails.Rows[0]["UnclearTitleDetails"].ToString();
+            lblClearTitle.Text = "NO" + Server.HtmlEncode(dtGetitemdetails.Rows[0]["UnclearTitleDetails"].ToString());
         }
         if (dtGetitemdetails.Rows[0]["Valued"].ToString().Trim() == "Y")
         {
@@ -116,8 +116,8 @@ public partial class Forward_Supplier_auctionitemspreview : System.Web.UI.Page
         {
             lblValued.Text = "NO";
         }
-        lblValuationDate.Text = dtGetitemdetails.Rows[0]["ValuationDate"].ToString();
-        lblValuationAgency.Text = dtGetitemdetails.Rows[0]["ValuationAgency"].ToString();
+        lblValuationDate.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["ValuationDate"].ToString());
+        lblValuationAgency.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["ValuationAgency"].ToString());
         if (dtGetitemdetails.Rows[0]["ValuationPartner"].ToString().Trim() == "Y")
         {
             lblValuationThroughPartners.Text = "YES";
@@ -126,24 +126,24 @@ public partial class Forward_Supplier_auctionitemspreview : System.Web.UI.Page
         {
             lblValuationThroughPartners.Text = "NO";
         }
-        lblReservePrice.Text = dtGetitemdetails.Rows[0]["ReservePrice"].ToString();
-        lblOpeningBid.Text = dtGetitemdetails.Rows[0]["OpeningPrice"].ToString();
-        lblBidIncrement.Text = dtGetitemdetails.Rows[0]["BidIncrement"].ToString();
+        lblReservePrice.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["ReservePrice"].ToString());
+        lblOpeningBid.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["OpeningPrice"].ToString());
+        lblBidIncrement.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["BidIncrement"].ToString());
 
-        lblPaymentMethod.Text = dtGetitemdetails.Rows[0]["TYPE"].ToString();
-        lblPaymentTerms.Text = dtGetitemdetails.Rows[0]["TermsConditions"].ToString();
+        lblPaymentMethod.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["TYPE"].ToString());
+        lblPaymentTerms.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["TermsConditions"].ToString());
 
-        lblAnyOther.Text = dtGetitemdetails.Rows[0]["AnyOther"].ToString();
+        lblAnyOther.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["AnyOther"].ToString());
         double Local = double.Parse(dtGetitemdetails.Rows[0]["AnyOtherAmount"].ToString ());
         if (Local > 0)
         {
             lblAnyOtherAmount.Text = dtGetitemdetails.Rows[0]["AnyOtherAmount"].ToString() + " %" ;
         }
-        lblTransportation.Text = dtGetitemdetails.Rows[0]["TransportShipping"].ToString();
-        lblInsurance.Text = dtGetitemdetails.Rows[0]["Insurance"].ToString();
-        lblAdditionalComments.Text = dtGetitemdetails.Rows[0]["SpecialRequirements"].ToString();
-        lblApproxStandard.Text = dtGetitemdetails.Rows[0]["StandardPacking"].ToString();
-        lblApproxExport.Text = dtGetitemdetails.Rows[0]["ExportPacking"].ToString();
+        lblTransportation.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["TransportShipping"].ToString());
+        lblInsurance.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["Insurance"].ToString());
+        lblAdditionalComments.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["SpecialRequirements"].ToString());
+        lblApproxStandard.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["StandardPacking"].ToString());
+        lblApproxExport.Text = Server.HtmlEncode(dtGetitemdetails.Rows[0]["ExportPacking"].ToString());
         DataTable dtGetAucTaxDetails = new DataTable();
         dtGetAucTaxDetails = auctionItemDetailsPreview.BindAAuctionTaxDetails();
         grvAucTaxDetails.DataSource = dtGetAucTaxDetails;
