@@ -19,6 +19,8 @@ public partial class Forward_Marketmaker_CatwiseBuyer : System.Web.UI.Page
         if (!IsPostBack)
         {
             SetupPage();
+            ViewState["RecordsText"] = lblRecords.Text;
+            ViewState["CategoryText"] = lblCategory.Text;
         }
     }
 
@@ -77,16 +79,21 @@ public partial class Forward_Marketmaker_CatwiseBuyer : System.Web.UI.Page
             
             lblCategory.Visible = true;
             lblRecords.Visible = true; 
-            // Text is appended, not replaced, so the label keeps its markup prefix plus the count;
-            // with view state on, a second submit appends again to the text already shown.
-            lblRecords.Text = lblRecords.Text + dtBuyer.Rows.Count.ToString();
+            // The count is appended to the markup prefix saved on first load, so the label keeps
+            // its prefix plus the current count on every submit.
+            lblRecords.Text = (string)ViewState["RecordsText"] + dtBuyer.Rows.Count.ToString();
             // The buyer type comes from ViewState, saved before the category checks, so it
             // reflects the selection on this submit even when the list is empty.
-            lblCategory.Text = lblCategory.Text + ViewState["BuyerType"].ToString();      
+            lblCategory.Text = (string)ViewState["CategoryText"] + ViewState["BuyerType"].ToString();      
             pnlExportFile.Visible = true;   
         }
         else
         {
+            gvBuyerDetails.DataSource = dtBuyer;
+            gvBuyerDetails.DataBind();
+            lblCategory.Visible = false;
+            lblRecords.Visible = false;
+            pnlExportFile.Visible = false;
             ClientScript.RegisterStartupScript(this.GetType(), "Error", "<SCRIPT LANGUAGE='javascript'>window.alert('Sorry, No record found.');</script>");
             return;
         }
@@ -96,16 +103,17 @@ public partial class Forward_Marketmaker_CatwiseBuyer : System.Web.UI.Page
         dtsubCategory = new DataTable();
         buyerDetails.MainCatId = this.ddlMainCategory.SelectedValue.ToString();
         dtsubCategory = buyerDetails.GetSubCategory();
-        // When the main category has no sub categories, the sub category list keeps its previous
-        // items and they are not cleared.
+        // When the main category has no sub categories, the sub category list is cleared and
+        // holds only the prompt item.
+        this.ddlSubcategory.Items.Clear();
         if (dtsubCategory.Rows.Count > 0)
         {
             this.ddlSubcategory.DataSource = dtsubCategory;
             this.ddlSubcategory.DataTextField = "subcatdesc";
             this.ddlSubcategory.DataValueField = "subcatid";
             this.ddlSubcategory.DataBind();
-            this.ddlSubcategory.Items.Insert(0, "Select Sub Category");
         }
+        this.ddlSubcategory.Items.Insert(0, "Select Sub Category");
     }
     protected void lbtnExportExcel_Click(object sender, ImageClickEventArgs e)
     {
