@@ -41,6 +41,13 @@ public partial class Forward_Marketmaker_DigitalDash : System.Web.UI.Page
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
+        // Every request, postbacks included, needs an MMID in session. Redirecting with true ends
+        // the response so no event handler runs.
+        if (Session["MMID"] == null)
+        {
+            Response.Redirect("MMLogin.aspx", true);
+        }
+
         // The buyer list is bound only on the first request. View state keeps it across postbacks.
         if (!IsPostBack)
         {
@@ -707,17 +714,8 @@ public partial class Forward_Marketmaker_DigitalDash : System.Web.UI.Page
         htTable.Add("@yearid", selectedYear);
         htTable.Add("@buyerid", selectedBuyer);
 
-        // "0" means no filter. The parameter is left out of the call entirely rather than being
-        // sent.
-        if (location != "0")
-        {
-            htTable.Add("@locationvar", location);
-        }
-        if (category != "0")
-        {
-            htTable.Add("@categoryvar", category);
-        }
-
+        // The lists are built from month, year and buyer only, so a selected location or category
+        // does not narrow the choices offered.
         dt7 = objDa.GetDatatableExecuteStoreProcedure("poreportmonthwise", htTable);
         if (dt7 != null && dt7.Rows.Count > 0)
         {
@@ -739,6 +737,8 @@ public partial class Forward_Marketmaker_DigitalDash : System.Web.UI.Page
             ddlLocation.DataTextField = "location";
             ddlLocation.DataValueField = "location";
             ddlLocation.DataBind();
+            if (ddlLocation.Items.FindByValue(location) != null)
+                ddlLocation.SelectedValue = location;
 
 
             // ✅ Get unique Category values
@@ -759,6 +759,8 @@ public partial class Forward_Marketmaker_DigitalDash : System.Web.UI.Page
             ddlCategory.DataTextField = "category";
             ddlCategory.DataValueField = "category";
             ddlCategory.DataBind();
+            if (ddlCategory.Items.FindByValue(category) != null)
+                ddlCategory.SelectedValue = category;
         }
         else
         {
