@@ -157,6 +157,7 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
         // changes.
         bidderDetails.MemberID = ddlBuyerName.SelectedValue;
         DataTable dt5 = bidderDetails.GetTotalLocations();
+        lstLocations.Items.Clear();
         if (dt5 != null && dt5.Rows.Count > 0)
         {
             lstLocations.DataSource = dt5;
@@ -164,7 +165,7 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
             lstLocations.DataValueField = "location";
             lstLocations.DataBind();
             // Inserted after DataBind because binding replaces all the items. If the buyer has no
-            // locations, the previous items remain.
+            // locations, the list stays empty.
             lstLocations.Items.Insert(0, new ListItem("All", "All"));
         }
     }
@@ -172,6 +173,7 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
     {
         bidderDetails.MemberID = ddlBuyerName.SelectedValue;
         DataTable dt6 = bidderDetails.GetTotalCategories();
+        lstCategories.Items.Clear();
         if (dt6 != null && dt6.Rows.Count > 0)
         {
             lstCategories.DataSource = dt6;
@@ -490,6 +492,10 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
         }
         else
         {
+            Chart1.Visible = true;
+            Chart2.Visible = true;
+            ddlcriteria.Visible = true;
+            Chart3.Visible = false;
             //2.TOP: Auction Value (Saving)
             Color[] monthColors = new Color[]
             {
@@ -520,7 +526,7 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
                 .Select(g => new
                 {
                     Category = g.Key,
-                    TotalSavingCr = g.Sum(r => Convert.ToDecimal(r["Total_Saving_Cr"]))
+                    TotalSavingCr = g.Sum(r => Convert.ToDecimal(r[savingColumn])) / (savingType == "Annualized" ? 10000000m : 1m)
                 })
                 .ToList();
 
@@ -692,8 +698,8 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
                 .Select(g => new
                 {
                     Category = g.Key,
-                    TotalSavingCr = g.Sum(r => Convert.ToDecimal(r["Total_Savings"])) / 10000000m,
-                    TotalAnnualizedCr = g.Sum(r => Convert.ToDecimal(r["total_annulaisedsavings"])) / 10000000m
+                    TotalSavingCr = g.Sum(r => r["Total_Savings"] == DBNull.Value ? 0m : Convert.ToDecimal(r["Total_Savings"])) / 10000000m,
+                    TotalAnnualizedCr = g.Sum(r => r["total_annulaisedsavings"] == DBNull.Value ? 0m : Convert.ToDecimal(r["total_annulaisedsavings"])) / 10000000m
                 })
                 .OrderBy(x => x.Category)
                 .ToList();
