@@ -457,9 +457,9 @@ public partial class Forward_Marketmaker_olddahboard : System.Web.UI.Page
             dtMonthWise.Columns.Add("Month", typeof(string));
             dtMonthWise.Columns.Add("Total_Saving_Cr", typeof(double));
 
-            // This requires exactly one selected year. A comma-joined list such as "2025,2026"
-            // does not convert to an int.
-            int selectedYear = Convert.ToInt32(selectedYears);
+            // The comma-joined year list is passed as is, as the criteria method does for the
+            // same procedure.
+            string selectedYear = selectedYears;
 
             // Runs one poreportmonthwise call for each of the twelve months. Only @monthid,
             // @yearid and @buyerid are passed, so the location and category filters do not narrow
@@ -758,6 +758,9 @@ public partial class Forward_Marketmaker_olddahboard : System.Web.UI.Page
         // ---------------------------
         // LOCATION / CATEGORY CHART
         // ---------------------------
+        Chart1.Visible = true;
+        Chart2.Visible = true;
+        Chart3.Visible = false;
         Chart1.Series.Clear();
         Chart1.ChartAreas["ChartArea1"].AxisX.MajorGrid.Enabled = false;
         Chart1.ChartAreas["ChartArea1"].AxisY.MajorGrid.Enabled = false;
