@@ -88,12 +88,12 @@ public partial class Forward_Marketmaker_MarketmakerLogin : System.Web.UI.Page
                 }
                 if (dsTimes.Tables[1].Rows.Count > 0)
                 {
-                    for (int i = 0; i < dsTimes.Tables[0].Rows.Count - 1; i++)
+                    for (int i = 0; i < dsTimes.Tables[1].Rows.Count - 1; i++)
                     {
                         if (dsTimes.Tables[1].Rows[i][4].ToString() != "0.0")
                         {
                             gc = "<Marquee OnMouseOver='this.stop();' OnMouseOut='this.start();' direction='left' scrollamount='2' bgcolor='#F0F0FF' width='200px' height='600px'>";
-                            foreach (DataRow fd2 in dsTimes.Tables[0].Rows)
+                            foreach (DataRow fd2 in dsTimes.Tables[1].Rows)
                             {
                                 gc = gc + " " + fd2[7] + " - " + fd2[8] + " - " + fd2[3] + " - " + fd2[5] + " - " + fd2[4] + " || ";
                             }
@@ -104,12 +104,12 @@ public partial class Forward_Marketmaker_MarketmakerLogin : System.Web.UI.Page
                 }
                 if (dsTimes.Tables[2].Rows.Count > 0)
                 {
-                    for (int i = 0; i < dsTimes.Tables[0].Rows.Count - 1; i++)
+                    for (int i = 0; i < dsTimes.Tables[2].Rows.Count - 1; i++)
                     {
-                        if (dsTimes.Tables[0].Rows[i][4].ToString() != "0.0")
+                        if (dsTimes.Tables[2].Rows[i][4].ToString() != "0.0")
                         {
                             sc = "<Marquee OnMouseOver='this.stop();' OnMouseOut='this.start();' direction='left' scrollamount='2' bgcolor='#F0F0FF' width='200px' height='600px'>";
-                            foreach (DataRow fd1 in dsTimes.Tables[0].Rows)
+                            foreach (DataRow fd1 in dsTimes.Tables[2].Rows)
                             {
                                 sc = sc + " " + fd1[7] + " - " + fd1[8] + " - " + fd1[3] + " - " + fd1[5] + " - " + fd1[4] + " || ";
                             }
@@ -123,7 +123,7 @@ public partial class Forward_Marketmaker_MarketmakerLogin : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            lblMessage.Text = ex.InnerException.ToString();
+            lblMessage.Text = (ex.InnerException ?? ex).ToString();
         }
     }
 }
