@@ -30,6 +30,11 @@ public partial class Forward_Marketmaker_summaryreport : System.Web.UI.Page
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["MMID"] == null)
+        {
+            Response.Redirect("MMLogin.aspx", true);
+            return;
+        }
         if (!IsPostBack)
         {
             if (Session["MMID"] != null)
