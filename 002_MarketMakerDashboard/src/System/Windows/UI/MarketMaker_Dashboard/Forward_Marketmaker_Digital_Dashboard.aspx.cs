@@ -945,8 +945,8 @@ namespace System.Windows.UI.MarketMaker_Dashboard
         }
 
         /// <summary>
-        /// This rebuilds the location and category lists from the rows that match the current
-        /// filters, so each list offers only values present in that data.
+        /// This rebuilds the location and category lists from the rows for the current month,
+        /// year and buyer, so each list offers only values present in that data.
         /// </summary>
         protected void ddlBuyerName_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -969,13 +969,18 @@ namespace System.Windows.UI.MarketMaker_Dashboard
                 ht7.Add("@categoryvar", category);
             }
             dt7 = da.GetDatatableExecuteStoreProcedure("poreportmonthwise", ht7);
+            var htLists = new Hashtable();
+            htLists.Add("@monthid", monthid);
+            htLists.Add("@yearid", finyear);
+            htLists.Add("@buyerid", buyerid);
+            DataTable dtLists = da.GetDatatableExecuteStoreProcedure("poreportmonthwise", htLists);
             // Dropdown entries are trimmed, in upper case and distinct, so names that differ only
             // in case or spacing become one entry. OrderBy uses the current culture's string
             // order.
-            if (dt7 != null && dt7.Rows.Count > 0)
+            if (dtLists != null && dtLists.Rows.Count > 0)
             {
                 // 1. Loaction.
-                var locationList = dt7.AsEnumerable()
+                var locationList = dtLists.AsEnumerable()
     .Select(r => r.Field<string>("location").Trim().ToUpper())
     .Distinct()
     .OrderBy(x => x)
@@ -990,9 +995,11 @@ namespace System.Windows.UI.MarketMaker_Dashboard
                 ddlLocation.DataTextField = "location";
                 ddlLocation.DataValueField = "location";
                 ddlLocation.DataBind();
+                if (ddlLocation.Items.FindByValue(location) != null)
+                    ddlLocation.SelectedValue = location;
 
                 // 2. Category.
-                var categoryList = dt7.AsEnumerable()
+                var categoryList = dtLists.AsEnumerable()
     .Select(r => r.Field<string>("category").Trim().ToUpper())
     .Distinct()
     .OrderBy(x => x)
@@ -1007,6 +1014,8 @@ namespace System.Windows.UI.MarketMaker_Dashboard
                 ddlCategory.DataTextField = "category";
                 ddlCategory.DataValueField = "category";
                 ddlCategory.DataBind();
+                if (ddlCategory.Items.FindByValue(category) != null)
+                    ddlCategory.SelectedValue = category;
             }
             else
             {
