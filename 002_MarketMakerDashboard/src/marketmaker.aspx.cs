@@ -646,7 +646,7 @@ public partial class Forward_Marketmaker_MarketMaker : System.Web.UI.Page
         DataTable dt9 = auctionBidTimeStamps.Getcurrentstatusflag();
         if (dt9.Rows.Count > 0)
         {
-            if (dt9.Rows[0][0].ToString() == "1")
+            if (dt9.Rows[0][0].ToString() == "1" && !(Session["MMID"] != null && Session["MMID"].ToString() == "20"))
             {
                 gvPOReport.Columns[20].Visible = true;
             }
@@ -662,7 +662,7 @@ public partial class Forward_Marketmaker_MarketMaker : System.Web.UI.Page
         DataTable dt11 = auctionBidTimeStamps.Getcurrentstatusflag();
         if (dt11.Rows.Count > 0)
         {
-            if (dt11.Rows[0][0].ToString() == "1")
+            if (dt11.Rows[0][0].ToString() == "1" && !(Session["MMID"] != null && Session["MMID"].ToString() == "20"))
             {
                 gvPOReport.Columns[22].Visible = true;
             }
