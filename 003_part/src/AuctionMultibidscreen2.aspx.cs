@@ -21,9 +21,14 @@ public partial class Forward_Admin_AuctionMultibidscreen2 : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         ViewRegisterAuctions ViewRegisterAuctions = new ViewRegisterAuctions();
+        if (IsPostBack && (Session["adminid"] == null || Session["adminid"].ToString().Trim() == ""))
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session.Count < 0)
+            if (Session["adminid"] == null || Session["adminid"].ToString().Trim() == "")
             {
                 if (Session["adminid"] == null)
                 {
@@ -464,7 +469,7 @@ public partial class Forward_Admin_AuctionMultibidscreen2 : System.Web.UI.Page
             dtEnddate = DateTime.Parse(ViewState["EndDate"].ToString());
 
             TimeSpan diffEnddate = dtEnddate.Subtract(dtCurrentDate);
-            if (diffEnddate.Hours <= 0 && diffEnddate.Minutes <= 0 && diffEnddate.Seconds <= 0)
+            if (diffEnddate.TotalSeconds < 1)
             {
                 Response.Clear();
                 Response.Write("<table align='center'><tr style='height: 180px'><td></td></tr><tr width='90%'><td><b>Auction Over</td></tr></table></b>");
@@ -473,7 +478,7 @@ public partial class Forward_Admin_AuctionMultibidscreen2 : System.Web.UI.Page
 
             string strlabelValue;
 
-            strlabelValue = diffEnddate.Hours.ToString() + " Hrs : " + diffEnddate.Minutes.ToString() + " Mins : " + diffEnddate.Seconds.ToString() + " Secs ";
+            strlabelValue = ((int)diffEnddate.TotalHours).ToString() + " Hrs : " + diffEnddate.Minutes.ToString() + " Mins : " + diffEnddate.Seconds.ToString() + " Secs ";
             txtTimeRemaining.Text = strlabelValue.ToString();
         }
     }
@@ -569,7 +574,7 @@ public partial class Forward_Admin_AuctionMultibidscreen2 : System.Web.UI.Page
                 arSeller.Add(Session["SelectedSeller"].ToString());
                 dtallauction = auctionAllOnlinePreview.GetTotalOnlineAuctionFromDetails(arSeller);
             }
-            for (int i = 0; i < dtallauction.Rows.Count; i++)
+            for (int i = 0; dtallauction != null && i < dtallauction.Rows.Count; i++)
             {
                 auctionViewOnlinePreview.AuctionId = dtallauction.Rows[i][0].ToString();
                 auctionViewOnlinePreview.ExtendTime = int.Parse(ddTime.SelectedValue);
@@ -606,10 +611,16 @@ public partial class Forward_Admin_AuctionMultibidscreen2 : System.Web.UI.Page
     protected void DLNORB_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         DLNORB.PageIndex = e.NewPageIndex;
+        auctionViewOnlinePreview.AuctionId = Request.QueryString["AuctionId"].ToString();
+        DLNORB.DataSource = auctionViewOnlinePreview.GetNOOFARBuyers();
+        DLNORB.DataBind();
     }
     protected void DLNOOFONLINEBUYERS_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         DLNOOFONLINEBUYERS.PageIndex = e.NewPageIndex;
+        auctionViewOnlinePreview.AuctionId = Request.QueryString["AuctionId"].ToString();
+        DLNOOFONLINEBUYERS.DataSource = auctionViewOnlinePreview.GetNOOFAONLINEBuyers();
+        DLNOOFONLINEBUYERS.DataBind();
     }
     protected void grvAuctionBiddersRankPreview_DataBound(object sender, EventArgs e)
     {
