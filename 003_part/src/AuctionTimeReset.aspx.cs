@@ -11,11 +11,10 @@ public partial class Forward_Admin_AuctionTimeReset : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+            Response.Redirect("adminlogout.aspx");
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-
-                Response.Redirect("adminlogout.aspx");
             tbdetails.Visible = false;
         }
     }
@@ -90,6 +89,7 @@ public partial class Forward_Admin_AuctionTimeReset : System.Web.UI.Page
         }
         catch (Exception)
         {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Auction time could not be reset.');</script>", false);
             
         }
     }
