@@ -97,6 +97,7 @@ public partial class Forward_Admin_CatalogueAcceptanceReport : System.Web.UI.Pag
             gvcatalogue.RenderControl(htmlWrite);
             HttpContext.Current.Response.Output.Write(stringWrite.ToString());
             HttpContext.Current.Response.Flush();
+            HttpContext.Current.Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
         catch (Exception)
