@@ -55,6 +55,7 @@ public class Forward_Admin_DAEreport : System.Web.UI.Page
                     HtmlTextWriter htmlWrite = new HtmlTextWriter(stringWrite);
                     // Labels hidden with Visible = false during data binding and Load produce no
                     // markup, so hidden columns are left out of the exported sheet as well.
+                    reptDisposalEventCatalogue_Load(reptDisposalEventCatalogue, EventArgs.Empty);
                     reptDisposalEventCatalogue.RenderControl(htmlWrite);
                   
                     Response.Write(stringWrite.ToString());
