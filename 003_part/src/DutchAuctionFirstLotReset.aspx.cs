@@ -14,13 +14,13 @@ public partial class Forward_Admin_DutchAuctionFirstLotReset : System.Web.UI.Pag
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!Page.IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
             tbdetails.Visible = false;
         }
 
@@ -217,6 +217,7 @@ public partial class Forward_Admin_DutchAuctionFirstLotReset : System.Web.UI.Pag
         }
         catch (Exception ex)
         {
+            ClientScript.RegisterStartupScript(this.GetType(), "Message", "<SCRIPT LANGUAGE='javascript'>window.alert('Auction Reset Failed');</script>");
         }
     }
     public string GetMACAddress()
