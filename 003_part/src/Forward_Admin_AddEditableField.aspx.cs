@@ -24,7 +24,7 @@ public class Forward_Admin_AddEditableField : System.Web.UI.Page
                 int adminid = Convert.ToInt32(Session["adminid"].ToString());
 
                 ImageButton1.Visible = false;
-                txtAuctionId.Text = Request.QueryString["Auctionid"].ToString();
+                txtAuctionId.Text = Request.QueryString["Auctionid"] ?? "";
                 SetupPage();
             }
             else
@@ -53,7 +53,7 @@ public class Forward_Admin_AddEditableField : System.Web.UI.Page
 
             dtEmailPages = bgetbiddetails.gettableFieldDetails(txtAuctionId.Text);
 
-            if (dtEmailPages.Rows.Count >  1)
+            if (dtEmailPages.Rows.Count > 0)
             {
                 gvBidEdit.Visible = true;
                 gvBidEdit.DataSource = dtEmailPages;
