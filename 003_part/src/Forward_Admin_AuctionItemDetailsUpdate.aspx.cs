@@ -253,8 +253,8 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
 
     /// <summary>
     /// Saves the deposit, the value types, the item fields and then one tax row each for ids 4, 5
-    /// and 6. The catch is empty, so a failure at any step stops the remaining steps silently, and
-    /// btnSubmit_Click1 still redirects as if the save succeeded.
+    /// and 6. The catch alerts the admin, so a failure at any step stops the remaining steps and
+    /// btnSubmit_Click1 does not redirect.
     /// </summary>
     private void UpdateAuctionItem()
     {
@@ -363,7 +363,7 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
 
 
             // These are parsed with the server culture. Empty text throws FormatException, which
-            // the outer catch swallows, so UpdateAuctionItem is then never called.
+            // the outer catch alerts the admin, so UpdateAuctionItem is then never called.
             auctionItem.ReservePrice = Convert.ToDecimal(txtReservePrice.Text);
             auctionItem.OpeningPrice = Convert.ToDecimal(txtOpeningPrice.Text);
             auctionItem.BidIncrement = Convert.ToDecimal(txtMinimumBidIncrement.Text.ToString());
@@ -496,7 +496,7 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
         }
         catch (Exception)
         {
-
+            ClientScript.RegisterStartupScript(GetType(), "temp", "<script type='text/javascript'>alert('Item details could not be updated.');</script>");
         }
     }
 
@@ -737,8 +737,8 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
         if (dt.Rows[0]["taxid"].ToString() == "4")
         {
 
-            // The saved -2 code and "NA" both mean not applicable. A saved -1 is not "Applicable",
-            // so it lands in the final branch and shows as Specific with "-1" in the rate box.
+            // The saved -2 code and "NA" both mean not applicable. A saved -1 or "Applicable"
+            // selects Applicable, and any other value shows as Specific in the rate box.
             if (dt.Rows[0]["taxamount"].ToString() == "-2")
             {
 
@@ -751,7 +751,7 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
                 ddlExcise.SelectedIndex = 0;
 
             }
-            else if (dt.Rows[0]["taxamount"].ToString() == "Applicable")
+            else if (dt.Rows[0]["taxamount"].ToString() == "Applicable" || dt.Rows[0]["taxamount"].ToString() == "-1")
             {
 
                 ddlExcise.SelectedIndex = 1;
@@ -781,7 +781,7 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
                 ddlSalesTax.SelectedIndex = 0;
 
             }
-            else if (dt.Rows[1]["taxamount"].ToString() == "Applicable")
+            else if (dt.Rows[1]["taxamount"].ToString() == "Applicable" || dt.Rows[1]["taxamount"].ToString() == "-1")
             {
 
                 ddlSalesTax.SelectedIndex = 1;
@@ -811,7 +811,7 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
                 ddlOctoroi.SelectedIndex = 0;
 
             }
-            else if (dt.Rows[2]["taxamount"].ToString() == "Applicable")
+            else if (dt.Rows[2]["taxamount"].ToString() == "Applicable" || dt.Rows[2]["taxamount"].ToString() == "-1")
             {
 
                 ddlOctoroi.SelectedIndex = 1;
@@ -832,13 +832,13 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
 
 
     /// <summary>
-    /// Redirects even when the save failed, because UpdateAuctionItem swallows every exception.
+    /// Redirects only when the save completes; UpdateAuctionItem alerts on any exception.
     /// </summary>
     protected void btnSubmit_Click1(object sender, ImageClickEventArgs e)
     {
 
         UpdateAuctionItem();
-        
+        if (ClientScript.IsStartupScriptRegistered(GetType(), "temp")) return;
 
         Response.Redirect("SellerItemsPreview.aspx");
 
