@@ -56,7 +56,7 @@ public class Forward_Admin_AuctionMessage : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Unable to update the message.');</script>", false);
         }
     }
     protected void gvMessageDetails_RowCancelingEdit(object sender, GridViewCancelEditEventArgs e)
@@ -107,6 +107,7 @@ public class Forward_Admin_AuctionMessage : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Unable to delete the message.');</script>", false);
         }
     }
     protected void ibtnSubmit_Click(object sender, ImageClickEventArgs e)
