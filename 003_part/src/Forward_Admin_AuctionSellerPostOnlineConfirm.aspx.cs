@@ -106,6 +106,8 @@ public partial class Forward_Admin_AuctionSellerPostOnlineConfirm : System.Web.U
     {
         GetAuctionOnline();
         System.Data.DataTable dtbConAuc = (System.Data.DataTable)Session["ConfirmAuctionList"];
+        if (dtbConAuc.Rows.Count == 0)
+            return;
 
         Response.Redirect("AddBidders.aspx?auctionid=" + dtbConAuc.Rows[0]["aucid"].ToString().Trim() + "&toauctionid=" + dtbConAuc.Rows[dtbConAuc.Rows.Count - 1]["aucid"].ToString());
     }
