@@ -95,6 +95,10 @@ public class Forward_Admin_L1Report_Selvaro : System.Web.UI.Page
             gridbidderbid.DataSource = auctionBidTimeStamps.l1yankeelotwise();
             dt = auctionBidTimeStamps.l1yankeelotwise();
             gridbidderbid.DataBind();
+            if (dt == null || dt.Rows.Count == 0)
+            {
+                return;
+            }
             GridViewRow HeaderRowi = new GridViewRow(0, 0, DataControlRowType.Header, DataControlRowState.Normal);
 
             TableHeaderCell HeaderCelli = new TableHeaderCell();
