@@ -226,8 +226,20 @@ public partial class Forward_Admin_ManageSubCategories : System.Web.UI.Page
 				manageSubCat.SubCatDesc = ((TextBox)grvSubCategory.FooterRow.Cells[1].FindControl("tbSubCat")).Text.Trim();
 				manageSubCat.MainCatID = Convert.ToInt32(((DropDownList)grvSubCategory.FooterRow.FindControl("ddlMainCat")).SelectedValue);
 				DataTable dtSearchSubCat = manageSubCat.SearchSubCat(manageSubCat.MainCatID, manageSubCat.SubCatDesc);
+				bool noRecords = dtSearchSubCat.Rows.Count == 0;
+				if (noRecords)
+				{
+					dtSearchSubCat.Rows.Add(dtSearchSubCat.NewRow());
+				}
 				grvSubCategory.DataSource = dtSearchSubCat;
 				grvSubCategory.DataBind();
+				if (noRecords)
+				{
+					grvSubCategory.Rows[0].Cells.Clear();
+					grvSubCategory.Rows[0].Cells.Add(new TableCell());
+					grvSubCategory.Rows[0].Cells[0].ColumnSpan = 4;
+					grvSubCategory.Rows[0].Cells[0].Text = "No Records Found.";
+				}
 				Session["dtSearchSubCat"] = dtSearchSubCat;
 				grvSubCategory.FooterRow.Visible = false;
 				Session["SearchDisable"] = false;
