@@ -22,6 +22,10 @@ public partial class Forward_Admin_RaJapaneseCompleteReport : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("~/Indexlogout.aspx");
+        }
         if (!IsPostBack)
         {
             if (Session.Count > 0)
