@@ -1,6 +1,7 @@
 using BusinessLayer;
 using System;
 using System.Data;
+using System.IO;
 using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -206,6 +207,11 @@ public partial class Forward_Admin_Postbiddetails : System.Web.UI.Page
          Response.Write("Project:" + dt1.Rows[0]["EventDescription"].ToString());
          Response.Write("Suppllier Name:" + dt1.Rows[0]["icname"].ToString());
          Response.Write("Bid Amount:" + dt1.Rows[0]["Bidamount"].ToString());
+        StringWriter sw = new StringWriter();
+        HtmlTextWriter htw = new HtmlTextWriter(sw);
+        grvAuctionBidTimeStamp.RenderControl(htw);
+        Response.Write(sw.ToString());
+        Response.End();
 
     }
 }
