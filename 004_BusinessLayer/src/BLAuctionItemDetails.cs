@@ -748,11 +748,11 @@ namespace BusinessLayer
         {
             Hashtable htInputParameters = new Hashtable();
 
-            // The auction id and member id are fixed literals here, not AuctionId, AuctId or the
-            // session value. Every call sends these same two values whatever the caller has set.
-            htInputParameters.Add("@aucId", "A09010001");
+            // The auction id is read from AuctionId and the member id from the current session,
+            // as in AuctionItemUpload.
+            htInputParameters.Add("@aucId", AuctionId);
 
-            htInputParameters.Add("@memberid", 1);
+            htInputParameters.Add("@memberid", Convert.ToInt32(HttpContext.Current.Session["MemberId"].ToString()));
 
             htInputParameters.Add("@AuctionType", AuctionTypeId);
 
