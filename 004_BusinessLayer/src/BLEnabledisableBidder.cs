@@ -171,9 +171,8 @@ namespace BusinessLayer
             {
                 Hashtable htable = new Hashtable();
 
-                // Sends the buyerregId property, not the bidderregId argument; the property has to
-                // be set before calling.
-                htable.Add("@BuyerregId", buyerregId);
+                // Sends the bidderregId argument as the bidder to delete.
+                htable.Add("@BuyerregId", bidderregId);
                 dataaccess.ExecuteStoreProcedure("DeleteBidder", htable);
                 value = "true";
             }
