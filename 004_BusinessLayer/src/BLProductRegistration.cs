@@ -281,8 +281,8 @@ namespace BusinessLayer
         /// </summary>
         public void InsertProdZone()
         {
-            // Any exception from the insert is caught and dropped here, so the caller gets no sign
-            // that a zone was not saved.
+            // Any exception from the insert is passed on to the caller, so a zone that was not
+            // saved is reported.
             try
             {
                 Hashtable htProductDetails = new Hashtable();
@@ -293,6 +293,7 @@ namespace BusinessLayer
             }
             catch (Exception)
             {
+                throw;
             }
            
         }
@@ -330,7 +331,7 @@ namespace BusinessLayer
             htProductDetails.Add("@contactperson", ContactPerson);
             htProductDetails.Add("@emailaddress", EmailAddress);
             htProductDetails.Add("@marketingchief", MarketingChief);
-            htProductDetails.Add("@chiefdesigid ", ChiefDesigId);
+            htProductDetails.Add("@chiefdesigid", ChiefDesigId);
             htProductDetails.Add("@phone", Phone);
             htProductDetails.Add("@keywords", Keywords);
             htProductDetails.Add("@additionalinfo", AdditionalInfo);
