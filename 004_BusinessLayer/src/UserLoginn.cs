@@ -894,6 +894,7 @@ namespace BusinessLayer
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         public void updatebuyerdatainfo()
@@ -914,6 +915,7 @@ namespace BusinessLayer
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         public DataTable getbuyerdatainfo()
