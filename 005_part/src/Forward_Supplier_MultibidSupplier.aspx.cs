@@ -124,7 +124,13 @@ public partial class Forward_Supplier_MultibidSupplier : System.Web.UI.Page
             return;
         }
 
-        auctionViewOnlinePreview.OpeningPrice = decimal.Parse(TxtOpening.Text.Trim());
+        decimal openingPrice;
+        if (!decimal.TryParse(TxtOpening.Text.Trim(), out openingPrice))
+        {
+            ScriptManager.RegisterStartupScript((Page)this.Page, GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount Should be a valid number');</script>", false);
+            return;
+        }
+        auctionViewOnlinePreview.OpeningPrice = openingPrice;
         auctionViewOnlinePreview.UpdateType = 'O';
 
         if (TxtOpening.Text == "")
