@@ -61,11 +61,14 @@ public partial class Forward_CaptchaImage : System.Web.UI.Page
 
             var applicationBaseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             var folder = System.IO.Path.Combine(applicationBaseDirectory, "");
-            var fileName = folder + "forward\\CaptchaFile1.wav";
+            var fileName = folder + "forward\\CaptchaFile" + Guid.NewGuid().ToString("N") + ".wav";
 
             speech.SetOutputToWaveFile(fileName);
             speech.Speak(input);
             speech.SetOutputToDefaultAudioDevice();
+            var bytes = File.ReadAllBytes(fileName);
+            File.Delete(fileName);
+            mem.Write(bytes, 0, bytes.Length);
             return;
         });
         workerThread.Start();
