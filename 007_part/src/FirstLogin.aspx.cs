@@ -138,7 +138,7 @@ public partial class Forward_FirstLogin : System.Web.UI.Page
         Randomstring = Convert.ToString(Session["Randomstring"]);
         string mes = "<p><h1>Welcome to vendor.example</h1></p> Your Password is :" + password + "<br /></h2><br>";
         mes += "<p>Please click to following link or visit to www.vendor.example to login to your account.</p><p>Thank you.</p>";
-        mes = mes + "<A HREF=http://localhost/Forward//FirstLogin.aspx?lgncd=" + Randomstring + "> Click here</a> to login";
+        mes = mes + "<A HREF=" + Request.Url.GetLeftPart(UriPartial.Path) + "?lgncd=" + Randomstring + "> Click here</a> to login";
         mail = new MailMessage("accounts@vendor.example", txtemail.Text, "Password for Vendor.example!", mes);
         mail.IsBodyHtml = true;
         mail.Priority = MailPriority.High;
