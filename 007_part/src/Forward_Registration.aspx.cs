@@ -104,9 +104,10 @@ public partial class Forward_Registration : System.Web.UI.Page
         bool allowed = limiter.TryAcquire(reqIp, 20);
         if (!(allowed))
         {
-            Thread.Sleep(60000);
+            Response.StatusCode = 429;
+            Response.End();
         }
-        //max requests reached; delay response to slow down any DOS attack
+        //max requests reached; reject the request
         if (!IsPostBack)
         {
             SetupPage();
@@ -169,6 +170,10 @@ public partial class Forward_Registration : System.Web.UI.Page
         {
             //This Is function is used to check whether login id already exist or not
             checkuniqueloginid();
+            if (txtLogin.Text == "")
+            {
+                return;
+            }
             //This Function is used to check whether Mobile Number already exists or not 
             UniqueMOB();
             //Checking Valid mobile numbers
@@ -217,7 +222,7 @@ public partial class Forward_Registration : System.Web.UI.Page
             if (txtFax.Text != "")
             {
                 var splitfaxno = txtFax.Text.ToString().Split('-');
-                for (int j = 0; j <= 2; j++)
+                for (int j = 0; j <= 2 && j < splitfaxno.Length; j++)
                 {
                     string firstgroup;
                     if (j == 0)
@@ -283,16 +288,28 @@ public partial class Forward_Registration : System.Web.UI.Page
 
             //' Check whether Email address exists or not 
             UniqueEmail();
+            if (txtEmail.Text == "")
+            {
+                return;
+            }
 
             //Check whether PAN number exists or not
             if (txtPANNo.Text != "")
             {
                 UniquePAN();
+                if (txtPANNo.Text == "")
+                {
+                    return;
+                }
             }
             //Check whether GST number exists or not
             if (txtGSTNo.Text != "")
             {
                 UniqueGST();
+                if (txtGSTNo.Text == "")
+                {
+                    return;
+                }
             }
 
             if (ClientScript.IsStartupScriptRegistered(GetType(), "temp")) return; // a check above refused a field
@@ -525,8 +542,9 @@ public partial class Forward_Registration : System.Web.UI.Page
         int selectedindex = ddlRegisteras.SelectedIndex;
         if (pnlCaptcha.Visible)
         {
-            if (txtCaptcha.Text.ToString() == Session["ImageID"].ToString())
+            if (Session["ImageID"] != null && txtCaptcha.Text.ToString() == Session["ImageID"].ToString())
             {
+                Session.Remove("ImageID");
                 strResult = objReg.GetMemberRegistration();
                 var vrfUrl = Request.Url.AbsoluteUri;
                 string body = "Dear Sir,<br/>"
