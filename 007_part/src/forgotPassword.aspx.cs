@@ -30,7 +30,7 @@ public partial class forgotPassword : System.Web.UI.Page
         if (!isUnderRateLimit)
 
         {
-            System.Threading.Thread.Sleep(60000);
+            throw new HttpException(429, "Too many requests. Please try again later.");
         }
     }
 
@@ -167,6 +167,7 @@ public partial class forgotPassword : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            throw;
         }
     }
 
