@@ -26,13 +26,13 @@ public partial class UserControls_InlineError : System.Web.UI.UserControl
 
 	private MessageType mErrorType;
 	/// <summary>
-	/// This is a plain field and is not kept in view state, so every request starts at Error (0).
-	/// The message text survives postbacks but its type does not unless a setter runs again.
+	/// Kept in view state alongside the message text, so the type survives postbacks with it.
+	/// When nothing is stored yet it falls back to the field, which starts at Error (0).
 	/// </summary>
 	private MessageType ErrorType
 	{
-		get { return mErrorType; }
-		set { mErrorType = value;	}
+		get { return ViewState["ErrorType"] == null ? mErrorType : (MessageType)ViewState["ErrorType"]; }
+		set { mErrorType = value; ViewState["ErrorType"] = value;	}
 	}
 
 	protected void Page_Load(object sender, EventArgs e)
@@ -42,9 +42,9 @@ public partial class UserControls_InlineError : System.Web.UI.UserControl
 		stbScript.AppendLine("  if (typeof(Page_ClientValidate) == 'function') {");
 		// Keeps the framework's validator so the wrapper can call it and still return its result.
 		stbScript.AppendLine("		Page_ClientValidateOriginal = Page_ClientValidate;");
-		stbScript.AppendLine("		Page_ClientValidate = function() {	");
+		stbScript.AppendLine("		Page_ClientValidate = function(validationGroup) {	");
 		stbScript.AppendLine("			var isValid;");
-		stbScript.AppendLine("			isValid = Page_ClientValidateOriginal(); 	");
+		stbScript.AppendLine("			isValid = Page_ClientValidateOriginal(validationGroup); 	");
 		stbScript.AppendLine("			 if( !isValid ) {	");
 		stbScript.AppendLine("					var inlineStyle = document.getElementById(\"" + divInlineError.ClientID + "\").style;");
 		// If an inline display value is already set, it is cleared so the stylesheet decides;
