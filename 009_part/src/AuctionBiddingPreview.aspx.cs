@@ -71,14 +71,14 @@ public partial class Forward_Buyer_AuctionBiddingPreview : System.Web.UI.Page
             Enddate = DateTime.Parse(dtEndTime.Rows[0]["EndTime"].ToString());
 
             TimeSpan ts = Enddate.Subtract(CurDateTime);
-            if (ts.Hours <= 0 && ts.Minutes <= 0 && ts.Seconds <= 0)
+            if (ts.TotalSeconds <= 0)
             {
                 string des;
                 des = lblDescription.Text.ToString();
                 des.Replace("\r\n\r\n", string.Empty);
                 Response.Redirect("AuctionOverPreview.aspx?Aucid=" + ViewState["Auctionid"].ToString() + "&Itemdesc=" + Server.UrlEncode(des.ToString()) + "&Rank=" + lblYourRank.Text);
             }
-            string Elapsedtime = ts.Hours.ToString() + " Hours : " + ts.Minutes.ToString() + " Mins : " + ts.Seconds.ToString() + " Secs ";
+            string Elapsedtime = ((int)ts.TotalHours).ToString() + " Hours : " + ts.Minutes.ToString() + " Mins : " + ts.Seconds.ToString() + " Secs ";
             txttime.Text = Elapsedtime.ToString();
         }
         setBidderRankValues();
@@ -228,14 +228,14 @@ public partial class Forward_Buyer_AuctionBiddingPreview : System.Web.UI.Page
                 if (dtAuctionDetails.Rows.Count.Equals(1))
                 {
                     csm.Append("if (countofimg == 1){");
-                    csm.Append("Pic[0] ='" + this.Page.ResolveUrl("~/forward/admin/" + dtAuctionDetails.Rows[0]["filename"].ToString()) + "'; ");
+                    csm.Append("Pic[0] ='" + this.Page.ResolveUrl("~/forward/admin/" + dtAuctionDetails.Rows[0]["filename"].ToString()) + "'; }");
 
                 }
                 else if (dtAuctionDetails.Rows.Count.Equals(2))
                 {
                     csm.Append("if (countofimg == 2){");
                     csm.Append("Pic[0] ='" + this.Page.ResolveUrl("~/forward/admin/" + dtAuctionDetails.Rows[0]["filename"].ToString()) + "'; ");
-                    csm.Append("Pic[1] ='" + this.Page.ResolveUrl("~/forward/admin/" + dtAuctionDetails.Rows[1]["filename"].ToString()) + "' ;");
+                    csm.Append("Pic[1] ='" + this.Page.ResolveUrl("~/forward/admin/" + dtAuctionDetails.Rows[1]["filename"].ToString()) + "' ; }");
                 }
                 else if (dtAuctionDetails.Rows.Count.Equals(3))
                 {
@@ -561,10 +561,10 @@ public partial class Forward_Buyer_AuctionBiddingPreview : System.Web.UI.Page
         try
         {
             int typ = Convert.ToInt32(txtbidtyp.Value.ToString());
-            float openingprice = float.Parse(hdnOpenbd.Value.ToString());
-            float bidincrement = float.Parse(hdnBidincr.Value.ToString());
+            float openingprice = 0;
+            float bidincrement = 0;
             float bidlimit = 0;
-            float highestbid = float.Parse(hdnhighestbid.Value.ToString());
+            float highestbid = 0;
             float autobidmax = 0;
             float minimumbid = 0;
             float autobidvalue = 0;
@@ -578,6 +578,14 @@ public partial class Forward_Buyer_AuctionBiddingPreview : System.Web.UI.Page
             dtsubmitBid = getAuctionBiddingDetails.getAuctionSubmitDetails();
             dtBidAmount = getAuctionBiddingDetails.getOnlineAuctionBidAmount();
             dtOnlineBidValues = getAuctionBiddingDetails.getOnlineAuctionBidValues();
+            openingprice = float.Parse(dtOnlineBidValues.Rows[0]["OpeningPrice"].ToString());
+            bidincrement = float.Parse(dtOnlineBidValues.Rows[0]["BidIncrement"].ToString());
+            float currenthighestbid = openingprice;
+            if (dtBidAmount.Rows.Count > 0 && float.Parse(dtBidAmount.Rows[0]["BidAmount"].ToString()) > 0)
+            {
+                currenthighestbid = float.Parse(dtBidAmount.Rows[0]["BidAmount"].ToString());
+            }
+            highestbid = currenthighestbid;
 
             //Disable AutoBid
             if (typ == 4)
@@ -747,7 +755,7 @@ public partial class Forward_Buyer_AuctionBiddingPreview : System.Web.UI.Page
                     highestbid >= 0)
                 {
                     minimumbid = highestbid + bidincrement;
-                    autobidvalue = float.Parse(hdnhighestbid.Value.ToString()) + bidincrement;
+                    autobidvalue = currenthighestbid + bidincrement;
                     BidAuctionLimit.AuctionId = ViewState["Auctionid"].ToString();
                     BidAuctionLimit.Bidamount = autobidvalue;
                     int Count = BidAuctionLimit.Checkauctionautobid(); 
