@@ -73,6 +73,11 @@ public partial class Forward_Buyer_AuctionBuyerForum : System.Web.UI.Page
     /// </summary>
     private void inserBuyerForumQuestion()
     {
+        if (Session["Supplierid"] == null)
+        {
+            Response.Redirect("~/Index.aspx");
+        }
+
         #region Variables initialization
 
         buyerAuctionForum = new BuyerAuctionForum();
@@ -131,7 +136,7 @@ public partial class Forward_Buyer_AuctionBuyerForum : System.Web.UI.Page
             auctionEndDate = DateTime.Parse(dtForum.Rows[0]["EndTime"].ToString());
 
             // DateTime.Today is midnight, so the current time of day plays no part.
-            if (auctionStartDate > DateTime.Today && DateTime.Today >= auctionEndDate)
+            if (auctionStartDate > DateTime.Today && DateTime.Today <= auctionEndDate)
             {
                 lbtnPostQuestion.Visible = true;
             }
