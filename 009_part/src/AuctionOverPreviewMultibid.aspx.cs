@@ -55,14 +55,20 @@ public partial class Forward_Buyer_AuctionOverPreviewMultibid : System.Web.UI.Pa
     }
     protected void imgbtnSubmitBest_Click(object sender, ImageClickEventArgs e)
     {
-        if (TxtBestbid.Text == "0")
+        decimal bidAmount;
+        if (TxtBestbid.Text == "0" || !decimal.TryParse(TxtBestbid.Text, out bidAmount))
         {
             ClientScript.RegisterStartupScript(this.GetType(), "Message", "<SCRIPT LANGUAGE='javascript'>window.alert('Enter valid best bid');</script>");
             return;
         }
         bestbidData objbestbid = new bestbidData();
         objbestbid.AuctionId = lblAuctionId.Text;
-        objbestbid.BidAmount = Convert.ToDecimal(TxtBestbid.Text);
+        if (Session["Supplierid"] == null)
+        {
+            Response.Redirect("~/Index.aspx");
+            return;
+        }
+        objbestbid.BidAmount = bidAmount;
         objbestbid.Buyerregid = Session["Supplierid"].ToString();
         objbestbid.BestBid = TxtBestbid.Text;
         objbestbid.insertbestbid();
