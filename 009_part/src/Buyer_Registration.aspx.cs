@@ -179,6 +179,10 @@ using Utilities;
                     Master.InlineError.SetInformationMessage("Buyer Registration Successfully...!");
                     Response.Redirect("RegistrationThankyou.aspx?LastMemberId=" + lastmemberid);
                 }
+                else
+                {
+                    Master.InlineError.SetErrorMessage(strResult);
+                }
             }
             else
             {
@@ -347,7 +351,7 @@ using Utilities;
             }
             catch (Exception)
             {
-
+                Master.InlineError.SetErrorMessage("Registration could not be completed. Please try again.");
             }
         }
 
@@ -365,6 +369,7 @@ using Utilities;
             if (Session["dtSelectSubCat"] != null)
             {
                 DataTable s = (DataTable)Session["dtSelectSubCat"];
+                dtSelectSubCat = s;
                 rowCount = grvaddedcats.Rows.Count;
 
                 string strSelectedSupplier = string.Empty;
