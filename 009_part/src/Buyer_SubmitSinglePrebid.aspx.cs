@@ -202,7 +202,7 @@ public partial class Forward_Buyer_SubmitSinglePrebid : System.Web.UI.Page
 
 
                     sb.Append("<script type=\"text/javascript\">alert('PreBid Amount Inserted Successfully');");
-                    sb.Append("window.parent.frames['main'].location=\"AuctionMultibid2.aspx?auctionid=" + auctionid.ToString() + "\";");
+                    sb.Append("window.parent.frames['main'].location=\"AuctionMultibid2.aspx?auctionid=" + HttpUtility.UrlEncode(auctionid) + "\";");
                     sb.Append("</script>");
 
                     ScriptManager.RegisterStartupScript(Page, this.GetType(), "temp", sb.ToString(), false);
