@@ -44,6 +44,11 @@ public partial class Forward_Buyer_SubmitmultilinePrebid : System.Web.UI.Page
                 Response.Redirect("../../index.aspx");
             }
         }
+        else if (Session["Supplierid"] != null)
+        {
+            // Recreate the dynamic text boxes so posted values and change events are restored
+            bindgrid();
+        }
     }
 
     public void gotoASAS()
