@@ -688,8 +688,11 @@ public partial class Forward_Buyer_DutchbidAuctionList : System.Web.UI.Page
                     if (dtBestbid.Rows.Count > 0)
                     {
                         TextBox TextBox1 = (TextBox)gvRegisterAuction.Rows[Convert.ToInt32(e.CommandArgument)].FindControl("TextBox1");
+                        string lotId = gvRegisterAuction.DataKeys[index].Value.ToString().Trim();
+                        DataRow lotRow = dtBestbid.Rows[0];
+                        foreach (DataRow r in dtBestbid.Rows) if (r["AuctionId"].ToString().Trim() == lotId) lotRow = r;
 
-                        if (Convert.ToDecimal(TextBox1.Text) == Convert.ToDecimal(dtBestbid.Rows[0]["bidamount1"].ToString()))
+                        if (Convert.ToDecimal(TextBox1.Text) == Convert.ToDecimal(lotRow["bidamount1"].ToString()))
                         {
                             TextBox1.Text = "";
                             ScriptManager.RegisterStartupScript(this.Page, this.GetType(),
@@ -697,9 +700,9 @@ public partial class Forward_Buyer_DutchbidAuctionList : System.Web.UI.Page
                         }
                         else
                         {
-                            decimal OpenAmt = Convert.ToDecimal(dtBestbid.Rows[0]["openingprice"].ToString()) == 0
-                                              ? Convert.ToDecimal(dtBestbid.Rows[0]["fixopening"].ToString())
-                                              : Convert.ToDecimal(dtBestbid.Rows[0]["openingprice"].ToString());
+                            decimal OpenAmt = Convert.ToDecimal(lotRow["openingprice"].ToString()) == 0
+                                              ? Convert.ToDecimal(lotRow["fixopening"].ToString())
+                                              : Convert.ToDecimal(lotRow["openingprice"].ToString());
                             decimal ValidAmt = Convert.ToDecimal(TextBox1.Text);
 
                             if (ValidAmt >= OpenAmt)
@@ -742,7 +745,8 @@ public partial class Forward_Buyer_DutchbidAuctionList : System.Web.UI.Page
             }
             catch (Exception ex)
             {
-
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(),
+                                  "temp", "<script type='text/javascript'> alert('Bid could not be submitted. Please check the amount and try again.');</script>", false);
             }
         }
     }
