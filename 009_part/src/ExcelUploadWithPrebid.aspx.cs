@@ -279,7 +279,7 @@ public partial class Forward_Buyer_ExcelUploadWithPrebid : System.Web.UI.Page
         {
             gvRegisterAuction.DataSource = dtRegisterAuction;
 
-            decimal sumofunitprice = dtRegisterAuction.AsEnumerable().Sum(row => row.Field<decimal>("prebidamount"));
+            decimal sumofunitprice = dtRegisterAuction.AsEnumerable().Sum(row => row.Field<decimal?>("prebidamount") ?? 0);
             decimal sumoftotal = dtRegisterAuction.AsEnumerable().Sum(row =>
       (row["prebidamount"] != DBNull.Value ? Convert.ToDecimal(row["prebidamount"]) : 0) *
       (row["Quantity"] != DBNull.Value ? Convert.ToDecimal(row["Quantity"]) : 0));
@@ -624,6 +624,7 @@ public partial class Forward_Buyer_ExcelUploadWithPrebid : System.Web.UI.Page
             Response.BinaryWrite(memoryStream.ToArray());
             Response.Flush();
         }
+        Response.SuppressContent = true;
         HttpContext.Current.ApplicationInstance.CompleteRequest();
     }
 
@@ -685,6 +686,8 @@ public partial class Forward_Buyer_ExcelUploadWithPrebid : System.Web.UI.Page
 
         string originalFileName = Path.GetFileNameWithoutExtension(fuExcel.FileName);
         string extension = Path.GetExtension(fuExcel.FileName);
+        if (!string.Equals(extension, ".xls", StringComparison.OrdinalIgnoreCase))
+            return;
         string newFileName = $"{originalFileName}_Buyer_{buyerId}_{DateTime.Now:yyyyMMddHHmmss}{extension}";
 
         string savePath = Path.Combine(uploadFolder, newFileName);
