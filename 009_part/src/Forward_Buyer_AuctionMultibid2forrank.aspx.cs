@@ -24,7 +24,7 @@ public partial class Forward_Buyer_AuctionMultibid2forrank : System.Web.UI.Page,
         btnSubmit.Attributes.Add("onclick", "getMessage()");
         if (!IsPostBack)
         {
-            if (Session.Count < 0)
+            if (Session["Supplierid"] == null || Session["Supplierid"].ToString().Trim() == "")
             {
                 if (Session["Supplierid"] == null)
                 {
@@ -233,7 +233,7 @@ public partial class Forward_Buyer_AuctionMultibid2forrank : System.Web.UI.Page,
                     dtca = null;
                     if (dt.Rows.Count > 0 && float.Parse(dt.Rows[0]["Ceiling"].ToString()) != 0)
                     {
-                        RadioButtonList1.SelectedIndex = 2;
+                        RadioButtonList1.SelectedIndex = 3;
                         txtAutobid.Text = dt.Rows[0]["Ceiling"].ToString();
                         txtAutobid.Enabled = true;
                         ddlBidValues.Enabled = false;
@@ -466,11 +466,13 @@ public partial class Forward_Buyer_AuctionMultibid2forrank : System.Web.UI.Page,
                         if (sVal.ToString() == "1")
                         {
                             System.Web.UI.ScriptManager.RegisterStartupScript(this.Page, GetType(), "temp", @"<script type='text/javascript'> alert('Auction not yet started');</script>", false);
+                            return;
                         }
                     }
                     else
                     {
                         System.Web.UI.ScriptManager.RegisterStartupScript(this.Page, GetType(), "temp", @"<script type='text/javascript'> alert('Lot Over');</script>", false);
+                        return;
                     }
                     string Autionoid;
                     Autionoid = Request.QueryString["Auctionid"].ToString();
