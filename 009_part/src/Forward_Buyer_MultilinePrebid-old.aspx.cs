@@ -13,6 +13,7 @@ public partial class Forward_Buyer_MultilinePrebidold : System.Web.UI.Page
     DataTable dtRegisterAuction = new DataTable();
     DataTable dtEMDStatus = new DataTable();
     string sellername;
+    decimal GrandTotal = 0;
     protected void Page_Load(object sender, EventArgs e)
     {
        
@@ -60,6 +61,7 @@ public partial class Forward_Buyer_MultilinePrebidold : System.Web.UI.Page
             dtRegisterAuction = viewRegisterAuctions.GetMultilinePrebiddata();
             if (dtRegisterAuction.Rows.Count > 0)
             {
+                GrandTotal = 0;
                 gvRegisterAuction.DataSource = dtRegisterAuction;
                 gvRegisterAuction.DataBind();
             }
@@ -83,7 +85,6 @@ public partial class Forward_Buyer_MultilinePrebidold : System.Web.UI.Page
            
             int totfieldnumber = Convert.ToInt32(dt.Rows[0][1].ToString());
             string totfieldname = dt.Rows[0][0].ToString();
-            decimal GrandTotal = 0;
             if (e.Row.RowType == System.Web.UI.WebControls.DataControlRowType.DataRow)
             {
                 for (int i = 0; i < e.Row.Cells.Count; i++)
@@ -118,9 +119,9 @@ public partial class Forward_Buyer_MultilinePrebidold : System.Web.UI.Page
                 }
 
                 GrandTotal += Convert.ToDecimal(DataBinder.Eval(e.Row.DataItem, totfieldname));
-                  if( e.Row.RowType == System.Web.UI.WebControls.DataControlRowType.Footer)
-                    e.Row.Cells[totfieldnumber].Text =  string.Format("{0:0}", "<b>" + GrandTotal + "</b>");
             }
+            if( e.Row.RowType == System.Web.UI.WebControls.DataControlRowType.Footer)
+                e.Row.Cells[totfieldnumber].Text =  string.Format("{0:0}", "<b>" + GrandTotal + "</b>");
         }
         catch(Exception ex)
         {
