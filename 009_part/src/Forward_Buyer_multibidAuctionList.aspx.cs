@@ -56,7 +56,7 @@ public partial class Forward_Buyer_multibidAuctionList : System.Web.UI.Page
                     if (Request.QueryString.Count > 0)
                     {
                       
-                        if (Request.QueryString["sellernamefq"] != "")
+                        if (!string.IsNullOrEmpty(Request.QueryString["sellernamefq"]))
                         {
                             sellername = Request.QueryString["sellernamefq"].ToString();
                             ddlSellerName.SelectedValue = Request.QueryString["sellernamefq"].ToString();
@@ -448,7 +448,7 @@ public partial class Forward_Buyer_multibidAuctionList : System.Web.UI.Page
                 gvRegisterAuction.DataBind();
                 DataTable timings = new DataTable();
                 viewRegisterAuctions.MemberId = Session["Supplierid"].ToString();
-                viewRegisterAuctions.SellerId = Session["sellernamefq"].ToString();
+                viewRegisterAuctions.SellerId = sellername;
                 timings = viewRegisterAuctions.getminmaxstarttime();
                 if (timings.Rows.Count > 0)
                 {
