@@ -466,7 +466,7 @@ public partial class Forward_Buyer_selvaroauction : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-
+            System.Web.UI.ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid could not be submitted. Please check the bid value and try again.');</script>", false);
         }
         finally
         {
