@@ -273,11 +273,13 @@ public partial class Forward_Buyer_MultilineAuctionprebid : System.Web.UI.Page, 
                             ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('You are not enabled for auction.Contact system Administrator for more details');</script>", false);
                             return;
                         }
-                        // With an empty amount box, bidamt1 stays 0, so this comparison rejects
-                        // only when the opening price is negative. A zero bid then continues to
-                        // the duplicate check and the insert.
+                        // An empty amount box is rejected with the blank-bid alert, so no zero
+                        // bid reaches the duplicate check or the insert.
                         if (bidamount.Text == "")
                         {
+                            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid should not be blank');</script>", false);
+                            bidamount.Text = string.Empty;
+                            return;
                             if (bidamt1 > Convert.ToDouble(Convert.ToDouble(lblOpeningValue)))
                             {
                                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid value must be less than Opening Price');</script>", false);
