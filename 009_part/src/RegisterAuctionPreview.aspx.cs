@@ -80,7 +80,7 @@ public partial class Forward_Buyer_RegisterAuctionPreview : System.Web.UI.Page
         try
         {
             Button btn = (Button)o;
-            gvRegisterAuction.SelectedIndex = ((GridViewRow)btn.Parent.Parent).DataItemIndex;
+            gvRegisterAuction.SelectedIndex = ((GridViewRow)btn.Parent.Parent).RowIndex;
             GridViewRow row = gvRegisterAuction.SelectedRow;
 
 
@@ -143,7 +143,7 @@ public partial class Forward_Buyer_RegisterAuctionPreview : System.Web.UI.Page
 
                 else if ((n <= Convert.ToDouble(row.Cells[7].Text.ToString())))
                 {
-                    ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Your bid " + n.ToString() + " for auctionid " + sAuctionId.ToString() + " submitted successfully ');</script>", false);
+                    ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('bid value must be greater than opening price');</script>", false);
                 }
                 else if (n < Convert.ToDouble(Convert.ToDouble(row.Cells[7].Text) + Convert.ToDouble(dtbidincrement.Rows[0]["bidincrement"].ToString())))
                 {
@@ -369,21 +369,22 @@ public partial class Forward_Buyer_RegisterAuctionPreview : System.Web.UI.Page
             lblEndtime.Text = dtRegisterAuction.Rows[dtRegisterAuction.Rows.Count - 1]["endtime"].ToString();
             lblSellerName.Text = dtRegisterAuction.Rows[dtRegisterAuction.Rows.Count - 1]["icname"].ToString();
             
-            for (int i = 0; i < dtRegisterAuction.Rows.Count; i++)
+            for (int i = 0; i < gvRegisterAuction.Rows.Count; i++)
             {
+                int d = gvRegisterAuction.Rows[i].DataItemIndex;
                 LinkButton lnkForum = (LinkButton)gvRegisterAuction.Rows[i].FindControl("lbtnForum");
                 LinkButton lnkPrebid = (LinkButton)gvRegisterAuction.Rows[i].FindControl("lbtnPrebid");
                 ImageButton ibtnBid = (ImageButton)gvRegisterAuction.Rows[i].FindControl("ibtngBid");
 
-                if (dtRegisterAuction.Rows[i]["cntForumCutOffDate"].ToString() != "0")
+                if (dtRegisterAuction.Rows[d]["cntForumCutOffDate"].ToString() != "0")
                 {
                     lnkForum.Enabled = true;
                 }
-                if (dtRegisterAuction.Rows[i]["cntPreBidCutOffTime"].ToString() != "0")
+                if (dtRegisterAuction.Rows[d]["cntPreBidCutOffTime"].ToString() != "0")
                 {
                     lnkPrebid.Enabled = true;
                 }
-                if (dtRegisterAuction.Rows[i]["cntEndtime"].ToString() != "0")
+                if (dtRegisterAuction.Rows[d]["cntEndtime"].ToString() != "0")
                 {
                     ibtnBid.Visible = true;
                     ibtnBid.Enabled = true;
