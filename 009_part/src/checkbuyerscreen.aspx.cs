@@ -59,6 +59,10 @@ public partial class Forward_Buyer_CheckBuyerScreen : System.Web.UI.Page
             string auctionid;
             auctionid = gvAuctionDetails.DataKeys[index1].Value.ToString().Trim();
 
+            if (getauctiondetails == null || Session["Supplierid"] == null)
+            {
+                return;
+            }
            getauctiondetails.Rfqid = auctionid;
             getauctiondetails.Memberid = Session["Supplierid"].ToString();
             dtAuctiondetails2 = getauctiondetails.GetBidderCurrency();
