@@ -34,6 +34,10 @@ public partial class Forward_Buyer_checkbuyerscreen2 : System.Web.UI.Page
     }
     protected void gvAuctionDetails_RowCommand1(object sender, GridViewCommandEventArgs e)
     {
+        if (Session["Supplierid"] == null || getauctiondetails == null)
+        {
+            return;
+        }
         if (e.CommandName == "RfqID")
         {
             dtAuctiondetails2 = new DataTable();
