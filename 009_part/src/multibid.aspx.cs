@@ -8,7 +8,7 @@ public partial class Forward_Buyer_multibid : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Session.Count > 0)
+        if (Session.Count > 0 && Session["Supplierid"] != null && Session["Supplierid"].ToString().Trim() != "")
         {
 
         }
