@@ -249,10 +249,12 @@ public partial class Forward_Buyer_multillineauctionprebidorig : System.Web.UI.P
                                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('You are not enabled for auction.Contact system Administrator for more details');</script>", false);
                                 return;
                             }
-                            // With an empty box, dBidCurr is still 0. A zero pre-bid then goes on
-                            // to the store below unless the opening price is negative.
+                            // With an empty box, the bidder is told the bid is blank and nothing
+                            // is stored.
                             if (txtBidValue.Text == "")
                             {
+                                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid should not be blank');</script>", false);
+                                return;
                                 if (dBidCurr > Convert.ToDouble(Convert.ToDouble(prebidAmount)))
                                 {
                                     ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid value must be less than Opening Price');</script>", false);
