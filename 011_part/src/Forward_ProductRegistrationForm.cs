@@ -94,10 +94,9 @@ public class Forward_ProductRegistrationForm : System.Web.UI.Page, System.Web.Se
             GetHisDesignation();
             GetDealerZone();
             GetServiceZone();
-            GetHSCode();
-
             GetMainCategory();
             GetSubCategory1();
+            GetHSCode();
         }
     }   
     
@@ -139,6 +138,14 @@ public class Forward_ProductRegistrationForm : System.Web.UI.Page, System.Web.Se
             objProdReg.Phone = (txtDirectPhone.Text.ToString());
             objProdReg.Keywords = (txtKeywords.Text.ToString());
             objProdReg.AdditionalInfo = (txtAdditionalInformation.Text.ToString());
+            if (rbExporterImportar.SelectedIndex == 0)
+            {
+                objProdReg.ExporterImporter = 'Y';
+            }
+            else
+            {
+                objProdReg.ExporterImporter = 'N';
+            }
             strResult = objProdReg.GetProductRegistraion();
             objProdReg.PRDID = Int32.Parse(strResult);
 
@@ -165,25 +172,18 @@ public class Forward_ProductRegistrationForm : System.Web.UI.Page, System.Web.Se
             {
                 if (item1.Selected == true)
                 {
-                    objProdReg.subcatidhs = 1004;                 
+                    objProdReg.subcatidhs = objProdReg.SubCatId;
                     objProdReg.hscodeid = Convert.ToInt32(item1.Text);                    
                     objProdReg.InsertintoProductHS();
                 }
             }
 
-            if (rbExporterImportar.SelectedIndex == 0)
-            {
-                objProdReg.ExporterImporter = 'Y';
-            }
-            else
-            {
-                objProdReg.ExporterImporter = 'N';
-            }
             Master.InlineError.SetSuccessMessage("Product registration completed");
 
         }
         catch (Exception)
         {
+            strResult = string.Empty;
             Master.InlineError.SetErrorMessage("Product registration failed");
         }
 
@@ -225,7 +225,9 @@ public class Forward_ProductRegistrationForm : System.Web.UI.Page, System.Web.Se
     private void GetHSCode()
     {
         BusinessLayer.BLProductRegistration objProdReg = new BusinessLayer.BLProductRegistration();
-        objProdReg.subcatidhs = Convert.ToInt32(Session["SubcatId"]);
+        int subCatId;
+        int.TryParse(Convert.ToString(Session["SubcatId"]), out subCatId); // "" when the sub-category list is empty
+        objProdReg.subcatidhs = subCatId;
         chkHSCode.DataSource = objProdReg.GetSubcatIDHS();
         chkHSCode.DataTextField = "HSCodeId";
         chkHSCode.DataValueField = "SubCatId";
@@ -262,6 +264,9 @@ public class Forward_ProductRegistrationForm : System.Web.UI.Page, System.Web.Se
     protected void imgbtnSumbmit_Click(object sender, ImageClickEventArgs e)
     {
         SetPageValues();
-        Response.Redirect("ProductRegistrationTahnks.aspx");
+        if (!string.IsNullOrEmpty(strResult))
+        {
+            Response.Redirect("ProductRegistrationTahnks.aspx");
+        }
     }
 }
