@@ -73,7 +73,7 @@ public partial class Forward_Supplier_AuctionInProgressMultiBidPreview : System.
                 DateTime endTime = new DateTime();
                 endTime = Convert.ToDateTime(lblEndTime.Text);
                 TimeSpan timeDiff = endTime.Subtract(startTime);
-                string temp = timeDiff.Hours.ToString() + " Hours: " + timeDiff.Minutes.ToString() + " Mins: " + timeDiff.Seconds.ToString() + " Secs";
+                string temp = ((int)timeDiff.TotalHours).ToString() + " Hours: " + timeDiff.Minutes.ToString() + " Mins: " + timeDiff.Seconds.ToString() + " Secs";
 
                 Label lblTime = (Label)myrepeaterItem.FindControl("lblTime");
                 lblTime.Text = temp;
@@ -92,7 +92,7 @@ public partial class Forward_Supplier_AuctionInProgressMultiBidPreview : System.
                 DateTime endTime = new DateTime();
                 endTime = Convert.ToDateTime(lblEndTime.Text);
                 TimeSpan timeDiff = endTime.Subtract(startTime);
-                string temp = timeDiff.Hours.ToString() + " Hours: " + timeDiff.Minutes.ToString() + " Mins: " + timeDiff.Seconds.ToString() + " Secs";
+                string temp = ((int)timeDiff.TotalHours).ToString() + " Hours: " + timeDiff.Minutes.ToString() + " Mins: " + timeDiff.Seconds.ToString() + " Secs";
 
                 Label lblTime = (Label)myrepeaterItem1.FindControl("lblTime1");
                 lblTime.Text = temp;
