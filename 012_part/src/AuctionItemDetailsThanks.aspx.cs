@@ -18,7 +18,7 @@ public partial class Forward_Supplier_AuctionItemDetailsThanks : System.Web.UI.P
         {
             DataTable dt = new DataTable();
             lblauction.Text = string.Empty;
-            if (Session["dtAuc"] != null || Session["AucType"] != null)
+            if (Session["dtAuc"] != null && Session["AucType"] != null)
             {
                 LblRfqid.Text = "RFQ Details : " + Session["RFQId"].ToString();
                 int type = Convert.ToInt32(Session["AucType"].ToString());
