@@ -901,10 +901,11 @@ public partial class Forward_Supplier_AuctionItemUpload : System.Web.UI.Page
         }
         catch (SqlException ex)
         {
-
+            throw;
         }
         catch (Exception ex)
         {
+            throw;
         }
     }
     protected void btnSubmit_Click(object sender, EventArgs e)
@@ -1034,6 +1035,10 @@ public partial class Forward_Supplier_AuctionItemUpload : System.Web.UI.Page
                 ScriptManager.RegisterStartupScript(Page, GetType(), "temp", "<script type='text/javascript'> alert('Bid amount should be numeric value');</script>", false);
 
             }
+            else if (!(ex is System.Threading.ThreadAbortException))
+            {
+                ScriptManager.RegisterStartupScript(Page, GetType(), "temp", "<script type='text/javascript'> alert('Auction could not be saved. Please try again.');</script>", false);
+            }
 
         }
 
@@ -1046,7 +1051,13 @@ public partial class Forward_Supplier_AuctionItemUpload : System.Web.UI.Page
     {
 
         //check for bid incremental value which should not be greater than or equal to openingprice
-        if (decimal.Parse(txtMinimumBidIncrement.Text.Trim()) >= decimal.Parse(txtOpeningPrice.Text.Trim()))
+        decimal bidIncrement, openingPrice;
+        if (!decimal.TryParse(txtMinimumBidIncrement.Text.Trim(), out bidIncrement) || !decimal.TryParse(txtOpeningPrice.Text.Trim(), out openingPrice))
+        {
+            ScriptManager.RegisterStartupScript(Page, GetType(), "temp", "<script type='text/javascript'> alert('Bid amount should be numeric value');</script>", false);
+            return;
+        }
+        if (bidIncrement >= openingPrice)
         {
             ScriptManager.RegisterStartupScript(Page, GetType(), "temp", "<script type='text/javascript'> alert('Bid decrement must be less than Opening price');</script>", false);
             txtMinimumBidIncrement.Text = "";
