@@ -97,7 +97,7 @@ public partial class Forward_Supplier_DynamicAuctionUpload : System.Web.UI.Page
     /// <summary>
     /// Saves the request for the account in Session["Buyerid"]. If neither radio button is checked,
     /// AuctionTypeId keeps its default. Any exception, including a missing session value, is
-    /// swallowed, so the caller cannot tell whether the insert ran.
+    /// passed on to the caller, so the caller can tell whether the insert ran.
     /// </summary>
     public void SetPageValues()
     {
@@ -128,7 +128,7 @@ public partial class Forward_Supplier_DynamicAuctionUpload : System.Web.UI.Page
 
         catch (Exception)
         {          
-               
+            throw;
         }
       
     }
@@ -236,12 +236,20 @@ public partial class Forward_Supplier_DynamicAuctionUpload : System.Web.UI.Page
     #region button
 
     /// <summary>
-    /// Submit is reachable only after a preview passes CompareDate. The redirect happens whether or
-    /// not SetPageValues saved anything.
+    /// Submit is reachable only after a preview passes CompareDate. The redirect happens only when
+    /// SetPageValues saved the request.
     /// </summary>
     protected void imgbtnSubmit_Click(object sender, ImageClickEventArgs e)
     {
-        SetPageValues();
+        try
+        {
+            SetPageValues();
+        }
+        catch (Exception)
+        {
+            this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "Message", "<script language='javascript'>alert('Request could not be saved!');</script>");
+            return;
+        }
        Response.Redirect("~/forward/Homepage.aspx");
     }
 
