@@ -25,10 +25,10 @@ public partial class Forward_Admin_AuctionBidTimeStamp : System.Web.UI.Page
                 string strAuctionId = Session["bidtimestamp"].ToString();
                 auctionBidTimeStamps.FromAuctionId = strAuctionId;
                auctionBidTimeStamps.ToAuctionId = strAuctionId;
-                GetData();
 
-                if (Session["uid"].ToString() != null)
+                if (Session["uid"] != null)
                 {
+                    GetData();
                     btnSubmit.Attributes.Add("onclick", "return CheckBlank('" + txtFromAuction.ClientID + "','" + txtToAuction.ClientID + "');");
                 }
                 else
