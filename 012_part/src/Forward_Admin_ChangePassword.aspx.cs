@@ -45,7 +45,7 @@ public partial class Forward_Admin_ChangePassword : System.Web.UI.Page
             string result = objuserLoginn.ChangeBuyerSellerPasswordNEW();
             if (result == "true")
             {
-                string mailBody = BuildPasswordChangeMailBody(txtcurrpass.Text.Trim(), txtnewpass.Text.Trim(), objuserLoginn.Companyname);
+                string mailBody = BuildPasswordChangeMailBody("********", "********", objuserLoginn.Companyname);
                 Triggermail("PASSWORD UPDATED", mailBody, objuserLoginn.Email);
                 ClientScript.RegisterStartupScript(this.GetType(), "pwok", "alert('Password changed successfully. You need to relogin website.');window.location='../../Indexlogout.aspx';", true);
             }
