@@ -96,9 +96,8 @@ public partial class Forward_Buyer_EditProfile : System.Web.UI.Page
             txtAddress2.Text = dtBuyerDetails.Rows[0]["Address2"].ToString();
             txtCity.Text = dtBuyerDetails.Rows[0]["City"].ToString();
             txtpincode.Text = dtBuyerDetails.Rows[0]["PinZipcode"].ToString();
-            // CountryId is used as a list position, not a value, so it only matches when ids line
-            // up with the order GetCountries returns.
-            ddlCounrty.SelectedIndex = Convert.ToInt32(dtBuyerDetails.Rows[0]["CountryId"]);
+            // CountryId is matched against the item values bound from GetCountries.
+            ddlCounrty.SelectedValue = dtBuyerDetails.Rows[0]["CountryId"].ToString();
             if (ddlCounrty.SelectedItem.Text == "India")
             {
                 BindState();
@@ -267,13 +266,12 @@ public partial class Forward_Buyer_EditProfile : System.Web.UI.Page
                 ScriptManager.RegisterStartupScript(Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Please enter valid PIN number');</script>", false); return;
             }
 
-            // A fax number needs at least three '-' separated parts; fewer makes phoneFaxAry[p]
-            // throw, and the catch shows the error message.
+            // Up to the first three '-' separated parts of the fax number are checked.
             if (txtFax.Text != "")
             {
                 string[] phoneFaxAry;
                 phoneFaxAry = txtFax.Text.ToString().Split('-');
-                for (int p = 0; p <= 2; p++)
+                for (int p = 0; p <= 2 && p < phoneFaxAry.Length; p++)
                 {
                     string str;
                     if (p == 0)
@@ -349,8 +347,8 @@ public partial class Forward_Buyer_EditProfile : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            // Any failure, including bad fax formats or a missing profile row, ends up here as an
-            // alert with the encoded message.
+            // Any failure, including a missing profile row, ends up here as an alert with the
+            // encoded message.
             Response.Write("<script>alert(" + HttpUtility.JavaScriptStringEncode(ex.Message, true) + " );</script>");
         }
 
