@@ -118,9 +118,9 @@ public partial class Forward_Buyer_ViewProfile : System.Web.UI.Page
 
         if (!IsPostBack)
         {
-            if (Session.Count > 0)
+            if (Session.Count > 0 && Session["Buyerid"] != null)
             {
-                if (Session.Count > 0 && Session["Buyerid"].ToString() != null)
+                if (Session.Count > 0 && Session["Buyerid"] != null)
                 {
                     SetUpdatedvalues();
                 }
