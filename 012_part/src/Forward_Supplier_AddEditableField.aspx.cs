@@ -20,7 +20,7 @@ public partial class Forward_Supplier_AddEditableField : System.Web.UI.Page
             {
                 int _userAccountCd = Convert.ToInt32(Session["Buyerid"].ToString());
                 ImageButton1.Visible = false;
-                txtAuctionId.Text = Request.QueryString["Auctionid"].ToString();  
+                txtAuctionId.Text = Request.QueryString["Auctionid"] ?? "";  
                 SetupPage(); 
             }
             else
