@@ -106,9 +106,8 @@ public partial class Forward_Supplier_AllBidderbidgraph : System.Web.UI.Page
                 string value = dt_stocktestdetailsPivot.Rows[row][3].ToString();
                 string[] words = value.Split(' ');
                 base100date1[row] = words[1].ToString();
-                // Integer division happens before the conversion to decimal, so the fraction is
-                // dropped: 12345 gives 123, not 123.45.
-                baserate100[row] = Convert.ToInt32(dt_stocktestdetailsPivot.Rows[row][2]) / 100;
+                // The division is done in decimal, so the fraction is kept: 12345 gives 123.45.
+                baserate100[row] = Convert.ToInt32(dt_stocktestdetailsPivot.Rows[row][2]) / 100m;
             }
             string testname;
             testname = dt_testname.Rows[l][3].ToString();
