@@ -425,7 +425,7 @@ public partial class Forward_Supplier_CounterOfferWithOpening : System.Web.UI.Pa
             {
                 string bidderResponse = drv["bidderdresponse"].ToString().Trim().ToLower();
 
-                if (bidderResponse == "Accept" || bidderResponse == "Reject")
+                if (bidderResponse == "y" || bidderResponse == "rej")
                 {
                     ddlOpinion.Enabled = false;
                     btnSubmit.Enabled = false;
