@@ -61,6 +61,10 @@ public partial class Forward_Supplier_InprogressEventListofPG : System.Web.UI.Pa
 
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
     {
+        if (dt == null)
+        {
+            return;
+        }
         string attachment = "attachment; filename=TotalBidderDetails.xls";
         Response.ClearContent();
         Response.AddHeader("content-disposition", attachment);
