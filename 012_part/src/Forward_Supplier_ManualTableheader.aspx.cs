@@ -36,6 +36,15 @@ public partial class Forward_Supplier_ManualTableheader : System.Web.UI.Page
         Guid guid = Guid.NewGuid();
         ids.Add(guid);
         x = ids.Count;
+        foreach (Panel panel in (this.PlaceControls.Controls).OfType<Panel>())
+        {
+            TextBox textBox1 = (TextBox)panel.FindControl("txtName1" + panel.ID.Replace("panelControls", string.Empty));
+            int n;
+            if (textBox1 != null && int.TryParse(textBox1.Text.Replace("FLD", string.Empty), out n) && n >= x)
+            {
+                x = n + 1;
+            }
+        }
         CreateControlSection(guid, true,x);
         this.ControlIDs = ids;
     }
