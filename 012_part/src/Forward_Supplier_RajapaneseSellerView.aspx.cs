@@ -232,7 +232,13 @@ public partial class Forward_Supplier_RajapaneseSellerView : System.Web.UI.Page
             ScriptManager.RegisterStartupScript(this.Page, GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount Should not be blank');</script>", false);
             return;
         }
-        obj.OpeningPrice = decimal.Parse(txtOpening.Text.Trim());
+        decimal openingPrice;
+        if (!decimal.TryParse(txtOpening.Text.Trim(), out openingPrice))
+        {
+            ScriptManager.RegisterStartupScript(this.Page, GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount should be numeric');</script>", false);
+            return;
+        }
+        obj.OpeningPrice = openingPrice;
 
         obj.UpdateType='O';
          if (txtOpening.Text == "")
@@ -393,7 +399,7 @@ public partial class Forward_Supplier_RajapaneseSellerView : System.Web.UI.Page
 
     protected void gvAuctionData_RowDataBound(object sender, GridViewRowEventArgs e)
     {
-        string AuctionId = Convert.ToString(DataBinder.Eval(e.Row.DataItem, "auctionid"));
+        string AuctionId = e.Row.DataItem == null ? "" : Convert.ToString(DataBinder.Eval(e.Row.DataItem, "auctionid"));
 
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
@@ -421,6 +427,7 @@ public partial class Forward_Supplier_RajapaneseSellerView : System.Web.UI.Page
         }
 
 
+        if (e.Row.RowType == DataControlRowType.Footer)
         for (int rowIndex = gvAuctionData.Rows.Count - 1; rowIndex > 0; rowIndex--)
         {
 
@@ -456,7 +463,7 @@ public partial class Forward_Supplier_RajapaneseSellerView : System.Web.UI.Page
         {
             e.Row.Attributes.Add("onmouseover", "this.originalstyle=this.style.backgroundColor;this.style.backgroundColor='#d3d3d3'");
             e.Row.Attributes.Add("onmouseout", "this.style.backgroundColor=this.originalstyle;");
-            string AuctionId = Convert.ToString(DataBinder.Eval(e.Row.DataItem, "auctionid"));
+            string AuctionId = e.Row.DataItem == null ? "" : Convert.ToString(DataBinder.Eval(e.Row.DataItem, "auctionid"));
         }
         if (e.Row.RowType == DataControlRowType.Header)
         {
@@ -542,7 +549,7 @@ public partial class Forward_Supplier_RajapaneseSellerView : System.Web.UI.Page
             Session["AuctionIdOrigAdmin"] = AuctionId;
             StringBuilder script = new StringBuilder();
             script.Append("<script type=\"text/javascript\">");
-            script.Append("window.open=\"AuctionDetails.aspx?auctionid=" + AuctionId.ToString() + "\";");
+            script.Append("window.open(\"AuctionDetails.aspx?auctionid=" + AuctionId.ToString() + "\");");
 
             script.Append("</script>");
             ScriptManager.RegisterStartupScript(this.Page, GetType(), "script", script.ToString(), false);
