@@ -46,7 +46,8 @@ public partial class Forward_Supplier_GetCounterOfferOpeningData : System.Web.UI
             int rowIndex = Convert.ToInt32(e.CommandArgument);
             GridViewRow selectedRow = gvAuctionDetails.Rows[rowIndex];;
             string rfqid = gvAuctionDetails.DataKeys[rowIndex].Value.ToString().Trim();
-            getauctiondetails.Rfqid = rfqid;
+            if (getauctiondetails != null)
+                getauctiondetails.Rfqid = rfqid;
             // The RFQ id travels in the query string, so the counter-offer page gets it from the
             // URL rather than from session.
             Response.Redirect("CounterOfferWithOpening.aspx?rfqid=" + rfqid);
