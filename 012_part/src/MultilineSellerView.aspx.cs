@@ -459,7 +459,8 @@ public partial class Forward_Supplier_MultilineSellerView : System.Web.UI.Page
         cell.Text = "L10";
         headerRow.Controls.Add(cell);
 
-        GridView1.HeaderRow.Parent.Controls.AddAt(0, headerRow);
+        if (GridView1.HeaderRow != null)
+            GridView1.HeaderRow.Parent.Controls.AddAt(0, headerRow);
     }
 
 }
