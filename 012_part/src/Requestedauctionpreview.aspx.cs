@@ -107,12 +107,12 @@ public partial class Forward_Supplier_Requestedauctionpreview : System.Web.UI.Pa
     #endregion
 
     /// <summary>
-    /// This handler only stores the new page index and does not rebind, so the grid shows the new
-    /// page only after some other call binds it again.
+    /// This handler stores the new page index and rebinds the grid so the new page is shown.
     /// </summary>
     protected void grvRequstedAuction_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         grvRequsted.PageIndex = e.NewPageIndex;
+        Loadrequestedauctionlist();
               
     }
     protected void grvRequstedAuction_RowEditing(object sender, GridViewEditEventArgs e)
@@ -144,13 +144,19 @@ public partial class Forward_Supplier_Requestedauctionpreview : System.Web.UI.Pa
             BusinessLayer.AuctionDetailsView ad = new BusinessLayer.AuctionDetailsView();
             ad.AuctionIDd = grvRequsted.DataKeys[e.RowIndex].Value.ToString();
             // float.Parse uses the current culture, so decimal separators follow the server's
-            // culture. Non-numeric text throws and the empty catch skips the update.
+            // culture. Non-numeric text throws and the catch skips the update and shows a message.
             ad.ReservePrice = float.Parse(((TextBox)grvRequsted.Rows[e.RowIndex].Cells[6].FindControl("TextBox1")).Text);
             ad.UpdateReservePrice();
             grvRequsted.EditIndex = -1;
             Loadrequestedauctionlist();
         }
-        catch (Exception){}
+        catch (Exception)
+        {
+            tblmessage.Visible = true;
+            lblmessage.Text = "Reserve price could not be updated.";
+            lblmessage.ForeColor = System.Drawing.Color.Maroon;
+            lblmessage.Font.Bold = true;
+        }
     }
    protected void grvRequsted_SelectedIndexChanged(object sender, EventArgs e)
     {
