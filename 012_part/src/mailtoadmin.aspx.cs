@@ -13,7 +13,7 @@ public partial class Forward_Supplier_mailtoadmin : System.Web.UI.Page
         if (!string.IsNullOrEmpty(Request.QueryString["aucid"]))
         {
             Session["mailauctionid"] = Request.QueryString["aucid"].ToString();
-            lblaucid.Text = Request.QueryString["aucid"].ToString();
+            lblaucid.Text = HttpUtility.HtmlEncode(Request.QueryString["aucid"].ToString());
         }
 
     }
