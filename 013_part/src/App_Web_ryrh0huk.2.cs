@@ -77,7 +77,7 @@ public class Forward_Admin_ApplyDigitalcertificate : Page, IRequiresSessionState
 		admethod.Seller = ddlname.SelectedValue;
 		admethod.Status = ddlOption.SelectedValue;
 		admethod.InsertSellerDC("spInsertSelleerDC");
-		System.Web.UI.ScriptManager.RegisterClientScriptBlock(ddlOption, ddlOption.GetType(), "Alert", "<script>alert('" + ddlname.SelectedItem.Text + " is " + ddlOption.SelectedItem.Text + "')</script>", addScriptTags: false);
+		System.Web.UI.ScriptManager.RegisterClientScriptBlock(ddlOption, ddlOption.GetType(), "Alert", "<script>alert('" + HttpUtility.JavaScriptStringEncode(ddlname.SelectedItem.Text) + " is " + HttpUtility.JavaScriptStringEncode(ddlOption.SelectedItem.Text) + "')</script>", addScriptTags: false);
 		ddlname.SelectedIndex = 0;
 		ddlOption.SelectedIndex = 0;
 	}
@@ -734,11 +734,13 @@ public class Forward_Admin_AuctionDutchbidscreen2 : Page, IRequiresSessionState
 	protected void DLNORB_PageIndexChanging(object sender, GridViewPageEventArgs e)
 	{
 		DLNORB.PageIndex = e.NewPageIndex;
+		AuctionBiddersRankPreview();
 	}
 
 	protected void DLNOOFONLINEBUYERS_PageIndexChanging(object sender, GridViewPageEventArgs e)
 	{
 		DLNOOFONLINEBUYERS.PageIndex = e.NewPageIndex;
+		AuctionBiddersRankPreview();
 	}
 
 	protected void grvAuctionBiddersRankPreview_DataBound(object sender, EventArgs e)
