@@ -17,6 +17,11 @@ public class Forward_Admin_DeletePhoto : System.Web.UI.Page
     #region Button Events
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (txtAuctionId.Text != "")
         {
             auctionPhotosPreview.AuctionId = txtAuctionId.Text;
