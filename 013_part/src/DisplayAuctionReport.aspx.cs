@@ -58,6 +58,7 @@ public class Forward_Admin_DisplayAuctionReport : System.Web.UI.Page
         }
         catch (Exception exc)
         {
+            ClientScript.RegisterStartupScript(this.GetType(), "Message", "<SCRIPT LANGUAGE='javascript'>window.alert('" + HttpUtility.JavaScriptStringEncode(exc.Message.ToString()) + "');</script>");
         }
 
     }
@@ -75,8 +76,8 @@ public class Forward_Admin_DisplayAuctionReport : System.Web.UI.Page
         dt = objdisposaleventcatalogue.GetAuctionCatalouge();
         if (auctionIdFrom != null && auctionIdTo != null)
         {
-            lblFrom.Text = auctionIdFrom.ToString();
-            lblTo.Text = auctionIdTo.ToString();
+            lblFrom.Text = HttpUtility.HtmlEncode(auctionIdFrom.ToString());
+            lblTo.Text = HttpUtility.HtmlEncode(auctionIdTo.ToString());
 
             lblaucName.Text = dt.Rows[0]["ItemName"] + ",".ToString();
             lbladd1.Text = dt.Rows[0]["address1"] + ",".ToString();
@@ -92,7 +93,7 @@ public class Forward_Admin_DisplayAuctionReport : System.Web.UI.Page
             lblContPerson.Text = dt.Rows[0]["UserName"].ToString();
             lblIcName.Text = dt.Rows[0]["ICName"].ToString();
             lblTermscondition.Text = dt.Rows[0]["TermsConditions"].ToString();
-            if ((string)dt.Rows[0]["Phone"] != "")
+            if (dt.Rows[0]["Phone"].ToString() != "")
             {
                 lblTelNo.Text = dt.Rows[0]["Phone"].ToString();
             }
@@ -100,7 +101,7 @@ public class Forward_Admin_DisplayAuctionReport : System.Web.UI.Page
             {
                 lblTelNo.Text = "Not Applicable";
             }
-            if ((string)dt.Rows[0]["fax"] != "")
+            if (dt.Rows[0]["fax"].ToString() != "")
             {
                 lblfax.Text = dt.Rows[0]["fax"].ToString();
             }
@@ -108,7 +109,7 @@ public class Forward_Admin_DisplayAuctionReport : System.Web.UI.Page
             {
                 lblfax.Text = "Not Applicable";
             }
-            if ((string)dt.Rows[0]["OnsiteInspectionDetails"] != "")
+            if (dt.Rows[0]["OnsiteInspectionDetails"].ToString() != "")
             {
                 lblOnsiteInspectionDetails.Text = dt.Rows[0]["OnsiteInspectionDetails"].ToString();
             }
