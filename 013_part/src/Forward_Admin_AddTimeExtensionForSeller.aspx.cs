@@ -13,17 +13,14 @@ public partial class Forward_Admin_AddTimeExtensionForSeller : System.Web.UI.Pag
     {
         // Lists are bound only on the first request. Postbacks keep selections and grid rows
         // through view state.
-        if (!IsPostBack)
+        // Without an admin session the page leaves before anything is bound.
+        if (Session["adminid"] == null)
         {
-            // Without an admin session the page leaves before anything is bound.
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
-            else
-            {
-                Bind();
-            }
+            Response.Redirect("adminlogout.aspx");
+        }
+        else if (!IsPostBack)
+        {
+            Bind();
         }
     }
     /// <summary>
