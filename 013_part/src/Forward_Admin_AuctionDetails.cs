@@ -94,6 +94,7 @@ public class Forward_Admin_AuctionDetails : System.Web.UI.Page, System.Web.Sessi
             this.AuctionDeletion();
         }
         catch (System.Exception ex) {
+            throw;
         }
     }
 
