@@ -130,8 +130,11 @@ public partial class Forward_Admin_ConsolidatedReportSelvaro : System.Web.UI.Pag
             {
                objpostanatemp.HighBidvsRP = dt1.Rows[0]["BidAmount"].ToString();
                 objpostanatemp.BidderName1 = dt1.Rows[0]["ICName"].ToString();
+                if (dt1.Rows.Count > 1)
+                {
                 objpostanatemp.SecondHighBid = dt1.Rows[1]["BidAmount"].ToString();
                 objpostanatemp.bidderName2 = dt1.Rows[1]["ICName"].ToString();
+                }
              }
 
             objpostanatemp.AddPostAnaReport();
