@@ -303,8 +303,10 @@ public class Forward_Admin_Consolidatedreportrevised : System.Web.UI.Page, Syste
             if ((bestbid1.Rows.Count > 0)) {
                 blpostaucanareport.HighBidvsRP = bestbid1.Rows[0]["BidAmount"].ToString();
                 blpostaucanareport.BidderName1 = bestbid1.Rows[0]["ICName"].ToString();
-                blpostaucanareport.SecondHighBid = bestbid1.Rows[1]["BidAmount"].ToString();
-                blpostaucanareport.bidderName2 = bestbid1.Rows[1]["ICName"].ToString();
+                if ((bestbid1.Rows.Count > 1)) {
+                    blpostaucanareport.SecondHighBid = bestbid1.Rows[1]["BidAmount"].ToString();
+                    blpostaucanareport.bidderName2 = bestbid1.Rows[1]["ICName"].ToString();
+                }
             }
             blpostaucanareport.AddPostAnaReport();
         }
