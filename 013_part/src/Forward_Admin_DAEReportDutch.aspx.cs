@@ -94,7 +94,7 @@ public class Forward_Admin_DAEReportDutch : System.Web.UI.Page
             }
             if (strcheck == "MultiSellerID")
             {
-                ScriptManager.RegisterClientScriptBlock(DdlSeller, DdlSeller.GetType(), "Alert", "<script>alert('AuctionID Does Not Match With Sellected Seller Please Enter Proper AuctionID')</script>", true);
+                ScriptManager.RegisterClientScriptBlock(DdlSeller, DdlSeller.GetType(), "Alert", "<script>alert('AuctionID Does Not Match With Sellected Seller Please Enter Proper AuctionID')</script>", false);
                 return;
             }
         }
