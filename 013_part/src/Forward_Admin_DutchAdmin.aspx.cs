@@ -74,8 +74,9 @@ public partial class Forward_Admin_DutchAdmin : System.Web.UI.Page
                 }
             }
 
-            // Each pass rebinds ddlSellerName with one seller's rows, so after the loop the list
-            // shows the last id's data.
+            // Each pass appends one seller's rows to ddlSellerName, so after the loop the list
+            // shows every id's data.
+            ddlSellerName.AppendDataBoundItems = true;
             for (int i = 0; i < arSeller.Count; i++)
             {
                 int id = int.Parse(arSeller[i].ToString());
@@ -138,8 +139,14 @@ public partial class Forward_Admin_DutchAdmin : System.Web.UI.Page
         }
 
 
-        // decimal.Parse is culture-dependent and throws on non-numeric text.
-        AuctionViewOnline.OpeningPrice = decimal.Parse(txtopnning.Text.Trim());
+        // decimal.TryParse is culture-dependent.
+        decimal openingAmount;
+        if (!decimal.TryParse(txtopnning.Text.Trim(), out openingAmount))
+        {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount should be a valid number');</script>", false);
+            return;
+        }
+        AuctionViewOnline.OpeningPrice = openingAmount;
         AuctionViewOnline.UpdateType = 'O';
 
         if (txtopnning.Text == "")
@@ -243,7 +250,7 @@ public partial class Forward_Admin_DutchAdmin : System.Web.UI.Page
     protected void gvAuctionData_RowDataBound(object sender, GridViewRowEventArgs e)
     {
         // Dutch rows key on the Rfqid field rather than auctionid.
-        string auction = Convert.ToString(DataBinder.Eval(e.Row.DataItem, "Rfqid"));
+        string auction = e.Row.DataItem == null ? "" : Convert.ToString(DataBinder.Eval(e.Row.DataItem, "Rfqid"));
 
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
@@ -276,7 +283,10 @@ public partial class Forward_Admin_DutchAdmin : System.Web.UI.Page
             e.Row.Attributes.Add("onmouseover", "this.originalstyle=this.style.backgroundColor;this.style.backgroundColor='#d3d3d3'");
             e.Row.Attributes.Add("onmouseout", "this.style.backgroundColor=this.originalstyle;");
 
-            string auctionid = Convert.ToString(DataBinder.Eval(e.Row.DataItem, "Rfqid"));
+            if (e.Row.DataItem != null)
+            {
+                string auctionid = Convert.ToString(DataBinder.Eval(e.Row.DataItem, "Rfqid"));
+            }
         }
         if (e.Row.RowType == DataControlRowType.Header)
         {
