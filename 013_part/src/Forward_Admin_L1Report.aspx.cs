@@ -68,6 +68,7 @@ public partial class Forward_Admin_L1Report : System.Web.UI.Page
             gv.DataSource = auctionBidTimeStamps.bindauctionwisebidmulti();
             dt = auctionBidTimeStamps.bindauctionwisebidmulti();
             gv.DataBind();
+            if (dt.Rows.Count == 0) return;
 
             //creating a new header row for secend level grid
             GridViewRow HeaderGridRow = new GridViewRow(0, 0, DataControlRowType.Header,
