@@ -25,6 +25,8 @@ public partial class Forward_Admin_MemberReports : System.Web.UI.Page
 
     protected void btnSearch_Click(object sender, EventArgs e)
     {
+        ViewState["FromDate"] = DateTextBox.Text;
+        ViewState["ToDate"] = txtToDate.Text;
         BindgrvMemberList();
     }
 
@@ -36,6 +38,8 @@ public partial class Forward_Admin_MemberReports : System.Web.UI.Page
     protected void grvMemberList_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         grvMemberList.PageIndex = e.NewPageIndex;
+        DateTextBox.Text = Convert.ToString(ViewState["FromDate"]);
+        txtToDate.Text = Convert.ToString(ViewState["ToDate"]);
         BindgrvMemberList();
     }
 
