@@ -76,9 +76,9 @@ public partial class Forward_Admin_MultibidAdmin : System.Web.UI.Page
                 }
             }
 
-            // Each pass replaces the drop-down's DataSource and rebinds it, so after the loop
-            // ddlSellerName shows the rows returned for the last id in arSeller, and
-            // ViewState["MemberId"] holds that last id.
+            // Each pass adds the rows returned for one id in arSeller, and the drop-down is bound
+            // once after the loop. ViewState["MemberId"] holds the last id.
+            DataTable allSellers = null;
             for (int i = 0; i < arSeller.Count; i++)
             {
                 int id = int.Parse(arSeller[i].ToString());
@@ -88,9 +88,17 @@ public partial class Forward_Admin_MultibidAdmin : System.Web.UI.Page
 
                 if (!IsPostBack)
                 {
-                    ddlSellerName.DataSource = atbSellerdat;
-                    ddlSellerName.DataBind();
+                    if (allSellers == null)
+                        allSellers = atbSellerdat.Copy();
+                    else
+                        allSellers.Merge(atbSellerdat);
                 }
+            }
+
+            if (allSellers != null)
+            {
+                ddlSellerName.DataSource = allSellers;
+                ddlSellerName.DataBind();
             }
 
             // Storing an empty list here on the first load is what lets later Add and Remove calls
@@ -151,9 +159,14 @@ public partial class Forward_Admin_MultibidAdmin : System.Web.UI.Page
         }
 
 
-        // decimal.Parse uses the current culture and throws FormatException for text such as
-        // "12a".
-        AuctionViewOnline.OpeningPrice = decimal.Parse(txtopnning.Text.Trim());
+        // decimal.TryParse uses the current culture and rejects text such as "12a".
+        decimal openingPrice;
+        if (!decimal.TryParse(txtopnning.Text.Trim(), out openingPrice))
+        {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount should be a valid number');</script>", false);
+            return;
+        }
+        AuctionViewOnline.OpeningPrice = openingPrice;
         // 'O' tells the business layer that this update is an opening-price change.
         AuctionViewOnline.UpdateType = 'O';
 
