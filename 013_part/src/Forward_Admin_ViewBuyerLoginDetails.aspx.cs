@@ -77,6 +77,8 @@ public partial class Forward_Admin_ViewBuyerLoginDetails : System.Web.UI.Page, S
             Response.Cache.SetCacheability(HttpCacheability.NoCache);
             Response.ContentType = "application/vnd.ms-excel";
             Response.AddHeader("Content-Disposition", "attachment;filename=" + FileName);
+            gvBuyerLoginDetails.AllowPaging = false;
+            bindBuyerLoginData();
             gvBuyerLoginDetails.GridLines = GridLines.Both;
             gvBuyerLoginDetails.HeaderStyle.Font.Bold = true;
 
