@@ -229,7 +229,7 @@ public partial class Forward_Admin_auctionViewOnlinePreview : System.Web.UI.Page
         auctionViewOnlinePreview.AuctionId = Request.QueryString["AuctionId"].ToString();
         auctionViewOnlinePreview.Description = "Opening Amount has been changed to " + txtOpeningAmount.Text.Trim() + " " + this.ViewState["VALUETYPE"].ToString() + ".Kindly refresh your bidding screen";
         auctionViewOnlinePreview.OpeningPrice = decimal.Parse(txtOpeningAmount.Text.Trim());
-        auctionViewOnlinePreview.ReservePrice = decimal.Parse(txtReservePrice.Text.Trim());
+        auctionViewOnlinePreview.ReservePrice = decimal.Parse(txtReservePrice.Text.Trim() != "" ? txtReservePrice.Text.Trim() : this.ViewState["RESERVEPRICE"].ToString());
         auctionViewOnlinePreview.UpdateType = 'O';
         if (txtOpeningAmount.Text != "")
         {
