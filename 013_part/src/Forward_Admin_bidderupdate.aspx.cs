@@ -11,7 +11,7 @@ public partial class Forward_Admin_bidderupdate : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {   
-        LoadStates();
+        if (!IsPostBack) LoadStates();
         if (!IsPostBack && !string.IsNullOrEmpty(Request.QueryString["memid"]))
         {
             LoadPageDetails();
