@@ -15,12 +15,16 @@ public partial class Forward_Admin_auctionBuyerRegretPartSelDateNView : System.W
 
     protected void btnSearch_Click(object sender, EventArgs e)
     {
+        ViewState["FromDate"] = DateTextBox.Text;
+        ViewState["ToDate"] = txtToDate.Text;
         BindgrvRegretReports();
     }
 
     protected void grvRegretList_PageIndexChanging(object sender, System.Web.UI.WebControls.GridViewPageEventArgs e)
     {
         grvRegretList.PageIndex = e.NewPageIndex;
+        DateTextBox.Text = Convert.ToString(ViewState["FromDate"]);
+        txtToDate.Text = Convert.ToString(ViewState["ToDate"]);
         BindgrvRegretReports();
     }
     private void BindgrvRegretReports()
@@ -45,7 +49,7 @@ public partial class Forward_Admin_auctionBuyerRegretPartSelDateNView : System.W
         grvRegretList.DataSource = dt;
         grvRegretList.DataBind();
 
-        // The date boxes are cleared after each bind, so paging rebinds with neither date set.
+        // The date boxes are cleared after each bind; paging restores them from ViewState first.
         ClearFields();
 
     }
