@@ -38,7 +38,7 @@ public partial class Forward_Buyer_AuctionMultibid2 : System.Web.UI.Page
         if (!IsPostBack)
         {
 
-            if (Session.Count < 0)
+            if (Session["Supplierid"] == null || Session["Supplierid"].ToString().Trim() == "")
             {
                 if (Session["Supplierid"] == null)
                 {
@@ -280,7 +280,7 @@ public partial class Forward_Buyer_AuctionMultibid2 : System.Web.UI.Page
                         //pop showing autobid value if exists
                         if (dtbuyauto.Rows.Count > 0 && float.Parse(dtbuyauto.Rows[0]["Ceiling"].ToString()) != 0)
                         {
-                            RadioButtonList1.SelectedIndex = 2;
+                            RadioButtonList1.SelectedIndex = 3;
                             txtAutobid.Text = dtbuyauto.Rows[0]["Ceiling"].ToString();
                             txtAutobid.Enabled = true;
                             ddlBidValues.Enabled = false;
@@ -536,11 +536,13 @@ public partial class Forward_Buyer_AuctionMultibid2 : System.Web.UI.Page
                             if (startvalidateauctionstart.ToString() == "1")
                             {
                                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Auction not yet started');</script>", false);
+                                return;
                             }
                         }
                         else
                         {
                             ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Lot Over');</script>", false);
+                            return;
                         }
                     AuctionId = Request.QueryString["Auctionid"].ToString();
                     getAuctionBiddingDetailsbuyer = new BusinessLayer.GetAuctionBiddingDetails();
