@@ -61,7 +61,7 @@ public partial class Forward_Admin_ChangePassword : System.Web.UI.Page
             {
                 if (siteFlag == "CYNENIA")
                 {
-                    string body = BuildPasswordChangeMailBody(txtcurrpass.Text.Trim(), txtnewpass.Text.Trim(), userLogin.Companyname);
+                    string body = BuildPasswordChangeMailBody("********", "********", userLogin.Companyname);
                     Triggermail("PASSWORD UPDATED", body, userLogin.Email);
                 }
                 ClientScript.RegisterStartupScript(this.GetType(), "pwok", "alert('Password changed successfully. You need to relogin website.');window.location='../../Indexlogout.aspx';", true);
