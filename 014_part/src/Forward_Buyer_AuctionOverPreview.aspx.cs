@@ -55,14 +55,15 @@ public partial class Forward_Buyer_AuctionOverPreview : System.Web.UI.Page
     }
     protected void imgbtnSubmitBest_Click(object sender, ImageClickEventArgs e)
     {
-        if (TxtBestbid.Text == "0")
+        decimal bestBidAmount;
+        if (!decimal.TryParse(TxtBestbid.Text, out bestBidAmount) || bestBidAmount <= 0)
         {
             ClientScript.RegisterStartupScript(this.GetType(), "Message", "<SCRIPT LANGUAGE='javascript'>window.alert('Enter valid best bid');</script>");
             return;
         }
         BusinessLayer.bestbidData BO = new BusinessLayer.bestbidData();
         BO.AuctionId = HttpUtility.HtmlDecode(lblAuctionId.Text);
-        BO.BidAmount = Convert.ToDecimal(TxtBestbid.Text);
+        BO.BidAmount = bestBidAmount;
         BO.Buyerregid = Session["Supplierid"].ToString();
         BO.BestBid = TxtBestbid.Text;
 
