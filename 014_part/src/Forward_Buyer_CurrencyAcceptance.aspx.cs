@@ -56,6 +56,11 @@ public class Forward_Buyer_CurrencyAcceptance : System.Web.UI.Page
         }
         else
         {
+            if (Session["Supplierid"] == null)
+            {
+                Response.Redirect("~/IndexLogout.aspx");
+                return;
+            }
             getauctiondetails = new GetAuctionDetails();
             // Rfqid is read again from the query string because the field set during Page_Load
             // does not survive a postback.
