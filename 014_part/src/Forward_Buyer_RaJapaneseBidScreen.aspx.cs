@@ -609,6 +609,8 @@ public partial class Forward_Buyer_RaJapaneseBidScreen : System.Web.UI.Page
             }
             catch (Exception)
             {
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid could not be processed. Please try again.');</script>", false);
+                try { bindRegisterAuctionDataSeller(); } catch (Exception) { }
             }
         }
     }
