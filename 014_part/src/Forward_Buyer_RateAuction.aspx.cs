@@ -63,8 +63,14 @@ public partial class Forward_Buyer_RateAuction : System.Web.UI.Page
             ClientScript.RegisterStartupScript(GetType(), "Message", "<SCRIPT LANGUAGE='javascript'>window.alert('Your rating details submitted successfully');</script>");
             Response.Redirect("~/AuctionOver.aspx?fld=" + 2);
         }
-        catch (Exception)
+        catch (System.Threading.ThreadAbortException)
         {
+            throw;
+        }
+        catch (Exception ex)
+        {
+            System.Diagnostics.Trace.TraceError("RateAuction submit failed: " + ex.ToString());
+            ClientScript.RegisterStartupScript(GetType(), "ErrorMessage", "<SCRIPT LANGUAGE='javascript'>window.alert('Your rating details could not be submitted. Please check your selections and try again.');</script>");
         }
     }
 }
