@@ -512,6 +512,7 @@ public partial class Forward_Buyer_WithprebidMultiline : System.Web.UI.Page
         }
         catch (Exception)
         {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid could not be submitted. Please enter a valid bid value');</script>", false);
         }
         finally
         {
