@@ -199,7 +199,7 @@ public partial class Forward_Buyer_costbreakup : System.Web.UI.Page
         TextBox rate = (TextBox)currentRow.FindControl("txtRate" + currentRow.RowIndex.ToString());
         TextBox total = null;
 
-        foreach (Control control in currentRow.Controls)
+        foreach (Control control in currentRow.Cells.Cast<TableCell>().SelectMany(c => c.Controls.Cast<Control>()))
         {
             if (control is TextBox && control.ID.StartsWith("txtTotal_" + currentRow.RowIndex + "_"))
             {
