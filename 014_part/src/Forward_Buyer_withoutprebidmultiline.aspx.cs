@@ -528,6 +528,7 @@ public partial class Forward_Buyer_withoutprebidmultiline : System.Web.UI.Page, 
         }
         catch (Exception)
         {
+            System.Web.UI.ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid not submitted. Enter a valid bid or select a bid');</script>", false);
         }
         finally
         {
