@@ -20,7 +20,7 @@ public partial class Forward_Buyer_Graph : System.Web.UI.Page
 
         if (!IsPostBack)
         {
-            if (Session.Count < 0)
+            if (Session != null)
             {
                 if (null == Session["Supplierid"])
                 {
@@ -34,9 +34,6 @@ public partial class Forward_Buyer_Graph : System.Web.UI.Page
                 {
                     return;
                 }
-            }
-            else
-            {
                 this.ViewState["Auctionid"] = Session["auctionbidhistory"].ToString();
                 Compare();
             }
