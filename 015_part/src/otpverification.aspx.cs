@@ -312,6 +312,8 @@ public partial class Forward_otpverification : System.Web.UI.Page
         BLBuyerRegistration bll1 = new BLBuyerRegistration();
         string mailbody = "Dear User,<br/><br/>Your One Time Password (OTP) for  https://auction.client.example is  " + Session["otpvalue"].ToString() + " <br/><br/>Vendor Solutions Ltd<br/><br/>";
         String curSite = Request.Url.AbsoluteUri;
+        try
+        {
         if (curSite.Contains("localhost") || curSite.Contains("https://vendor.example/portal/"))
         {
             Triggermailsynise("OTP for TSLRA", mailbody, txtMobileno.Text.Trim());
@@ -319,6 +321,12 @@ public partial class Forward_otpverification : System.Web.UI.Page
         else
         {
             Triggermail("OTP for TSLRA", mailbody, txtMobileno.Text.Trim());
+        }
+        }
+        catch (Exception)
+        {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Unable to send OTP mail, kindly try again.');</script>", false);
+            return;
         }
 
         DataTable dts1 = bll1.getemsmsonoff();
@@ -351,7 +359,7 @@ public partial class Forward_otpverification : System.Web.UI.Page
             message.Subject = subject.ToString();
             message.Body = body.ToString();
 
-            smtpClient.Credentials = new NetworkCredential("apikey", "<SENDGRID_API_KEY>");
+            smtpClient.Credentials = new NetworkCredential("apikey", WebConfigurationManager.AppSettings["SendGridApiKey"]);
             message.IsBodyHtml = true;
 
             smtpClient.EnableSsl = false;
@@ -359,6 +367,7 @@ public partial class Forward_otpverification : System.Web.UI.Page
         }
         catch (Exception APPEx)
         {
+            throw;
 
 
 
@@ -392,6 +401,7 @@ public partial class Forward_otpverification : System.Web.UI.Page
         }
         catch (Exception APPEx)
         {
+            throw;
 
         }
     }
