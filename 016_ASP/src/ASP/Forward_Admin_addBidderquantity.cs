@@ -49,8 +49,7 @@ namespace ASP {
         protected System.Web.UI.WebControls.GridView gvBidEdit;
         
         protected void Page_Load(object sender, System.EventArgs e) {
-            if (((this.IsPostBack == false) 
-                        && (this.Session["adminid"] == null))) {
+            if ((this.Session["adminid"] == null)) {
                 this.Response.Redirect("adminlogout.aspx");
             }
         }
