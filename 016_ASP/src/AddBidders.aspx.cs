@@ -136,6 +136,7 @@ public partial class Forward_Admin_AddBidders : System.Web.UI.Page
                 dtSelectedbidders = new DataTable();
                 dtSelectedbidders.Columns.Add("chkbidders");
                 dtSelectedbidders.Columns.Add("BuyerRegId");
+                Session["dtSelectbidders"] = null;
                 
                 long cntBidder;
                 long y;
@@ -322,14 +323,21 @@ public partial class Forward_Admin_AddBidders : System.Web.UI.Page
                          }
                     bBidders.AuctionId = string.Empty;
                     
-                    bBidders.ICname = Session["ICname"].ToString();
-                    ICname = Session["ICname"].ToString();
-                    BindBidders(ICname, Auctionid);
+                    if (Session["ICname"] != null)
+                    {
+                        bBidders.ICname = Session["ICname"].ToString();
+                        ICname = Session["ICname"].ToString();
+                        BindBidders(ICname, Auctionid);
+                    }
+                    else
+                    {
+                        ibtnsearch_Click(sender, e);
+                    }
                     ClientScript.RegisterStartupScript(this.GetType(), "Message", "<SCRIPT LANGUAGE='javascript'>window.alert('Bidders added successfully');</script>");
                 }
                 catch (Exception ex)
                 {
-
+                    ClientScript.RegisterStartupScript(this.GetType(), "Message", "<SCRIPT LANGUAGE='javascript'>window.alert('An error occurred while adding bidders');</script>");
                 }
                 finally
                 {
