@@ -33,7 +33,7 @@ public partial class Forward_Admin_AuctionBuyerLoginEnable : System.Web.UI.Page
         DataTable dt = new DataTable();
         auctionBuyerLoginEnable.AuctionId = Request.QueryString["AuctionID"].ToString();
         dt = auctionBuyerLoginEnable.GetAuctionBuyerData();
-        lblAuctionId.Text = Request.QueryString["AuctionID"].ToString();
+        lblAuctionId.Text = System.Web.HttpUtility.HtmlEncode(Request.QueryString["AuctionID"].ToString());
         if (dt.Rows.Count > 0)
         {
             lblDescription.Text = dt.Rows[0]["ItemName"].ToString();
