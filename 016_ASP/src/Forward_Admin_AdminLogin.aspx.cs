@@ -173,6 +173,7 @@ public partial class Forward_Admin_AdminLogin : System.Web.UI.Page
 
             if (txtCaptcha.Text.ToString() == Session["ImageID"].ToString())
             {
+                Session.Remove("ImageID");
                 string LoginStatus = string.Empty;
                 BusinessLayer.UserLoginn objlogin = new BusinessLayer.UserLoginn();
                 objlogin.UserName = txtUsername.Text.Trim();
