@@ -143,6 +143,11 @@ public partial class Forward_Admin_SetAuctionfield : System.Web.UI.Page
             TxtFormula1.Focus();
             return;
         }
+        if (TxtTtlContField.Text == "")
+        {
+            ScriptManager.RegisterStartupScript(Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Total field count should not be blank');</script>", false);
+            return;
+        }
         saveprebidfield();
         insertformula();
         ScriptManager.RegisterStartupScript(this, GetType(), "Set Fields", "alert('Fields upadated successfully!!'); window.location='AddEditableField.aspx?Auctionid=" + HttpUtility.JavaScriptStringEncode(id) + "';", true);
