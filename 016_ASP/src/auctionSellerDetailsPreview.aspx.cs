@@ -265,14 +265,15 @@ public partial class Forward_Admin_SellerAuctionDetailsPreview : System.Web.UI.P
             dtst = new DateTime();
             BusinessLayer.MasterEntryClass mcl = new BusinessLayer.MasterEntryClass();
             System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo("en-US");
-            // A failed TryParseExact gives DateTime.MinValue here and no exception, so a badly
-            // formed date reaches the update step unchecked.
-            DateTime.TryParseExact(aucdt, "dd/MM/yyyy hh:mm:ss tt", culture, System.Globalization.DateTimeStyles.None, out dtst);
+            // A badly formed date throws here, so the catch shows "Invalid Input" and nothing is saved.
+            if (!DateTime.TryParseExact(aucdt, "dd/MM/yyyy hh:mm:ss tt", culture, System.Globalization.DateTimeStyles.None, out dtst))
+                throw new FormatException();
             string aucenddat = this.txtaucEndDate.Text.ToString();
             string aucenddt = aucenddat.Trim() + " " + ddlendhrs.SelectedItem.Text + ":" + ddlendmin.SelectedItem.Text + ":" + "00" + " " + ddlendAP.SelectedItem.Text;
             DateTime dtend;
             dtend = new DateTime();
-            DateTime.TryParseExact(aucenddt, "dd/MM/yyyy hh:mm:ss tt", culture, System.Globalization.DateTimeStyles.None, out dtend);
+            if (!DateTime.TryParseExact(aucenddt, "dd/MM/yyyy hh:mm:ss tt", culture, System.Globalization.DateTimeStyles.None, out dtend))
+                throw new FormatException();
             getAuctionDetails.StartTime = Convert.ToDateTime(dtst);
             // Prebid cutoff is always one hour before start, e.g. a 15:30 start gives 14:30.
             getAuctionDetails.PrebidCutofftime = Convert.ToDateTime(dtst).AddHours(-(1));
