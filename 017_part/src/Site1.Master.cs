@@ -26,8 +26,13 @@ public partial class MasterPage_Auction : System.Web.UI.MasterPage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        // The sign-in check, name label and header binding all run only on the first GET.
-        // Postbacks skip them.
+        // The sign-in check runs on every request; the name label and header binding
+        // run only on the first GET.
+        if (Session["uid"] == null && Session["adminid"] == null)
+        {
+            Response.Redirect("~/indexLogout.aspx");
+        }
+
         if(!IsPostBack)
         {
             // A signed-in member (uid) or admin (adminid, the admin pages under this master) has access.
