@@ -60,7 +60,7 @@ public class Forward_Admin_postauctionsinlerfq : System.Web.UI.Page, System.Web.
     /// </summary>
     protected void gvPostOnlineLinks_PageIndexChanging(object sender, GridViewPageEventArgs e) {
         BusinessLayer.BLPostOnlineLinks postOnlineLinks = new BusinessLayer.BLPostOnlineLinks();
-        DataTable dtLinks = postOnlineLinks.GetStatusOfAuctionClosedMulti();
+        DataTable dtLinks = postOnlineLinks.notiesrfqwise();
         gvPostOnlineLinks.DataSource = dtLinks;
         gvPostOnlineLinks.PageIndex = e.NewPageIndex;
         gvPostOnlineLinks.DataBind();
