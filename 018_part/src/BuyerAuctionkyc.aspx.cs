@@ -641,6 +641,8 @@ public partial class Forward_Admin_BuyerAuctionkyc : System.Web.UI.Page
     protected void ddlrfq_SelectedIndexChanged(object sender, EventArgs e)
     {
         ClearSelections();
+        BindStaticDropdowns();
+        bindbuyername();
         string selectedRFQId = "";
 
         // Priority: textbox first, then dropdown
@@ -1066,8 +1068,14 @@ public partial class Forward_Admin_BuyerAuctionkyc : System.Web.UI.Page
                     txtpostra.Text = dr["postra"].ToString();
                     txtpercentage.Text = dr["persaving"].ToString();
                     txtsynisecharges.Text = dr["synisecharges"].ToString();
-                    ddllocation.SelectedItem.Text = dr["location"].ToString();
-                    ddlCategory.SelectedItem.Text = dr["category"].ToString();
+                    SetDropdownValue(ddllocation, dr, "location");
+                    string categoryValue = GetSafeValue(dr, "category");
+                    ListItem catItem = ddlCategory.Items.FindByValue(categoryValue) ?? ddlCategory.Items.FindByText(categoryValue);
+                    if (catItem != null && !string.IsNullOrEmpty(categoryValue))
+                    {
+                        ddlCategory.ClearSelection();
+                        catItem.Selected = true;
+                    }
                     string raDecisionValue = dr["radecision"].ToString().Trim();
                     if (ddlradecision.Items.Count > 0)
                     {
