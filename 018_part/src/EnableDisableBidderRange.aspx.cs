@@ -492,6 +492,7 @@ public partial class Forward_Admin_EnableDisableBidderRange : System.Web.UI.Page
         }
         catch(Exception e)
         {
+            throw;
         }
         
          
