@@ -17,13 +17,13 @@ public partial class Forward_Admin_AuctionMessage : System.Web.UI.Page
     private DataTable dtAdminMessages;
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null) 
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null) 
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
             AdminMessages();
             Message();
         }
@@ -54,6 +54,7 @@ public partial class Forward_Admin_AuctionMessage : System.Web.UI.Page
         }
         catch (Exception)
         {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Message could not be updated.');</script>", false);
         }
     }
     protected void gvMessageDetails_RowCancelingEdit(object sender, GridViewCancelEditEventArgs e)
@@ -93,11 +94,11 @@ public partial class Forward_Admin_AuctionMessage : System.Web.UI.Page
     {
         gvMessageDetails.DataSource = bgetMessagedetails.getMessageDetailsForRange(txtAuctionIdFrom.Text, txtAuctionIdTo.Text);
 
-        if (bgetMessagedetails.getMessageDetails(txtAuctionIdFrom.Text).Rows.Count == 0)
+        gvMessageDetails.DataBind();
+        if (gvMessageDetails.Rows.Count == 0)
         {
             ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('No Record Present');</script>", false);
         }
-        gvMessageDetails.DataBind();
     }
     protected void gvMessageDetails_RowDeleting(object sender, GridViewDeleteEventArgs e)
     {
@@ -105,7 +106,7 @@ public partial class Forward_Admin_AuctionMessage : System.Web.UI.Page
         {
             bgetMessagedetails.MessageID = Convert.ToInt32(gvMessageDetails.DataKeys[e.RowIndex].Value);
             string strvalidate = bgetMessagedetails.DelMessage(bgetMessagedetails.MessageID);
-            gvMessageDetails.DataSource = bgetMessagedetails.getMessageDetails(txtAuctionIdFrom.Text);
+            gvMessageDetails.DataSource = bgetMessagedetails.getMessageDetailsForRange(txtAuctionIdFrom.Text, txtAuctionIdTo.Text);
             gvMessageDetails.DataBind();
 
             if (strvalidate == "true")
@@ -119,6 +120,7 @@ public partial class Forward_Admin_AuctionMessage : System.Web.UI.Page
         }
         catch (Exception)
         {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Message could not be deleted. Please reload to check its state.');</script>", false);
         }
     }
     protected void ibtnSubmit_Click(object sender, ImageClickEventArgs e)
