@@ -50,6 +50,10 @@ public class Forward_Admin_DutchAuctionreminigLotReset : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+        }
 
         if (!IsPostBack)
         {
@@ -133,6 +137,7 @@ public class Forward_Admin_DutchAuctionreminigLotReset : System.Web.UI.Page
             }
             catch (Exception ex)
             {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "ResetError", "alert('Auction reset could not be completed. Please check the details and try again.');", true);
 
             }
             finally
