@@ -682,6 +682,7 @@ public class Forward_Admin_MarketTrends : System.Web.UI.Page
             markettrends.Date = Session["Date"].ToString();
             markettrends.Todate = Session["Todate"].ToString();
             DataTable dt = markettrends.GetMarketRatesHistory();
+            Session["RateHistory"] = dt;
 
             grvSubCategory.DataSource = dt;
             grvSubCategory.DataBind();
@@ -738,6 +739,7 @@ public class Forward_Admin_MarketTrends : System.Web.UI.Page
                 markettrends.Date = Session["Date"].ToString();
                 markettrends.Todate = Session["Todate"].ToString();
                 DataTable dt = markettrends.GetMarketRatesHistory();
+                Session["RateHistory"] = dt;
 
                 grvSubCategory.DataSource = dt;
                 grvSubCategory.DataBind();
