@@ -24,7 +24,7 @@ public partial class Forward_Admin_NewPGCreation : System.Web.UI.Page
                 Response.Redirect("adminlogin.aspx");
             }
             BindEmptyTextBox();
-            Flag = Convert.ToInt32(Request.QueryString["Flag"].ToString());
+            Flag = Convert.ToInt32(Request.QueryString["Flag"]);
             if (Flag == 1)
             {
                 memberid = Convert.ToInt32(Request.QueryString["memberid"].ToString());
@@ -33,7 +33,7 @@ public partial class Forward_Admin_NewPGCreation : System.Web.UI.Page
             }
 
             // For Updation
-            else if (Flag == 0)
+            else if (Flag == 0 && Request.QueryString["Flag"] != null)
             {
                 Session["Flagpg"] = 0;//for Updating a Pg
                 Pgid = Convert.ToInt32(Request.QueryString["memid"].ToString());
@@ -72,10 +72,10 @@ public partial class Forward_Admin_NewPGCreation : System.Web.UI.Page
         trdoc.Visible = true;         
         lbldoc.Text = ds.Tables[0].Rows[0]["DateOfCreation"].ToString();
         lbldoc.Text = ds.Tables[0].Rows[0]["DateOfCreation"].ToString();
-        txtpassword.Text = ds.Tables[0].Rows[0]["Password"].ToString();
-        txtconfirmpass.Text = ds.Tables[0].Rows[0]["Password"].ToString();
-        txtpassword.Attributes["value"] = ds.Tables[0].Rows[0]["Password"].ToString();
-        txtconfirmpass.Attributes["value"] = ds.Tables[0].Rows[0]["Password"].ToString();
+        txtpassword.Text = string.Empty;
+        txtconfirmpass.Text = string.Empty;
+        txtpassword.Attributes["value"] = string.Empty;
+        txtconfirmpass.Attributes["value"] = string.Empty;
         Session["currentpass"] = ds.Tables[0].Rows[0]["Password"].ToString();
         
     }
@@ -117,6 +117,10 @@ public partial class Forward_Admin_NewPGCreation : System.Web.UI.Page
             if (Convert.ToInt32(Session["Flagpg"]) == 0)
             {
                 blNewPGCreation.PGid = Convert.ToInt32(Session["Pgid"]);
+                if (blNewPGCreation.PGpassword == string.Empty)
+                {
+                    blNewPGCreation.PGpassword = Convert.ToString(Session["currentpass"]);
+                }
             }
             trdoc.Visible = false;        
             string strvalidate = blNewPGCreation.InsertUpdatePGDetails();
