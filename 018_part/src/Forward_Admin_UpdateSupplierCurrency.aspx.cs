@@ -12,19 +12,19 @@ using System.Management;
 
 public partial class Forward_Admin_UpdateSupplierCurrency : System.Web.UI.Page
 {
-    private static decimal value;
+    private decimal value;
 
     BLBidAmount bgetbiddetails = new BLBidAmount();
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
             SetupPage();
         }
     }
@@ -44,11 +44,13 @@ public partial class Forward_Admin_UpdateSupplierCurrency : System.Web.UI.Page
         gvBidEdit.EditIndex = e.NewEditIndex;
         BindSupplierCurrency();
         value = Convert.ToDecimal(((TextBox)gvBidEdit.Rows[e.NewEditIndex].Cells[2].FindControl("txtBidAmount")).Text);
+        ViewState["OldBidAmount"] = value;
     }
     protected void gvBidEdit_RowUpdating(object sender, GridViewUpdateEventArgs e)
     {
         try
         {
+            value = Convert.ToDecimal(ViewState["OldBidAmount"]);
             bgetbiddetails.bidId = Convert.ToInt32(gvBidEdit.Rows[e.RowIndex].Cells[0].Text);
             bgetbiddetails.AuctionID = gvBidEdit.Rows[e.RowIndex].Cells[1].Text;
             bgetbiddetails.ICName = gvBidEdit.Rows[e.RowIndex].Cells[2].Text;
@@ -87,6 +89,7 @@ public partial class Forward_Admin_UpdateSupplierCurrency : System.Web.UI.Page
         }
         catch (Exception)
         {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "UpdateError", "<script>alert('Bid amount could not be updated')</script>", false);
         }
     }
 
