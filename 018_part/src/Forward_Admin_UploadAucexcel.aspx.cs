@@ -18,6 +18,10 @@ public partial class Forward_Admin_UploadAucexcel : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+        }
         if (!Page.IsPostBack)
         {
 
@@ -80,13 +84,13 @@ public partial class Forward_Admin_UploadAucexcel : System.Web.UI.Page
     {
         string conStr = string.Empty;
 
-        if (Path.GetExtension(pth).ToLower().Equals(".xls") || Path.GetExtension(pth).ToLower().Equals(".xlsx"))
+        if (Path.GetExtension(pth).ToLower().Equals(".xls"))
         {
             conStr = "Provider=Microsoft.ACE.OLEDB.12.0;;Data Source=" + pth + ";Extended Properties=\"Excel 8.0;IMEX=1;HDR=yes;TypeGuessRows=0;ImportMixedTypes=Text\"";
         }
         else
         {
-            conStr = "Provider=Microsoft.ACE.OLEDB.12.0;;Data Source=" + pth + ";Extended Properties=\"Excel 8.0;IMEX=1;HDR=yes;TypeGuessRows=0;ImportMixedTypes=Text\"";
+            conStr = "Provider=Microsoft.ACE.OLEDB.12.0;;Data Source=" + pth + ";Extended Properties=\"Excel 12.0 Xml;IMEX=1;HDR=yes;TypeGuessRows=0;ImportMixedTypes=Text\"";
         }
         string query = "Select * from [Sheet1$]";
         DataTable dt = new DataTable();
@@ -286,7 +290,7 @@ public partial class Forward_Admin_UploadAucexcel : System.Web.UI.Page
                                             if (colIndex < dtexceldata.Columns.Count - 1)
                                             {
                                                 // Check for empty values in the current row column
-                                                if (dr[colIndex].ToString() == "")
+                                                if (dr[colIndex].ToString() == "" && dtexceldata.Columns[colIndex].DataType == typeof(string))
                                                 {
                                                     dr[colIndex] = '-';
                                                 }
