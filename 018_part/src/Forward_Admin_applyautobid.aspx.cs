@@ -52,7 +52,7 @@ public partial class Forward_Admin_applyautobid : System.Web.UI.Page
             admethod.memberid = ddlname.SelectedValue;
             admethod.Status = ddlOption.SelectedValue;
             admethod.InsertSellerAuto("spInsertSelleerautobid");
-            ScriptManager.RegisterClientScriptBlock(ddlOption, ddlOption.GetType(), "Alert", "<script>alert('" + ddlname.SelectedItem.Text + " is " + ddlOption.SelectedItem.Text + "')</script>", false);
+            ScriptManager.RegisterClientScriptBlock(ddlOption, ddlOption.GetType(), "Alert", "<script>alert('" + HttpUtility.JavaScriptStringEncode(ddlname.SelectedItem.Text) + " is " + HttpUtility.JavaScriptStringEncode(ddlOption.SelectedItem.Text) + "')</script>", false);
             ddlname.SelectedIndex = 0;
             ddlOption.SelectedIndex = 0;
 
