@@ -168,7 +168,7 @@ public class Forward_Admin_auctionItemDetailsPreview : System.Web.UI.Page
                 hlViewFile.Visible = false;
                 lblAdditionalDescription.Text = "NO";
             }
-            if (dt.Rows[0]["FileNM"] != null)
+            if (dt.Rows[0]["FileNM"] != DBNull.Value)
             {
                 hlclickhere.Visible = true;
                 hlclickhere.NavigateUrl = dt.Rows[0]["FileNM"].ToString();
