@@ -39,6 +39,8 @@ public partial class Forward_Admin_ManageMessages : System.Web.UI.Page
 
             }
 
+            Session["dtMsg"] = null;
+
             BindGrid();
 
             if (grvMessages.Rows.Count > 0)
@@ -49,7 +51,7 @@ public partial class Forward_Admin_ManageMessages : System.Web.UI.Page
 
             }
 
-            else
+            else if (grvMessages.FooterRow != null)
 
             {
 
@@ -71,11 +73,11 @@ public partial class Forward_Admin_ManageMessages : System.Web.UI.Page
 
         {
 
-            if (Session["dtMainCat"] != null)
+            if (Session["dtMsg"] != null)
 
             {
 
-                grvMessages.DataSource = (System.Data.DataTable)Session["dtMainCat"];
+                grvMessages.DataSource = (System.Data.DataTable)Session["dtMsg"];
 
                 grvMessages.DataBind();
 
@@ -315,6 +317,8 @@ public partial class Forward_Admin_ManageMessages : System.Web.UI.Page
 
         {
 
+            Master.InlineError.SetErrorMessage(ex.Message);
+
         }
 
         finally
@@ -471,7 +475,7 @@ public partial class Forward_Admin_ManageMessages : System.Web.UI.Page
 
             grvMessages.EditIndex = -1;
 
-            Session["dtMainCat"] = null;
+            Session["dtMsg"] = null;
 
             BindGrid();
 
