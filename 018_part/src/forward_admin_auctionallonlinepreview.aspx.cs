@@ -58,7 +58,7 @@ public partial class Forward_Admin_AuctionAllOnlinePreview : System.Web.UI.Page
                     dtAuctionEndTime = Convert.ToDateTime(lblEndTime.Text);
 
                     TimeSpan diffResult = dtAuctionEndTime.Subtract(dbTimeNow);
-                    if (diffResult.Hours <= 0 && diffResult.Minutes < 1 && diffResult.Seconds <= 59)
+                    if ((int)diffResult.TotalHours <= 0 && diffResult.Minutes < 1 && diffResult.Seconds <= 59)
                     {
                         RepeaterItem item3 = Repeater1.Items[i];
                         Label lblTimeDuration1 = (Label)item3.FindControl("lblTime");
@@ -66,7 +66,7 @@ public partial class Forward_Admin_AuctionAllOnlinePreview : System.Web.UI.Page
                         lblTimeDuration1.ForeColor = System.Drawing.Color.Green ;
                     }
 
-                    string strRemainingTime = diffResult.Hours.ToString() + " Hours: " + diffResult.Minutes.ToString() + " Mins: "
+                    string strRemainingTime = ((int)diffResult.TotalHours).ToString() + " Hours: " + diffResult.Minutes.ToString() + " Mins: "
                     + diffResult.Seconds.ToString() + " Secs";
 
                     ((Label)item.FindControl("lblTime")).Text = strRemainingTime;
@@ -91,7 +91,7 @@ public partial class Forward_Admin_AuctionAllOnlinePreview : System.Web.UI.Page
                     dtAuctionEndTime = Convert.ToDateTime(lblEndTime.Text);
 
                     TimeSpan diffResult = dtAuctionEndTime.Subtract(dbTimeNow);
-                    if (diffResult.Hours <= 0 && diffResult.Minutes < 1 && diffResult.Seconds <= 59)
+                    if ((int)diffResult.TotalHours <= 0 && diffResult.Minutes < 1 && diffResult.Seconds <= 59)
                     {
                         RepeaterItem item2 = Repeater1.Items[i];
                         Label lblTimeDuration1 = (Label)item2.FindControl("lblTime1");
@@ -99,7 +99,7 @@ public partial class Forward_Admin_AuctionAllOnlinePreview : System.Web.UI.Page
                         lblTimeDuration1.ForeColor = System.Drawing.Color.Green;
                     }
 
-                    string strRemainingTime = diffResult.Hours.ToString() + " Hours: " + diffResult.Minutes.ToString() + " Mins: "
+                    string strRemainingTime = ((int)diffResult.TotalHours).ToString() + " Hours: " + diffResult.Minutes.ToString() + " Mins: "
                     + diffResult.Seconds.ToString() + " Secs";
 
                     ((Label)item.FindControl("lblTime1")).Text = strRemainingTime;
