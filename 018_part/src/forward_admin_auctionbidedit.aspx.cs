@@ -17,17 +17,14 @@ public partial class Forward_Admin_AuctionBidEdit : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
-            else
-            {
-                SetupPage();
-            }
+            SetupPage();
         }
     }
 
@@ -51,7 +48,8 @@ public partial class Forward_Admin_AuctionBidEdit : System.Web.UI.Page
             bgetbiddetails.bidId = Convert.ToInt32(gvBidEdit.DataKeys[e.RowIndex].Value);
             DataTable dt = new DataTable();
             dt = (DataTable)Session["auctiondata"];
-            bgetbiddetails.bidAmount = Convert.ToDecimal(dt.Rows[e.RowIndex]["BidAmount"]);
+            int dataRowIndex = gvBidEdit.AllowPaging ? gvBidEdit.PageIndex * gvBidEdit.PageSize + e.RowIndex : e.RowIndex;
+            bgetbiddetails.bidAmount = Convert.ToDecimal(dt.Rows[dataRowIndex]["BidAmount"]);
             bgetbiddetails.IP = Request.ServerVariables["REMOTE_ADDR"];
             bgetbiddetails.New = "Delete";
             string result = bgetbiddetails.DelBidAmount(bgetbiddetails.bidId);
@@ -73,8 +71,8 @@ public partial class Forward_Admin_AuctionBidEdit : System.Web.UI.Page
             //admintrack
             BusinessLayer.UserLoginn objAdmintackTrack = new BusinessLayer.UserLoginn();
             objAdmintackTrack.Pageflag = "BidDelete";
-            objAdmintackTrack.Flag = dt.Rows[e.RowIndex]["BidAmount"].ToString();
-            objAdmintackTrack.Pagefrom = dt.Rows[e.RowIndex]["BidAmount"].ToString();
+            objAdmintackTrack.Flag = dt.Rows[dataRowIndex]["BidAmount"].ToString();
+            objAdmintackTrack.Pagefrom = dt.Rows[dataRowIndex]["BidAmount"].ToString();
             objAdmintackTrack.AuctionidFrom = txtAuctionId.Text;
             objAdmintackTrack.AuctionidTo = txtAuctionId.Text;
             objAdmintackTrack.AdminId = Session["adminid"].ToString();
@@ -85,7 +83,7 @@ public partial class Forward_Admin_AuctionBidEdit : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-
+            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "<script>alert('An error occurred while deleting the bid.')</script>", false);
         }
     }
 
@@ -128,7 +126,7 @@ public partial class Forward_Admin_AuctionBidEdit : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-
+            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "<script>alert('The bid could not be updated. Please check the amount and try again.')</script>", false);
         }
     }
 
