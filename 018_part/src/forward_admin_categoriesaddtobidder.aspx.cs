@@ -74,6 +74,7 @@ public partial class Forward_Admin_Categoriesaddtobidder : System.Web.UI.Page
         }
         catch (Exception )
         {
+            ClientScript.RegisterStartupScript(GetType(), "adderror", "alert('Some categories could not be added.');", true);
         }
     }
 }
