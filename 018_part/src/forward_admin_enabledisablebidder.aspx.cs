@@ -59,7 +59,7 @@ public partial class Forward_Admin_EnableDisableBidder : System.Web.UI.Page
         }
         catch (Exception)
         {
-
+            Master.InlineError.SetErrorMessage("Bidder could not be deleted.");
         }
     }
     protected void gvBidderEdit_RowEditing(object sender, GridViewEditEventArgs e)
@@ -124,7 +124,7 @@ public partial class Forward_Admin_EnableDisableBidder : System.Web.UI.Page
         Session["dtBidders"] = null;
         Session["dtSelectbidders"] = null;
 
-        Response.Redirect("AddBidders.aspx?auctionid=" + txtAuctionId.Text);
+        Response.Redirect("AddBidders.aspx?auctionid=" + Convert.ToString(ViewState["AuctionId"]));
 
     }
     protected void gvBidderEdit_RowDataBound(object sender, GridViewRowEventArgs e)
@@ -195,6 +195,7 @@ public partial class Forward_Admin_EnableDisableBidder : System.Web.UI.Page
         }
         catch (Exception)
         {
+            Master.InlineError.SetErrorMessage("Bidders could not be updated.");
         }
     }
     protected void gvBidderEdit_SelectedIndexChanged(object sender, EventArgs e)
@@ -248,6 +249,7 @@ public partial class Forward_Admin_EnableDisableBidder : System.Web.UI.Page
         }
         catch (Exception )
         {
+            Master.InlineError.SetErrorMessage("Bidders could not be updated.");
         }
     }
 
