@@ -10,7 +10,7 @@ public partial class Forward_Admin_UpdateAuctionStaus : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!IsPostBack || Session["adminid"] == null)
         {
             if (Session["adminid"] == null)
             {
