@@ -158,4 +158,19 @@ public class RegistrationTests
         Assert.Contains("<h2>How it works</h2>", site.Get("~/HowItWorks.aspx"));
         Assert.Contains("<h2>Terms and conditions</h2>", site.Get("~/termandcondition.aspx"));
     }
+
+    [Fact]
+    public void ProductFormSavesTheExporterAnswer()
+    {
+        var site = new Site();
+        site.Get("~/Forward/ProductRegistrationForm.aspx?LastMemberId=" + Site.One("SELECT MIN(MemberId) FROM Member"));
+        foreach (string category in new[] { "Reg Plastics", "Reg Metals" })
+            site.Post(site.Field("ddlMainCategory"), new Dictionary<string, string> {
+                { site.Field("ddlMainCategory"), Site.One("SELECT MainCatId FROM MainCategory WHERE MainCatDesc = '" + category + "'") } }, true);
+        site.Post(site.Field("imgbtnSumbmit"), new Dictionary<string, string> {
+            { site.Field("ddlTypeOfSupplier"), "Trader" }, { site.Field("txtProductDesc"), "Reg exported rods" },
+            { site.Field("ddlDesignation"), "3" }, { site.Field("ddlHisDesignation"), "4" }, { site.Field("txtContactPerson"), "Ravi Kumar" },
+            { site.Field("rbExporterImportar"), "Y" } });
+        Assert.Equal("Y", Site.One("SELECT exporterimporter FROM Product WHERE productdesc = 'Reg exported rods'"));
+    }
 }
