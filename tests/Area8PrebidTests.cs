@@ -365,4 +365,14 @@ public class Area8PrebidTests
         Assert.Contains("corporates@portal.example", mail);
         Assert.Contains("m8 more lots please", mail);
     }
+
+    [Fact]
+    public void BlankPerLotPrebidIsRefused()
+    {
+        var site = Bidder();
+        site.Get("~/Forward/Buyer/MultilineAuctionprebid.aspx?rfqid=M8R02");
+        site.Post("gvRegisterAuction$ctl03$btnSubmit", new Dictionary<string, string> { { "txtHide", "Yes" }, { "gvRegisterAuction$ctl03$TxtBid", "" } });
+        Assert.Equal("Bid should not be blank", Alert(site));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0202'"));
+    }
 }
