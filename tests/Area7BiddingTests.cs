@@ -319,4 +319,22 @@ public class Area7BiddingTests
         }
         finally { Site.Query("UPDATE AuctionAttachment SET UploadFileId = 2 WHERE AuctionId = 'A09010001'"); }
     }
+
+    [Fact]
+    public void RankOnlyLotTakesNoBidOnceOver()
+    {
+        var site = Bidder("j7_bidder", "J7bid@123");
+        site.Get("multibidAuctionList.aspx");
+        site.Get("AuctionMultibid2forrank.aspx?auctionid=J7A05");
+        string bid = Regex.Match(site.Html, "name=\"ddlBidValues\"[^>]*>\\s*<option[^>]*value=\"([^\"]+)\"").Groups[1].Value;
+        string bids = Site.One("SELECT COUNT(*) FROM Bid WHERE AuctionId = 'J7A05'");
+        Site.Query("UPDATE Auction SET EndTime = EndTime - INTERVAL 30 DAY WHERE AuctionId = 'J7A05'");
+        try
+        {
+            Bid(site, "Select Bid", "ddlBidValues", bid);
+            Assert.Contains("alert('Lot Over')", site.Html);
+            Assert.Equal(bids, Site.One("SELECT COUNT(*) FROM Bid WHERE AuctionId = 'J7A05'"));
+        }
+        finally { Site.Query("UPDATE Auction SET EndTime = EndTime + INTERVAL 30 DAY WHERE AuctionId = 'J7A05'"); }
+    }
 }
