@@ -324,7 +324,7 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
 
         // 3) Positive savings only
         var positiveSavings = dt.AsEnumerable()
-            .Where(r => Convert.ToDouble(r[savingColumn]) > 0);
+            .Where(r => r[savingColumn] != DBNull.Value && Convert.ToDouble(r[savingColumn]) > 0);
 
 
         // CopyToDataTable throws on an empty sequence, so the empty case has to return early and
