@@ -39,6 +39,10 @@ namespace System.Windows.UI.MarketMaker_Dashboard
         private string currentMonth = "";
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["MMID"] == null)
+            {
+                Response.Redirect("MMLogin.aspx", true);
+            }
             if (!IsPostBack)
             {
                 // The false argument lets the page lifecycle finish after the redirect instead of
