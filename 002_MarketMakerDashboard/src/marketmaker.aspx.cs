@@ -38,6 +38,10 @@ public partial class Forward_Marketmaker_MarketMaker : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["MMID"] == null)
+        {
+            Response.Redirect("MMLogin.aspx", true);
+        }
         if (!IsPostBack)
         {
             LoadMonths();
