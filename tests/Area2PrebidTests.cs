@@ -219,4 +219,15 @@ public class Area2PrebidTests
         Assert.Contains("alert('Fields set successfully!!'); window.location='Adminpage.aspx';", site.Html);
         Assert.Equal(new[] { "FLD3", "FLD4" }, Site.Query("SELECT Fld FROM PrebidField WHERE AucId = 'E2R0002' AND Editable = 1 ORDER BY Fld"));
     }
+
+    [Fact]
+    public void SellerTypesTheRfqOnSetAuctionfieldAndGoesOnToItsEditableFields()
+    {
+        var site = new Site().SignIn("e2_seller", "Sel@1234");
+        site.Get("~/Forward/Supplier/SetAuctionfield.aspx");
+        site.Post("btnsubmit", Form(site, "TxtRfqID", "E2R0003"));
+        Assert.Equal("/Forward/Supplier/AddEditableField.aspx", site.Url.AbsolutePath);
+        Assert.Equal("?Auctionid=E2R0003", site.Url.Query);
+        Assert.Empty(Site.Query("SELECT AucId FROM PrebidSheet WHERE AucId = 'E2R0003'"));   // no fields were chosen
+    }
 }
