@@ -290,4 +290,17 @@ public class Area10MarketMakerTests
         Assert.Contains("f10_p2@example.com", site.Html);
         Assert.Contains("MemberId\tICName", site.Html);
     }
+
+    [Fact]
+    public void CatwiseBuyerCountsTheBuyersOfEachSubmit()
+    {
+        var site = MMTools();
+        site.Post("ImageButton1");
+        string steel = Option(site.Html, "f10_Steel");
+        site.Post("__none", new Dictionary<string, string> { { "__EVENTTARGET", "ddlMainCategory" }, { "ddlMainCategory", steel } });
+        var form = new Dictionary<string, string> { { "ddlMainCategory", steel }, { "ddlSubcategory", Option(site.Html, "f10_Coils") } };
+        site.Post("ibtnsubmit", form);
+        site.Post("ibtnsubmit", form);
+        Assert.Contains("Total Records : 2</span>", site.Html);
+    }
 }
