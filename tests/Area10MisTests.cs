@@ -276,4 +276,19 @@ public class Area10MisTests
         Assert.Equal(new[] { "g10_R10 2000.00 1500.00 Success 6", "g10_R2 800.00 600.00 Success 7" },
             Site.Query("SELECT CONCAT_WS(' ', rfqid, preranegoprice, postra, radecision, monthid) FROM RfqInvoice WHERE rfqid IN ('g10_R10', 'g10_R2', 'g10_R11') ORDER BY srno"));
     }
+
+    [Fact]
+    public void OldDashboardDrawsItsChartsAgainAfterAWholeYear()
+    {
+        var site = MMSignIn();
+        site.Get("olddahboard.aspx");
+        var form = F("lstYears", DateTime.Now.Year.ToString(), "ddlBuyerName", Buyer(site, "g10_Buyer One"));
+        site.Post(P + "ddlBuyerName", form, true);
+        var year = new Dictionary<string, string>(form);
+        for (int m = 1; m <= 12; m++) year[P + "chkMonths$" + m] = m.ToString();
+        site.Post(P + "btnSubmit", year);
+        Assert.Empty(Chart(site.Html, "Chart1"));   // the twelve months' chart instead
+        site.Post(P + "btnSubmit", With(form, "chkMonths$1", "1", "chkMonths$2", "2"));
+        Assert.NotEmpty(Chart(site.Html, "Chart1"));
+    }
 }
