@@ -225,4 +225,14 @@ public class Area2ReviewTests
         site.Get("~/Forward/Buyer/AuctionDetails.aspx");
         Assert.Contains("Lot Details", site.Html);
     }
+
+    [Fact]
+    public void ItemUpdateThatFailsIsNotTakenAsSaved()
+    {
+        var site = AdminTests.SignIn();
+        site.Get("AuctionItemDetailsUpdate.aspx?AuctionId=D2A0008");
+        site.Post(site.Field("btnSubmit"), Form(site, new Dictionary<string, string> { { "txtReservePrice", "" } }));
+        Assert.EndsWith("/Forward/Admin/AuctionItemDetailsUpdate.aspx", site.Url.AbsolutePath);
+        Assert.Contains("alert('Item details could not be updated.')", site.Html);
+    }
 }
