@@ -302,4 +302,14 @@ public class Area6ReportsTests
         for (int page = 2; !site.Html.Contains("O6 Alpha Traders (o6_bidder1)") && page < 30; page++) GridEvent(site, "gvWatchDatabase", "Page$" + page);
         Assert.Contains("<td>Member</td><td>" + Site.MemberId("o6_bidder1") + "</td><td>O6 Alpha Traders (o6_bidder1)</td>", Cells(site));
     }
+
+    [Fact]
+    public void CatalogueAcceptanceExportHoldsOnlyTheGrid()
+    {
+        var site = AdminTests.SignIn();
+        site.Get("CatalogueAcceptanceReport.aspx");
+        site.Post("btnExport");
+        Assert.Contains("O6 Beta Metals", site.Html);
+        Assert.DoesNotContain("<form", site.Html);
+    }
 }
