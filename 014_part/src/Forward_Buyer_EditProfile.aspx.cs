@@ -248,7 +248,7 @@ public partial class Forward_Buyer_EditProfile : System.Web.UI.Page
             {
                 
                 String[] strlist = txtFax.Text.ToString().Split('-');
-                for (int i = 0; i <= 2; i++)
+                for (int i = 0; i <= 2 && i < strlist.Length; i++)
                 {
                     String x;
                     if (i == 0)
