@@ -429,7 +429,7 @@ public partial class Forward_Supplier_Auctionmultibidscreen2 : System.Web.UI.Pag
                     Response.End();
                 }
 
-                string value = s.Hours.ToString() + " Hrs : " + s.Minutes.ToString() + " Mins : " + s.Seconds.ToString() + " Secs ";
+                string value = ((int)s.TotalHours).ToString() + " Hrs : " + s.Minutes.ToString() + " Mins : " + s.Seconds.ToString() + " Secs ";
                 txtTimeRemaining.Text = value.ToString();
 
 
