@@ -230,4 +230,15 @@ public class Area2PrebidTests
         Assert.Equal("?Auctionid=E2R0003", site.Url.Query);
         Assert.Empty(Site.Query("SELECT AucId FROM PrebidSheet WHERE AucId = 'E2R0003'"));   // no fields were chosen
     }
+
+    [Fact]
+    public void ManualTableheaderGivesANewFieldAfterARemovedOneAFreshNumber()
+    {
+        var site = new Site().SignIn("e2_seller", "Sel@1234");
+        site.Get("~/Forward/Supplier/ManualTableheader.aspx?AuctionId=E2R0004");
+        for (int i = 0; i < 3; i++) site.Post("ButtonAdd", Form(site));
+        site.Post("buttonRemove" + Regex.Match(site.Html, "value=\"FLD2\" name=\"txtName1([0-9a-f]{32})\"").Groups[1].Value, Form(site));
+        site.Post("ButtonAdd", Form(site));
+        Assert.Equal(new[] { "FLD1", "FLD3", "FLD4" }, Regex.Matches(site.Html, "value=\"(FLD\\d+)\" name=\"txtName1").Cast<Match>().Select(m => m.Groups[1].Value));
+    }
 }
