@@ -375,4 +375,13 @@ public class Area8PrebidTests
         Assert.Equal("Bid should not be blank", Alert(site));
         Assert.Equal("0", Site.One("SELECT COUNT(*) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0202'"));
     }
+
+    [Fact]
+    public void ProfileIsSavedWithAFaxNumberWithoutDashes()
+    {
+        var site = Bidder("m8_profile", Site.One("SELECT IEPassword FROM Member WHERE IELoginName = 'm8_profile'"));
+        site.Get("~/Forward/Buyer/EditProfile.aspx");
+        site.Post("ibtnSave", Form(site, "txtFax", "0201234570"));
+        Assert.Equal("Profile updated successfully", Alert(site));
+    }
 }
