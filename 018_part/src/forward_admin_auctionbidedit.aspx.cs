@@ -13,7 +13,7 @@ using BusinessLayer;
 public partial class Forward_Admin_AuctionBidEdit : System.Web.UI.Page
 {
     BLBidAmount bgetbiddetails = new BLBidAmount();
-    private static decimal value;
+    private decimal value;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -92,12 +92,14 @@ public partial class Forward_Admin_AuctionBidEdit : System.Web.UI.Page
         gvBidEdit.EditIndex = e.NewEditIndex;
         BindBidAmount();
         value = Convert.ToDecimal(((TextBox)gvBidEdit.Rows[e.NewEditIndex].Cells[2].FindControl("txtBidAmount")).Text);
+        ViewState["OldBidAmount"] = value;
     }
 
     protected void gvBidEdit_RowUpdating(object sender, GridViewUpdateEventArgs e)
     {
         try
         {
+            value = Convert.ToDecimal(ViewState["OldBidAmount"]);
             bgetbiddetails.bidId = Convert.ToInt32(gvBidEdit.Rows[e.RowIndex].Cells[0].Text);
             bgetbiddetails.AuctionID = gvBidEdit.Rows[e.RowIndex].Cells[1].Text;
             bgetbiddetails.ICName = gvBidEdit.Rows[e.RowIndex].Cells[2].Text;
