@@ -13,15 +13,13 @@ public partial class Forward_Admin_EnableDisableBidder : System.Web.UI.Page
     private CheckBox check;
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
-
             if (Request.QueryString["AuctionId"] != null)
             {
                 ViewState["AuctionId"] = Request.QueryString["AuctionId"].ToString();
