@@ -17,12 +17,12 @@ public partial class Forward_Admin_NewPGCreation : System.Web.UI.Page
     #region Life Cycle Methods : Page_Load, BindTextbox
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogin.aspx");
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogin.aspx");
-            }
             BindEmptyTextBox();
             Flag = Convert.ToInt32(Request.QueryString["Flag"]);
             if (Flag == 1)
