@@ -312,4 +312,15 @@ public class Area4AdminTests
         Assert.Contains(">L4A00003</span>", site.Html);
         Assert.Contains(">L4 Old pumps</span>", site.Html);
     }
+
+    [Fact]
+    public void ManageMessagesEditsTheRowFoundBySearch()
+    {
+        var site = AdminTests.SignIn();
+        site.Get("ManageMessages.aspx");
+        site.Post(site.Field("ibtnSearch"));
+        site.Post(site.Field("ibtnSearch"), Site.Fields(site.Field("tbName"), "Closing"));
+        ClickLink(site, "The auction closes soon", "Edit");
+        Assert.Contains("value=\"The auction closes soon. Please place your best bid.\"", site.Html);
+    }
 }
