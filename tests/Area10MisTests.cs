@@ -218,7 +218,7 @@ public class Area10MisTests
         Assert.Contains("value=\"14000.00\" name=\"txtpostra\"", site.Html);        // lowest bid 900 on the first lot
         Assert.Contains("value=\"6.67\" name=\"txtpercentage\"", site.Html);
 
-        string coal = Regex.Match(site.Html, "<option value=\"(\\d+)\">g10_Coal<").Groups[1].Value;
+        string coal = Regex.Match(site.Html, "<option (?:selected=\"selected\" )?value=\"(\\d+)\">g10_Coal<").Groups[1].Value;
         var form = new Dictionary<string, string> { { "ddlrfq", "g10_R1" }, { "ddlbuyername", Buyer(site, "g10_Buyer Two") },
             { "ddllocation", "g10_Jharia" }, { "ddlCategory", "" }, { "ddlpricestatus", "Negotiated" }, { "ddlradecision", "Success" },
             { "ddlmonth", "3" }, { "ddlyear", "2025" }, { "txtqty", "20" }, { "txtranegoprice", "15000" }, { "txtpostra", "14000" },
@@ -290,5 +290,17 @@ public class Area10MisTests
         Assert.Empty(Chart(site.Html, "Chart1"));   // the twelve months' chart instead
         site.Post(P + "btnSubmit", With(form, "chkMonths$1", "1", "chkMonths$2", "2"));
         Assert.NotEmpty(Chart(site.Html, "Chart1"));
+    }
+
+    [Fact]
+    public void PickingAnRfqKeepsTheBuyerAndStatusLists()
+    {
+        var site = AdminTests.SignIn();
+        site.Get("BuyerAuctionkyc.aspx");
+        string ev = Regex.Match(site.Html, "value=\"(\\d+)\">\\d+ - g10_Coal event<").Groups[1].Value;
+        site.Post("btneventsubmit", new Dictionary<string, string> { { "ddleventid", ev } });
+        site.Post("ddlrfq", new Dictionary<string, string> { { "ddleventid", ev }, { "ddlrfq", "g10_R1" } }, true);
+        Assert.Contains(">Negotiated</option>", site.Html);
+        Assert.Contains(">g10_Buyer Two</option>", site.Html);
     }
 }
