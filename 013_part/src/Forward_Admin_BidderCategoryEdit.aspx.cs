@@ -22,16 +22,13 @@ public partial class Forward_Admin_BidderCategoryEdit : System.Web.UI.Page
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (Session["adminid"] == null)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
-            else
-            {               
-                SetupPage();
-            }
+            Response.Redirect("adminlogout.aspx");
+        }
+        else if (!IsPostBack)
+        {               
+            SetupPage();
         }
     }
 #endregion
