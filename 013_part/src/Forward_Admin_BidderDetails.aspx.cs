@@ -12,14 +12,13 @@ public partial class Forward_Admin_BidderDetails : System.Web.UI.Page
     #endregion
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
-
             LoadBidderDetails();
         }
     }
