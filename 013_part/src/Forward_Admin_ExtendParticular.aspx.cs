@@ -23,24 +23,20 @@ public partial class Forward_Admin_ExtendParticular : System.Web.UI.Page, System
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null || Session["adminid"].ToString().Trim() == "")
+        {
+             Response.Redirect("adminlogout.aspx");
+             return;
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null || Session["adminid"].ToString().Trim() == "")
-            {
-                 Response.Redirect("adminlogout.aspx");
-                 return;
-            }
-            
-            else
-            {
-                AuctionAllOnlinePreview.AuctionId= Request.QueryString["auctionid"].ToString();
+            AuctionAllOnlinePreview.AuctionId= Request.QueryString["auctionid"].ToString();
 
 
-                 DataTable dt= AuctionAllOnlinePreview.GetOnlineAuctionDetailsExtend();
+             DataTable dt= AuctionAllOnlinePreview.GetOnlineAuctionDetailsExtend();
 
-                gvBidderEdit.DataSource = dt;
-                gvBidderEdit.DataBind(); 
-            }
+            gvBidderEdit.DataSource = dt;
+            gvBidderEdit.DataBind(); 
         }
     }
     protected void gvBidderEdit_SelectedIndexChanged(object sender, EventArgs e)
