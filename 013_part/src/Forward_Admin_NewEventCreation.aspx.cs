@@ -20,12 +20,12 @@ public partial class Forward_Admin_NewEventCreation : System.Web.UI.Page, System
     private int Flag;
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogin.aspx");
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogin.aspx");
-            }
             BindEmptyTextBox();
             Flag = Convert.ToInt32(Request.QueryString["Flag"].ToString());
             if (Flag == 1)
