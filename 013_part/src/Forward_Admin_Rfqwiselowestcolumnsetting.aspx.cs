@@ -7,13 +7,12 @@ public partial class Forward_Admin_Rfqwiselowestcolumnsetting : System.Web.UI.Pa
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
-
             lblStatus.Text = "";
 
             // Add Display / Hide manually
