@@ -20,19 +20,14 @@ public class Forward_Admin_PaymentContractStatusReport : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        if (!IsPostBack)
+        //Retreiving value(s) from Session
+        if (Session["adminid"] == null)
         {
-
-            //Retreiving value(s) from Session
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
-            else
-            {
-                GetPeymentContractStaus();
-            }
-
+            Response.Redirect("adminlogout.aspx");
+        }
+        else if (!IsPostBack)
+        {
+            GetPeymentContractStaus();
         }
     }
 
