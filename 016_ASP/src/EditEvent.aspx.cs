@@ -24,12 +24,12 @@ public partial class Forward_Admin_EditEvent : System.Web.UI.Page
     #region "Events"
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
             BindEmptyTextBox();
             Eventid = Convert.ToString(Request.QueryString["EventId"].ToString());
             Session["Eventid"] = Eventid;
