@@ -13,7 +13,6 @@ public partial class Forward_Admin_ManualBidAllow : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
       
-        if (!IsPostBack)
         {
            
                 if (Session["adminid"] == null)
