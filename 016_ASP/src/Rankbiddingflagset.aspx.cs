@@ -31,7 +31,6 @@ public partial class Forward_Admin_Rankbiddingflagset : System.Web.UI.Page
     #region [Event]
             protected void Page_Load(object sender, EventArgs e)
             {
-                if (!IsPostBack)
                 {
                     if (Session["adminid"] == null)
                     {
