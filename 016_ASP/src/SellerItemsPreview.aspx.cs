@@ -26,16 +26,13 @@ public partial class Forward_Admin_SellerItemsPreview : System.Web.UI.Page
     {
         try
         {
-            if (!IsPostBack)
+            if (Session["adminid"] == null)
             {
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                }
-                else
-                {
-                    bindAuctionDetails();
-                }
+                Response.Redirect("adminlogout.aspx");
+            }
+            else if (!IsPostBack)
+            {
+                bindAuctionDetails();
             }
         }
         catch (Exception ex)
