@@ -225,4 +225,15 @@ public class Area1MembersTests
         Assert.Contains("alert('Successfully Updated.')", site.Html);
         Assert.Equal("a1_view A1view@123", Site.One("SELECT CONCAT(ViewLogin, ' ', ViewPassword) FROM SiteSetting WHERE SettingId = 1"));
     }
+
+    [Fact]
+    public void ViewBuyerLoginExportHoldsTheRowsOfEveryPage()
+    {
+        var site = AdminTests.SignIn();
+        site.Get("ViewBuyerLoginDetails.aspx");
+        string last = Site.One("SELECT m.IELoginName FROM Member m JOIN Buyer b ON b.MemberId = m.MemberId ORDER BY m.ICName DESC, m.MemberId DESC LIMIT 1");
+        Assert.DoesNotContain("<td>" + last + "</td>", Text(site));   // the grid shows 20 rows a page; the last bidder is on a later one
+        site.Post("lnkExporttoexcel", null, true);
+        Assert.Contains("<td>" + last + "</td>", site.Html);
+    }
 }
