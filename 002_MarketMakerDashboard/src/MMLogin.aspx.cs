@@ -51,6 +51,7 @@ public partial class Forward_Marketmaker_MMLogin : System.Web.UI.Page
                     return;
                 }
 
+                Session.Remove("ImageID");
                 Response.Redirect("MarketMaker.aspx", false);
             }
             else
