@@ -432,11 +432,10 @@ public partial class Forward_Admin_Registration : System.Web.UI.Page
 
         if (pnlCaptcha.Visible == true)
         {
-            // The comparison is exact and case-sensitive. Session["ImageID"] must already hold the
-            // captcha text when the panel is visible, or ToString() on null throws before any
-            // member is saved.
-            if (txtCaptcha.Text.ToString() == Session["ImageID"].ToString())
+            // The comparison is exact and case-sensitive. A captcha text counts for one registration only.
+            if (Session["ImageID"] != null && txtCaptcha.Text.ToString() == Session["ImageID"].ToString())
             {
+                Session.Remove("ImageID");
                 strResult = objmember.GetMemberRegistration();
             }
             else
