@@ -712,7 +712,7 @@ public partial class Forward_Registration : System.Web.UI.Page
             mMail.Subject = subject.ToString();
             mMail.Body = body.ToString();
             smtp.Port = 587;
-            smtp.Credentials = new NetworkCredential("apikey", "<SENDGRID_API_KEY>");
+            smtp.Credentials = new NetworkCredential("apikey", System.Web.Configuration.WebConfigurationManager.AppSettings["SendGridApiKey"]);
             mMail.IsBodyHtml = true;
 
             smtp.EnableSsl = false;
