@@ -160,7 +160,7 @@ public partial class forgotPassword : System.Web.UI.Page
             mail.Subject = subject.ToString();
             mail.Body = body.ToString();
             SmtpServer.Port = 587;
-            SmtpServer.Credentials = new System.Net.NetworkCredential("apikey", "<SENDGRID_API_KEY>");
+            SmtpServer.Credentials = new System.Net.NetworkCredential("apikey", WebConfigurationManager.AppSettings["SendGridApiKey"]);
             mail.IsBodyHtml = true;
             SmtpServer.EnableSsl = false;
             SmtpServer.Send(mail);
