@@ -229,7 +229,7 @@ public partial class Forward_Buyer_AuctionPreviewMultibid : System.Web.UI.Page
                     DateTime dttime = new DateTime();
                     dttime = Convert.ToDateTime(lblEndTime.Text);
                     TimeSpan time = dttime.Subtract(dt);
-                    string ti = time.Hours + " Hours: " + time.Minutes + " Mins: " + time.Seconds + " Secs";
+                    string ti = (int)time.TotalHours + " Hours: " + time.Minutes + " Mins: " + time.Seconds + " Secs";
                     Label lblTime = (Label)ritem.FindControl("lblTime");
                     lblTime.Text = ti;
                     if (time.Hours <= 0 && time.Minutes < 1 && time.Seconds <= 59)
@@ -237,7 +237,7 @@ public partial class Forward_Buyer_AuctionPreviewMultibid : System.Web.UI.Page
                         RepeaterItem ritem1 = Repeater1.Items[i];
                         Label lblTime2 = (Label)ritem1.FindControl("lblTime");
                     }
-                    if (time.Hours <= 0 && time.Minutes <= 0 && time.Seconds <= 0)
+                    if (time.Days <= 0 && time.Hours <= 0 && time.Minutes <= 0 && time.Seconds <= 0)
                     {
                         Button bidin = (Button)ritem.FindControl("btnBidNow");
                         bidin.Visible = false;
@@ -257,13 +257,13 @@ public partial class Forward_Buyer_AuctionPreviewMultibid : System.Web.UI.Page
                     dttime = Convert.ToDateTime(lblEndTime.Text);
                     TimeSpan time = dttime.Subtract(dt);
 
-                    string ti = time.Hours + " Hours: " + time.Minutes + " Mins: " + time.Seconds + " Secs";
+                    string ti = (int)time.TotalHours + " Hours: " + time.Minutes + " Mins: " + time.Seconds + " Secs";
                     if (time.Hours <= 0 && time.Minutes < 1 && time.Seconds <= 59)
                     {
                         RepeaterItem ritem1 = Repeater1.Items[i];
                         Label lblTime2 = (Label)ritem1.FindControl("lblTime");
                     }
-                    if (time.Hours <= 0 && time.Minutes <= 0 && time.Seconds <= 0)
+                    if (time.Days <= 0 && time.Hours <= 0 && time.Minutes <= 0 && time.Seconds <= 0)
                     {
                         Button bidin = (Button)ritem.FindControl("btnBidNow");
                         bidin.Visible = false;
