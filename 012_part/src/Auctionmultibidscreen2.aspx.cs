@@ -27,9 +27,9 @@ public partial class Forward_Supplier_Auctionmultibidscreen2 : System.Web.UI.Pag
         ViewRegisterAuctions registeredbuyers = new ViewRegisterAuctions();
         if (!IsPostBack)
         {
-            if (Session.Count < 0)
+            if (Session["Buyerid"] == null || Session["Buyerid"].ToString().Trim() == "")
             {
-                if (Session["Buyerid"].ToString() == null && Session["PurchasinggroupId"] == null)
+                if (Session["Buyerid"] == null && Session["PurchasinggroupId"] == null)
                 {
                     Response.Redirect("~/Indexlogout.aspx");
                 }
@@ -83,8 +83,8 @@ public partial class Forward_Supplier_Auctionmultibidscreen2 : System.Web.UI.Pag
     {
 
 
-        if (Session.Count < 0) {
-            if (Session["Buyerid"].ToString() == null && Session["PurchasinggroupId"] == null) {
+        if (Session["Buyerid"] == null || Session["Buyerid"].ToString().Trim() == "") {
+            if (Session["Buyerid"] == null && Session["PurchasinggroupId"] == null) {
                 Response.Redirect("~/Indexlogout.aspx");
             } else {
                 if (Session["Buyerid"].ToString().Trim() == "") {
@@ -329,7 +329,13 @@ public partial class Forward_Supplier_Auctionmultibidscreen2 : System.Web.UI.Pag
                 return;
             }
 
-            auctionViewOnlinePreview.OpeningPrice = decimal.Parse(TxtOpening.Text.Trim());
+            decimal openingPrice;
+            if (!decimal.TryParse(TxtOpening.Text.Trim(), out openingPrice))
+            {
+                ScriptManager.RegisterStartupScript(Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount should be a valid number');</script>", false);
+                return;
+            }
+            auctionViewOnlinePreview.OpeningPrice = openingPrice;
             auctionViewOnlinePreview.UpdateType = 'O';
 
 
@@ -422,7 +428,7 @@ public partial class Forward_Supplier_Auctionmultibidscreen2 : System.Web.UI.Pag
                 DateTime enddate = new DateTime();
                 enddate = DateTime.Parse(ViewState["EndDate"].ToString());
                 TimeSpan s = enddate.Subtract(startdate);
-                if (s.Hours <= 0 && s.Minutes <= 0 && s.Seconds <= 0)
+                if (s.Days <= 0 && s.Hours <= 0 && s.Minutes <= 0 && s.Seconds <= 0)
                 {
                     Response.Clear();
                     Response.Write("<table align='center'><tr style='height: 180px'><td></td></tr><tr width='90%'><td><b>Auction Over</td></tr></table></b>");
