@@ -543,7 +543,12 @@ public class Forward_Admin_AuctionDutchbidscreen2 : Page, IRequiresSessionState
 			System.Web.UI.ScriptManager.RegisterStartupScript(Page, GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount Should not be blank');</script>", addScriptTags: false);
 			return;
 		}
-		auctionViewOnlinePreview.OpeningPrice = decimal.Parse(TxtOpening.Text.Trim());
+		if (!decimal.TryParse(TxtOpening.Text.Trim(), out decimal openingPrice))
+		{
+			System.Web.UI.ScriptManager.RegisterStartupScript(Page, GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount should be a valid number');</script>", addScriptTags: false);
+			return;
+		}
+		auctionViewOnlinePreview.OpeningPrice = openingPrice;
 		auctionViewOnlinePreview.UpdateType = 'O';
 		if (TxtOpening.Text == "")
 		{
@@ -610,13 +615,13 @@ public class Forward_Admin_AuctionDutchbidscreen2 : Page, IRequiresSessionState
 			DateTime dateTime = default(DateTime);
 			dateTime = DateTime.Parse(ViewState["EndDate"].ToString());
 			TimeSpan timeSpan = dateTime.Subtract(now);
-			if (timeSpan.Hours <= 0 && timeSpan.Minutes <= 0 && timeSpan.Seconds <= 0)
+			if (timeSpan.Days <= 0 && timeSpan.Hours <= 0 && timeSpan.Minutes <= 0 && timeSpan.Seconds <= 0)
 			{
 				Response.Clear();
 				Response.Write("<table align='center'><tr style='height: 180px'><td></td></tr><tr width='90%'><td><b>Auction Over</td></tr></table></b>");
 				Response.End();
 			}
-			string text = timeSpan.Hours + " Hrs : " + timeSpan.Minutes + " Mins : " + timeSpan.Seconds + " Secs ";
+			string text = (int)timeSpan.TotalHours + " Hrs : " + timeSpan.Minutes + " Mins : " + timeSpan.Seconds + " Secs ";
 			txtTimeRemaining.Text = text;
 		}
 	}
