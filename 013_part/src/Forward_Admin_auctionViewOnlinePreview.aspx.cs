@@ -205,11 +205,11 @@ public partial class Forward_Admin_auctionViewOnlinePreview : System.Web.UI.Page
 
             TimeSpan difference = startDate.Subtract(currentDate);
 
-            if (difference.Hours <= 0 && difference.Minutes <= 0 && difference.Seconds <= 0)
+            if (difference.Days <= 0 && difference.Hours <= 0 && difference.Minutes <= 0 && difference.Seconds <= 0)
             {
                 Response.Redirect("~/AuctionOver.aspx");
             }
-            string timediff = difference.Hours.ToString() + " Hours : " + difference.Minutes.ToString() + " Mins : " + difference.Seconds.ToString() + " Secs ";
+            string timediff = ((int)difference.TotalHours).ToString() + " Hours : " + difference.Minutes.ToString() + " Mins : " + difference.Seconds.ToString() + " Secs ";
             txttime.Text = timediff.ToString();
         }
     }
