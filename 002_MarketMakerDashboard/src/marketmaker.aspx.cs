@@ -38,6 +38,10 @@ public partial class Forward_Marketmaker_MarketMaker : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["MMID"] == null)
+        {
+            Response.Redirect("MMLogin.aspx", true);
+        }
         if (!IsPostBack)
         {
             LoadMonths();
@@ -646,7 +650,7 @@ public partial class Forward_Marketmaker_MarketMaker : System.Web.UI.Page
         DataTable dt9 = auctionBidTimeStamps.Getcurrentstatusflag();
         if (dt9.Rows.Count > 0)
         {
-            if (dt9.Rows[0][0].ToString() == "1")
+            if (dt9.Rows[0][0].ToString() == "1" && !(Session["MMID"] != null && Session["MMID"].ToString() == "20"))
             {
                 gvPOReport.Columns[20].Visible = true;
             }
@@ -662,7 +666,7 @@ public partial class Forward_Marketmaker_MarketMaker : System.Web.UI.Page
         DataTable dt11 = auctionBidTimeStamps.Getcurrentstatusflag();
         if (dt11.Rows.Count > 0)
         {
-            if (dt11.Rows[0][0].ToString() == "1")
+            if (dt11.Rows[0][0].ToString() == "1" && !(Session["MMID"] != null && Session["MMID"].ToString() == "20"))
             {
                 gvPOReport.Columns[22].Visible = true;
             }

@@ -30,7 +30,7 @@ public partial class forgotPassword : System.Web.UI.Page
         if (!isUnderRateLimit)
 
         {
-            System.Threading.Thread.Sleep(60000);
+            throw new HttpException(429, "Too many requests. Please try again later.");
         }
     }
 
@@ -160,13 +160,14 @@ public partial class forgotPassword : System.Web.UI.Page
             mail.Subject = subject.ToString();
             mail.Body = body.ToString();
             SmtpServer.Port = 587;
-            SmtpServer.Credentials = new System.Net.NetworkCredential("apikey", "<SENDGRID_API_KEY>");
+            SmtpServer.Credentials = new System.Net.NetworkCredential("apikey", WebConfigurationManager.AppSettings["SendGridApiKey"]);
             mail.IsBodyHtml = true;
             SmtpServer.EnableSsl = false;
             SmtpServer.Send(mail);
         }
         catch (Exception ex)
         {
+            throw;
         }
     }
 

@@ -205,11 +205,11 @@ public partial class Forward_Admin_auctionViewOnlinePreview : System.Web.UI.Page
 
             TimeSpan difference = startDate.Subtract(currentDate);
 
-            if (difference.Hours <= 0 && difference.Minutes <= 0 && difference.Seconds <= 0)
+            if (difference.Days <= 0 && difference.Hours <= 0 && difference.Minutes <= 0 && difference.Seconds <= 0)
             {
                 Response.Redirect("~/AuctionOver.aspx");
             }
-            string timediff = difference.Hours.ToString() + " Hours : " + difference.Minutes.ToString() + " Mins : " + difference.Seconds.ToString() + " Secs ";
+            string timediff = ((int)difference.TotalHours).ToString() + " Hours : " + difference.Minutes.ToString() + " Mins : " + difference.Seconds.ToString() + " Secs ";
             txttime.Text = timediff.ToString();
         }
     }
@@ -229,7 +229,7 @@ public partial class Forward_Admin_auctionViewOnlinePreview : System.Web.UI.Page
         auctionViewOnlinePreview.AuctionId = Request.QueryString["AuctionId"].ToString();
         auctionViewOnlinePreview.Description = "Opening Amount has been changed to " + txtOpeningAmount.Text.Trim() + " " + this.ViewState["VALUETYPE"].ToString() + ".Kindly refresh your bidding screen";
         auctionViewOnlinePreview.OpeningPrice = decimal.Parse(txtOpeningAmount.Text.Trim());
-        auctionViewOnlinePreview.ReservePrice = decimal.Parse(txtReservePrice.Text.Trim());
+        auctionViewOnlinePreview.ReservePrice = decimal.Parse(txtReservePrice.Text.Trim() != "" ? txtReservePrice.Text.Trim() : this.ViewState["RESERVEPRICE"].ToString());
         auctionViewOnlinePreview.UpdateType = 'O';
         if (txtOpeningAmount.Text != "")
         {
