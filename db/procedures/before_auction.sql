@@ -1,4 +1,4 @@
--- Procedures of area 8, the bidder before the auction: currency and catalogue acceptance, the RFQ entry to the prebid
+-- Procedures of the bidder's pages before the auction: currency and catalogue acceptance, the RFQ entry to the prebid
 -- screens, prebids (single, per lot with remark, Excel sheet, line-item grids, cost break-up), the bidder's registered
 -- auctions, profile, common messages and forum. The prebid window of a lot runs from its posting online
 -- (Status 'Online') to its PreBidCutOffTime (the auction's StartTime when none is set); the lot runs StartTime..EndTime.

@@ -1,4 +1,4 @@
--- Procedures of area 2's prebid-table definition (FormatTableforprebid, ManualTableheader, UploadAucexcel,
+-- Procedures of the prebid-table definition (FormatTableforprebid, ManualTableheader, UploadAucexcel,
 -- SetAuctionfield, AddEditableField; admin and seller copies), the RFQ category change and the lot update/export
 -- from Excel (UpdateAuctionDetails, AucExporttoExcel). A prebid table is PrebidField (its columns FLD1..FLD50: header,
 -- formula, editable), PrebidRow (its uploaded lines) and PrebidSheet (which columns are quantity, rate, total, auction).

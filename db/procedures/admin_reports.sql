@@ -1,9 +1,10 @@
--- Procedures of area 6, the admin's reports II: DAE reports, disposal-event catalogue, prebid and cost break-up
--- comparisons, post-auction status and purchase order, payment/contract status, catalogue acceptance, suppliers'
--- responses, the final report, bidder registrations and regrets, OTPs, a bidder's audit trail and recently added
--- records. Disposal (DAE) and post-auction pages rank bids highest first (the pages say "highest", "max"); the RFQ
--- comparisons (prebids, cost break-ups) rank lowest first (L1), as reverse-auction bids. A bidder's prebid on a lot is
--- his newest PreBid row; his standing on a lot is his best valid Bid.
+-- Procedures of the admin's reports beside the closed-auction ones (closed_auction_reports.sql): DAE reports,
+-- disposal-event catalogue, prebid and cost break-up comparisons, post-auction status and purchase order,
+-- payment/contract status, catalogue acceptance, suppliers' responses, the final report, bidder registrations and
+-- regrets, OTPs, a bidder's audit trail and recently added records. Disposal (DAE) and post-auction pages rank bids
+-- highest first (the pages say "highest", "max"); the RFQ comparisons (prebids, cost break-ups) rank lowest first (L1),
+-- as reverse-auction bids. A bidder's prebid on a lot is his newest PreBid row; his standing on a lot is his best valid
+-- Bid.
 DELIMITER //
 
 -- ===== DAE reports (DAEreport, DutchDAEReport, DAEReportDutch) =====

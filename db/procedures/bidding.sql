@@ -1,4 +1,4 @@
--- Procedures of the bidder's bidding screens (area 7: Buyer/CheckBuyerScreen, TimeRemainingClock, timeremselvaro,
+-- Procedures of the bidder's bidding screens (Buyer/CheckBuyerScreen, TimeRemainingClock, timeremselvaro,
 -- multibidAuctionList, AuctionMultibid2, AuctionMultibid2forrank, AuctionPreviewMultibid, RegisterAuctionPreview,
 -- AuctionBiddingPreview, servertime, Graph, BidderBidHistory, ViewTechnicalReport), under the names and with the
 -- parameters their callers use. Bids are reverse-auction bids unless a caller says "highest": a bidder's standing on

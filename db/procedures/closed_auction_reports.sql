@@ -1,8 +1,8 @@
--- Procedures of the admin's post-auction reports (area 5: closed-auction lists, bid and prebid time stamps, L1 and
+-- Procedures of the admin's post-auction reports (closed-auction lists, bid and prebid time stamps, L1 and
 -- consolidated reports, RA Japanese reports, a bidder's prebid/post-bid sheet) and of the post-auction analysis that
--- area 6's PostAuctionStatus shares, under the names and with the parameters their callers use.
+-- PostAuctionStatus (admin_reports.sql) shares, under the names and with the parameters their callers use.
 -- A lot is closed once its EndTime has passed (posted lots only: Status not 'New', not temporary, not deleted); an RFQ
--- once its last lot has. Bids are reverse-auction bids (as area 7's bidding screens): a bidder's standing on a lot is
+-- once its last lot has. Bids are reverse-auction bids (as on the bidding screens): a bidder's standing on a lot is
 -- his lowest valid bid (the earliest of equal ones), L1 the lowest of all, then L2, L3 ...
 -- Columns are always named with their table's alias: an unqualified name is the parameter of the same name.
 DELIMITER //
@@ -321,7 +321,7 @@ BEGIN
   ORDER BY a.LotNo, a.AuctionId, y.BidAmount, y.BidTime;
 END //
 
--- ===== Consolidated report of one lot (Consolidatedreportrevised) and the post-auction status (area 6) =====
+-- ===== Consolidated report of one lot (Consolidatedreportrevised) and the post-auction status (PostAuctionStatus) =====
 
 -- One lot's header: seller, times, bidders registered (byrreg) and bidding (byrprt), its event, and the L1 bidder
 -- (winner) with his contact details (BLPostAuctionStatus.GetPostAuctionStatus: PostAuctionStatus,

@@ -1,8 +1,9 @@
--- Procedures of the seller's live auction consoles (area 4, seller half): his RFQs routed by auction type, the Dutch
+-- Procedures of the seller's live auction consoles: his RFQs routed by auction type, the Dutch
 -- countdown, his auctions in progress, one lot's preview, the lot console, his online lots, and the Dutch,
 -- RA-Japanese, multiline and Yankee monitors. An auction is online while StartTime <= NOW() < EndTime; bids are
--- reverse-auction bids, the lowest best (L1). Procedures the consoles share with the admin consoles (area4_admin.sql)
--- and areas 5, 7 and 9 are kept in those files; the one at the end serves area 9's screens too.
+-- reverse-auction bids, the lowest best (L1). Procedures the consoles share with the admin consoles (admin_consoles.sql),
+-- the closed-auction reports (closed_auction_reports.sql), the bidding screens (bidding.sql) and the after-auction
+-- pages (after_auction.sql) are kept in those files; the one at the end serves the after-auction pages too.
 -- Messages (AuctionMessage): MsgFrom A admin, S seller, B a bidder; MsgTo B bidders, S seller, A/C admin and seller.
 DELIMITER //
 
@@ -266,7 +267,7 @@ BEGIN
   WHERE x.n = 1 ORDER BY x.BidAmount, x.BidTime;
 END //
 
--- ===== The seller's lots in progress with their best bids (also called after the auction, area 9) =====
+-- ===== The seller's lots in progress with their best bids (also called after the auction, after_auction.sql's pages) =====
 
 -- The seller's lots that have started and are still online or await his decision (of his purchasing group, and of
 -- one RFQ when given), each with its three best bids and their bidders

@@ -1,4 +1,4 @@
--- Procedures of area 10's MIS half: the per-RFQ invoice/saving records (RfqInvoice, kept on BuyerAuctionkyc.aspx), the
+-- Procedures of the MIS pages: the per-RFQ invoice/saving records (RfqInvoice, kept on BuyerAuctionkyc.aspx), the
 -- MIS column switches (PageColumn) and the market maker's MIS reports and saving dashboards that add the records up.
 -- The dashboards' buyerid is PurchaseBuyer.srno, the buyer BuyerAuctionkyc stores on each record. Filters that the
 -- pages pass as comma lists (months, years, locations, categories) match any listed value; 'All', empty or no value

@@ -1,4 +1,4 @@
--- Procedures of the admin's live auction consoles and messages (area 4): online auctions and sellers, a lot's
+-- Procedures of the admin's live auction consoles and messages: online auctions and sellers, a lot's
 -- prices, ranks, bidders and messages, extensions, blocking, bid corrections, the canned and common message lists
 -- and the auction forum. The seller consoles (Forward/Supplier) call the same procedures.
 -- An auction is online while StartTime <= NOW() < EndTime. Bids are reverse-auction bids: the lowest is best (L1).
@@ -78,7 +78,7 @@ BEGIN
 END //
 
 -- A lot's start and end time (AuctionViewOnlinePreview/AuctionMultiBidPreview.GetOnlineBidDateTimeDetails).
--- Same definition as area7_bidding.sql (area 7).
+-- The bidding screens call it too (AuctionBidPreview; their other procedures are in bidding.sql).
 CREATE PROCEDURE GetOnlineBidDateTimeDetails(IN AuctionId VARCHAR(20))
 BEGIN
   SELECT a.StartTime, a.EndTime FROM Auction a WHERE a.AuctionId = AuctionId;

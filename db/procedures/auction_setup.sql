@@ -1,5 +1,5 @@
 -- Procedures of the events of a purchasing group, their RFQ rounds, and the seller's lots and auction requests
--- (area 2: PGDetail, NewEventCreation, EditEvent, EventrfqroundSetup, InprogressEventListofPG, AuctionItemUpload,
+-- (PGDetail, NewEventCreation, EditEvent, EventrfqroundSetup, InprogressEventListofPG, AuctionItemUpload,
 -- AuctionItemDetailsThanks, DynamicAuctionUpload, Requestedauctionpreview, auctionitemspreview), under the names and
 -- with the parameters their callers use.
 DELIMITER //
@@ -254,7 +254,8 @@ END //
 
 -- Every tax type with what a lot says of it, by TaxId (4 Excise ... 7 CGST, 8 SGST, 9 IGST, 10 GST); taxamount is
 -- the saved text (-2 not applicable, -1 applicable, or the rate), NA when the lot has none
--- (AuctionItemDetailsPreview.BindAAuctionTaxDetails: the item views and updates of areas 2, 7 and 9).
+-- (AuctionItemDetailsPreview.BindAAuctionTaxDetails: the item views and updates of the auction set-up and
+-- lot review pages, the bidding screens and the after-auction pages).
 CREATE PROCEDURE GetAuctionTaxdetails(IN AuctionId VARCHAR(20))
 BEGIN
   SELECT t.TaxId AS taxid, t.Description, COALESCE(x.TaxAmount, 'NA') AS taxamount

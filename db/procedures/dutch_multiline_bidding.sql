@@ -1,4 +1,4 @@
--- Procedures of area 7's bidder screens for Dutch, RA Japanese, Yankee and multiline bidding (DutchbidAuctionList,
+-- Procedures of the bidder's screens for Dutch, RA Japanese, Yankee and multiline bidding (DutchbidAuctionList,
 -- RaJapaneseBidScreen, selvaroauction, WithprebidMultiline, withoutprebidmultiline, withprebidmultilineorig).
 -- A Dutch or RA Japanese RFQ is a row of lots (Auction.DutchFlag '1', AuctionTypeId 5 Dutch, 7 RA Japanese), each at
 -- its own price (OpeningPriceForDutch, stepped by BidDicrementForDutch as AuctionItemUpload makes them) and running

@@ -1,5 +1,5 @@
--- Procedures of the admin's auction rules (area 3): start/end time resets, Dutch lot resets, extensions, per-auction
--- and per-RFQ flags, and the admin track of these changes (insertadmintrack*, shared with area 4).
+-- Procedures of the admin's auction rules: start/end time resets, Dutch lot resets, extensions, per-auction
+-- and per-RFQ flags, and the admin track of these changes (insertadmintrack*, shared with the admin's live consoles).
 -- Times travel as the pages write them: "dd/MM/yyyy hh:mm:ss AM" (the date box holds dd/MM/yyyy, CovertToMMDDYY's input).
 -- A Dutch or RA Japanese lot has Auction.DutchFlag '1' (AuctionItemUpload).
 DELIMITER //

@@ -1,5 +1,5 @@
--- Procedures of the admin's purchasing-group, category, bidder-category and per-seller switch pages (area 1), under
--- the names and with the parameters their callers use.
+-- Procedures of the admin's purchasing-group, category, bidder-category and per-seller switch pages, under the
+-- names and with the parameters their callers use.
 DELIMITER //
 
 -- ===== Purchasing groups (NewPGCreation.aspx) =====

@@ -1,4 +1,4 @@
--- Procedures of the admin's auction access (area 3: AddBidderAuctionRange, AddLimitAuctionRange, AddBidders,
+-- Procedures of the admin's auction access (AddBidderAuctionRange, AddLimitAuctionRange, AddBidders,
 -- EnableDisableBidder, EnableDisableBidderRange, addBidderquantity, FA, AuctionSellerPrivateUpdate,
 -- AuctionBuyerLoginEnable, AuctionBuyerLoginEnablePreview, SupplierCurrencyAccept), under the names and with the
 -- parameters their callers use. A bidder's registration for an auction is an AuctionBidder row (BuyerRegId = the

@@ -1,9 +1,9 @@
--- Procedures of area 9, after the auction: the seller's decisions per closed lot (Auction.Opinion for the lot,
+-- Procedures of the pages after the auction: the seller's decisions per closed lot (Auction.Opinion for the lot,
 -- AuctionBidder.Opinion for the bidder it was given to: 'Y' accept, 'conf' confirm later, 'rej' reject, 'nb' no bid,
 -- 'Counter Offer' with its amount and remark in CounterOffer), the bidder's answer to a counter offer
 -- (AuctionBidder.Response: 'Y' accepted, 'rej' rejected), post-auction best bids (Bid rows with BestBid 'Y'), the
--- best bidder's contact (BestBidder) and the ratings (Rating). Bids are reverse-auction bids as area 7 places them:
--- a bidder's standing on a lot is his lowest valid bid, L1 the lowest of all.
+-- best bidder's contact (BestBidder) and the ratings (Rating). Bids are reverse-auction bids as the bidding screens
+-- place them: a bidder's standing on a lot is his lowest valid bid, L1 the lowest of all.
 DELIMITER //
 
 -- ===== The seller's closed RFQs and lots (Supplier/AuctionType2, NoBidCounterOfferAuctionType,
@@ -258,8 +258,8 @@ BEGIN
   SELECT COALESCE(a.ItemName, a.Description) AS Description FROM Auction a WHERE a.AuctionId = TRIM(AuctionId);
 END //
 
--- A bidder's post-auction best bid on a lot (bestbidData.insertbestbid): a Bid row marked BestBid 'Y', as area 7's
--- Dutch best bids are (BestBid, the amount's text, is the same value as BidAmount).
+-- A bidder's post-auction best bid on a lot (bestbidData.insertbestbid): a Bid row marked BestBid 'Y', as the Dutch
+-- bidding screen's best bids are (BestBid, the amount's text, is the same value as BidAmount).
 CREATE PROCEDURE Insertintobestbid(IN AuctionId VARCHAR(20), IN Buyerregid INT, IN BestBid VARCHAR(50), IN BidAmount DECIMAL(18,2))
 BEGIN
   INSERT INTO Bid (AuctionId, BuyerRegId, BidAmount, BestBid) VALUES (TRIM(AuctionId), Buyerregid, BidAmount, 'Y');

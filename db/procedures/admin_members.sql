@@ -1,4 +1,4 @@
--- Procedures of the admin's member pages (area 1: Forward/Admin/Registration.aspx, Reg_admin, MemberList,
+-- Procedures of the admin's member pages (Forward/Admin/Registration.aspx, Reg_admin, MemberList,
 -- MemberReports, BidderDetails, bidderupdate, TotalBidders, ViewBuyerLoginDetails, UpdateVLogin), under the names
 -- and with the parameters their callers use. A bidder is a member with a Buyer profile.
 DELIMITER //
