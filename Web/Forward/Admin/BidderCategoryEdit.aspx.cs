@@ -17,8 +17,7 @@ public partial class Forward_Admin_BidderCategoryEdit : System.Web.UI.Page
     string value = "";
 #region "Pageload"
     /// <summary>
-    /// Only the first request checks the admin session and binds, so a postback with an expired
-    /// session is not redirected here.
+    /// Every request without an admin session is redirected; only the first request binds.
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
