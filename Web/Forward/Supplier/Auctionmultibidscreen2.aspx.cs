@@ -35,7 +35,7 @@ public partial class Forward_Supplier_Auctionmultibidscreen2 : System.Web.UI.Pag
                 }
                 else
                 {
-                    if (Session["Buyerid"].ToString().Trim() == "")
+                    if (Convert.ToString(Session["Buyerid"]).Trim() == "")
                     {
                         Response.Redirect("~/Indexlogout.aspx");
                     }
@@ -87,7 +87,7 @@ public partial class Forward_Supplier_Auctionmultibidscreen2 : System.Web.UI.Pag
             if (Session["Buyerid"] == null && Session["PurchasinggroupId"] == null) {
                 Response.Redirect("~/Indexlogout.aspx");
             } else {
-                if (Session["Buyerid"].ToString().Trim() == "") {
+                if (Convert.ToString(Session["Buyerid"]).Trim() == "") {
                     Response.Redirect("~/Indexlogout.aspx");
                 }
             }
