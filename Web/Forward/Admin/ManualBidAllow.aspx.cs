@@ -12,18 +12,10 @@ public partial class Forward_Admin_ManualBidAllow : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-      
+        if (Session["adminid"] == null)
         {
-           
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                }
-          
-           
-            
+            Response.Redirect("adminlogout.aspx");
         }
-       
     }
 
     public string GetMACAddress()

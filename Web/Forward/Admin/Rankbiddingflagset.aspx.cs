@@ -31,11 +31,9 @@ public partial class Forward_Admin_Rankbiddingflagset : System.Web.UI.Page
     #region [Event]
             protected void Page_Load(object sender, EventArgs e)
             {
+                if (Session["adminid"] == null)
                 {
-                    if (Session["adminid"] == null)
-                    {
-                        Response.Redirect("adminlogout.aspx");
-                    }
+                    Response.Redirect("adminlogout.aspx");
                 }
             }
 

@@ -10,12 +10,9 @@ public partial class Forward_Admin_UpdateAuctionStaus : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack || Session["adminid"] == null)
+        if (Session["adminid"] == null)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
+            Response.Redirect("adminlogout.aspx");
         }
     }
     protected void ibtnmultipleupdate_Click(object sender, ImageClickEventArgs e)
