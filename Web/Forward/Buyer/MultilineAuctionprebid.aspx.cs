@@ -280,18 +280,6 @@ public partial class Forward_Buyer_MultilineAuctionprebid : System.Web.UI.Page, 
                             ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid should not be blank');</script>", false);
                             bidamount.Text = string.Empty;
                             return;
-                            if (bidamt1 > Convert.ToDouble(Convert.ToDouble(lblOpeningValue)))
-                            {
-                                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid value must be less than Opening Price');</script>", false);
-                                bidamount.Text = string.Empty;
-                                return;
-                            }
-
-                            getAuctionBiddingDetails.IPAddress = System.Web.HttpContext.Current.Request.UserHostAddress;
-                            getAuctionBiddingDetails.Bidamount = bidamt1;
-                            getAuctionBiddingDetails.BuyerRegId = Session["Supplierid"].ToString();
-
-
                         }
                         else if (bidamount.Text != "")
                         {

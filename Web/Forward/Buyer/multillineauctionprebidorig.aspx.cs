@@ -255,15 +255,6 @@ public partial class Forward_Buyer_multillineauctionprebidorig : System.Web.UI.P
                             {
                                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid should not be blank');</script>", false);
                                 return;
-                                if (dBidCurr > Convert.ToDouble(Convert.ToDouble(prebidAmount)))
-                                {
-                                    ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid value must be less than Opening Price');</script>", false);
-                                    txtBidValue.Text = string.Empty;
-                                    return;
-                                }
-                                getAuctionBiddingDetails.IPAddress = System.Web.HttpContext.Current.Request.UserHostAddress;
-                                getAuctionBiddingDetails.Bidamount = dBidCurr;
-                                getAuctionBiddingDetails.BuyerRegId = Session["Supplierid"].ToString();
                             }
                             else if (txtBidValue.Text != "")
                             {
