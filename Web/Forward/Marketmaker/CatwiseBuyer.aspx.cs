@@ -81,10 +81,10 @@ public partial class Forward_Marketmaker_CatwiseBuyer : System.Web.UI.Page
             lblRecords.Visible = true; 
             // The count is appended to the markup prefix saved on first load, so the label keeps
             // its prefix plus the current count on every submit.
-            lblRecords.Text = (string)ViewState["RecordsText"] + dtBuyer.Rows.Count.ToString();
+            lblRecords.Text = ViewState["RecordsText"] + dtBuyer.Rows.Count.ToString();
             // The buyer type comes from ViewState, saved before the category checks, so it
             // reflects the selection on this submit even when the list is empty.
-            lblCategory.Text = (string)ViewState["CategoryText"] + ViewState["BuyerType"].ToString();      
+            lblCategory.Text = ViewState["CategoryText"] + ViewState["BuyerType"].ToString();      
             pnlExportFile.Visible = true;   
         }
         else
