@@ -59,8 +59,7 @@ public partial class Forward_Marketmaker_DigitalDash : System.Web.UI.Page
             }
             else
             {
-                // Passing false does not end the response with ThreadAbortException, so the rest
-                // of the page lifecycle still runs.
+                // Not reached: a request without an MMID was already redirected above.
                 Response.Redirect("MMLogin.aspx", false);
             }
         }
