@@ -315,8 +315,8 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
         }
         // Determine which column to filter on
         string savingColumn = "Total_Saving_Cr"; // default normal savings
-        // Only the sign of this column is tested in the filter, so it doesn't matter that it stays
-        // in rupees while the default column is in crores.
+        // The annualised column stays in rupees while the default one is in crores: the filter
+        // tests only its sign, the shares are ratios, and Chart1 divides it into crores.
         if (savingType == "Annualized")
         {
             savingColumn = "total_annulaisedsavings";
@@ -384,8 +384,7 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
         // ======= Month-wise Savings when >11 Months =======
         if (selectedMonthCount > 11)
         {
-            // The month-wise view replaces Chart1 and Chart2. Nothing in this branch sets them
-            // visible again.
+            // The month-wise view replaces Chart1 and Chart2. The other branch shows them again.
             Chart1.Visible = false;
             Chart2.Visible = false;
             ddlcriteria.Visible = false;
