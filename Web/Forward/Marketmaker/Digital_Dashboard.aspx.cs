@@ -45,8 +45,8 @@ namespace System.Windows.UI.MarketMaker_Dashboard
             }
             if (!IsPostBack)
             {
-                // The false argument lets the page lifecycle finish after the redirect instead of
-                // aborting the thread. Without a session, no buyer list is loaded.
+                // A request without an MMID was already redirected above, so the else branch is
+                // not reached.
                 if (Session["MMID"] != null)
                 {
                   string Memberid = Session["MMID"].ToString();
