@@ -363,7 +363,7 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
 
 
             // These are parsed with the server culture. Empty text throws FormatException, which
-            // the outer catch alerts the admin, so UpdateAuctionItem is then never called.
+            // the outer catch turns into an alert, so UpdateAuctionItem is then never called.
             auctionItem.ReservePrice = Convert.ToDecimal(txtReservePrice.Text);
             auctionItem.OpeningPrice = Convert.ToDecimal(txtOpeningPrice.Text);
             auctionItem.BidIncrement = Convert.ToDecimal(txtMinimumBidIncrement.Text.ToString());
