@@ -127,7 +127,7 @@ public partial class Forward_Supplier_MultibidSupplier : System.Web.UI.Page
         decimal openingPrice;
         if (!decimal.TryParse(TxtOpening.Text.Trim(), out openingPrice))
         {
-            ScriptManager.RegisterStartupScript((Page)this.Page, GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount Should be a valid number');</script>", false);
+            ScriptManager.RegisterStartupScript(this.Page, GetType(), "temp", "<script type='text/javascript'> alert('Opening Amount Should be a valid number');</script>", false);
             return;
         }
         auctionViewOnlinePreview.OpeningPrice = openingPrice;
