@@ -38,6 +38,10 @@ public class GroupTests
         site.Captcha();
         site.Post(P + "IbtnLogin", fields);
         Assert.Contains("alert('Please enter captcha code!')", site.Html);
+        fields[P + "txtPassword"] = "wrong";   // no password is tried before the captcha
+        site.Post(P + "IbtnLogin", fields);
+        Assert.Contains("alert('Please enter captcha code!')", site.Html);
+        Assert.DoesNotContain("invalid Username or Password", site.Html);
         fields[P + "txtCaptcha"] = "zzzzz";
         site.Post(P + "IbtnLogin", fields);
         Assert.Contains("alert('Invalid captcha code!')", site.Html);

@@ -35,23 +35,23 @@ public partial class Forward_Marketmaker_MMLogin : System.Web.UI.Page
             Session["LoginName"] = txtUsername.Text.Trim();
             objMMLogin.Password = txtPassword.Text.Trim();
 
+            if (txtCaptcha.Text.ToString() == "")
+            {
+                ScriptManager.RegisterStartupScript(this.Page,this.GetType(), "temp", "<script type='text/javascript'> alert('Please enter captcha code!');</script>", false);
+                return;
+            }
+
+            if (txtCaptcha.Text.ToString() != Session["ImageID"].ToString())
+            {
+                ScriptManager.RegisterStartupScript(this.Page,this.GetType(), "temp", "<script type='text/javascript'> alert('Invalid captcha code!');</script>", false);
+                txtCaptcha.Text = "";
+                return;
+            }
+
+            Session.Remove("ImageID");
             result = objMMLogin.GetValidMMLogin();
             if (result != "Invalid UserName or Password.")
             {
-                if (txtCaptcha.Text.ToString() == "")
-                {
-                    ScriptManager.RegisterStartupScript(this.Page,this.GetType(), "temp", "<script type='text/javascript'> alert('Please enter captcha code!');</script>", false);
-                    return;
-                }
-
-                if (txtCaptcha.Text.ToString() != Session["ImageID"].ToString())
-                {
-                    ScriptManager.RegisterStartupScript(this.Page,this.GetType(), "temp", "<script type='text/javascript'> alert('Invalid captcha code!');</script>", false);
-                    txtCaptcha.Text = "";
-                    return;
-                }
-
-                Session.Remove("ImageID");
                 Response.Redirect("MarketMaker.aspx", false);
             }
             else
