@@ -156,10 +156,13 @@ public class MemberTests
 
         var site = new Site();
         site.Get("~/Forward/Buyer/LogOff.aspx?closeevent=1&Auctionid=G1A0001&Buyerregid=" + id);
-        Assert.Equal("/Forward/Buyer/RegisterAuctionPreview.aspx", site.Hops.First());
-        Assert.Equal(new[] { "G1A0001N", "G1A0002Y" }, loggedIn());
+        Assert.Equal("/IndexLogout.aspx", site.Hops.First());   // only a signed-in bidder logs himself off
+        Assert.Equal(new[] { "G1A0001Y", "G1A0002Y" }, loggedIn());
 
         site.SignIn("g1_bidder", "Bid@1234");
+        site.Get("~/Forward/Buyer/LogOff.aspx?closeevent=1&Auctionid=G1A0001");
+        Assert.Equal("/Forward/Buyer/RegisterAuctionPreview.aspx", site.Hops.First());
+        Assert.Equal(new[] { "G1A0001N", "G1A0002Y" }, loggedIn());
         site.Get("~/Forward/Buyer/LogOffMultibid.aspx?buyerregid='" + id + "'&closeevent=1");
         Assert.Empty(site.Hops);
         Assert.Contains("You are logged off", site.Html);

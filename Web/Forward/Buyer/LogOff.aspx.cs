@@ -12,6 +12,11 @@ public partial class Forward_Buyer_LogOff : System.Web.UI.Page
     BusinessLayer.GetAuctionBiddingDetails getAuctionBiddingDetails;
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Supplierid"] == null)
+        {
+            Response.Redirect("~/IndexLogout.aspx");
+            return;
+        }
         if(Request.QueryString["closeevent"].ToString() == Convert.ToString(1))
         {
             SetLoggedout();
@@ -23,7 +28,7 @@ public partial class Forward_Buyer_LogOff : System.Web.UI.Page
     {
         getAuctionBiddingDetails = new BusinessLayer.GetAuctionBiddingDetails();
         getAuctionBiddingDetails.AuctionId = Request.QueryString["Auctionid"].ToString();
-        getAuctionBiddingDetails.BuyerRegId = Request.QueryString["Buyerregid"].ToString();
+        getAuctionBiddingDetails.BuyerRegId = Session["Supplierid"].ToString();
 
         getAuctionBiddingDetails.setLoggedOut();
     }
