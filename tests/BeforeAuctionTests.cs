@@ -261,6 +261,8 @@ public class BeforeAuctionTests
         site.Post("btnSubmit");
         Assert.Equal("Cost Breakup Saved successfully.", Alert(site));
         Assert.Equal("1800.00 150.00 50.00 324.00 2324.00 2000.00", Site.One("SELECT CONCAT_WS(' ', c.Basic, c.Freight, c.AnyOtherCost, c.GSTAmount, c.TotalLanded, c.LandedNet) FROM CostBreakup c JOIN Member m ON m.MemberId = c.SupplierId WHERE m.IELoginName = 'm8_other' AND c.AuctionId = 'M8A0601'"));
+        site.Get("Finalecostbreakup.aspx");
+        Assert.Contains("value=\"1800.00\"", site.Html);   // the saved basic price, not the opening price
 
         site.Get("costbreakup.aspx?AuctionId=M8R06");
         Assert.Contains("alert('Price already matched by you!!'); window.location='Finalecostbreakup.aspx';", site.Html);

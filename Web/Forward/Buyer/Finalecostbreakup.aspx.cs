@@ -23,8 +23,8 @@ public partial class Forward_Buyer_Finalecostbreakup : System.Web.UI.Page
             {
                 auctionId = Session["cbauctionid"].ToString().Replace(" ", "").Trim();
                 lblAuctionId.Text = auctionId;
-                Checkprevstatus();
                 Loaddata();
+                Checkprevstatus();
             }
             else
             {
