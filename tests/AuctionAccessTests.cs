@@ -174,6 +174,9 @@ public class AuctionAccessTests
         Assert.Contains("Enable Buyer Logins - Preview", admin.Html);
         Assert.Matches("i3_alpha</td><td>CORRECT<", admin.Html);
         Assert.Matches("i3_nobody</td><td>INCORRECT<", admin.Html);
+        Assert.DoesNotContain("btnsubmit", admin.Html);   // a wrong login is mended before any is enabled
+        admin.Get("AuctionBuyerLoginEnable.aspx?AuctionId=I3A0009");
+        admin.Post(admin.Field("btnpreview"), new Dictionary<string, string> { { admin.Field("txt1"), "i3_alpha" } });
         admin.Post(admin.Field("btnsubmit"));
         Assert.Contains("alert('The selected member logins have been ENABLED')", admin.Html);
         Assert.Equal("Y", Bidder("I3A0009", "i3_alpha", "IsPrivate"));

@@ -96,11 +96,11 @@ public partial class Forward_Admin_AuctionBuyerLoginEnablePreview : System.Web.U
         grvLoginData.DataBind();
         if (incorrectFound==0 && blankFound==1)
         {
-            btnsubmit.Visible=false;
+            btnsubmit.Visible=true;
         }
         else
         {
-            btnsubmit.Visible=true;
+            btnsubmit.Visible=false;
         }
     }
     protected void btnsubmit_Click(object sender, EventArgs e)
