@@ -71,7 +71,9 @@ public class AdminMembersTests
         Assert.Equal("Mobile", Site.One("SELECT Reason FROM FailedRegistration WHERE Comp_name = 'a1_dupmobile Co'"));
         Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Member WHERE IELoginName IN ('a1_noagree', 'a1_nomobile', 'a1_dupmobile')"));
 
-        site.PostCaptcha("btnSubmit", "txtCaptcha", Form("a1_newseller", "9722200003", "Buyer"));
+        form = Form("a1_newseller", "9722200003", "Buyer");
+        form["txtFax"] = "0201234570";   // a fax number without dashes
+        site.PostCaptcha("btnSubmit", "txtCaptcha", form);
         Assert.EndsWith("/Forward/ProductRegistrationTahnks.aspx", site.Url.AbsolutePath);
         string member = Site.One("SELECT MemberId FROM Member WHERE IELoginName = 'a1_newseller'");
         Assert.Contains("LastMemberId=" + member, site.Url.Query);

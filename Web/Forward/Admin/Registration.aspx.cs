@@ -143,9 +143,8 @@ public partial class Forward_Admin_Registration : System.Web.UI.Page
                 char[] spildchar = { '-' };
                 strarr = str.Split(spildchar);
                 string number;
-                // Indices 0 to 2 are read unconditionally. A fax value with fewer than two '-'
-                // separators makes strarr too short and throws IndexOutOfRangeException.
-                for (int i = 0; i <= 2; i++)
+                // Up to the first three '-' separated parts of the fax number are checked.
+                for (int i = 0; i <= 2 && i < strarr.Length; i++)
                 {
                     if (i == 0)
                     {
