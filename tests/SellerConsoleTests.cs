@@ -185,6 +185,9 @@ public class SellerConsoleTests
         Assert.Contains("q4_Line two", site.Html);
         Assert.Matches(@"q4_Line one</td>.*<td>q4_Alpha Traders</td><td>920\.00</td><td>q4_Gamma Steel</td><td>940\.00</td>", site.Html);
         Assert.Contains("Registered Buyers: 3", site.Html);
+        var hide = Regex.Matches(site.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\"[^>]*>-<").Cast<Match>().ToList();
+        site.Post(hide[3].Groups[1].Value, null, true);   // hides the fourth column, Location
+        Assert.Contains(">Location</option>", site.Html);
         site.Post("btnBrodcast", new Dictionary<string, string> { { "txtMessage", "q4_All lines are open" }, { "ddlsupplierlist", "0" } });
         Assert.Contains("alert('Message has been sent')", site.Html);
         Assert.Equal("Q4RFQ5 S", Site.One("SELECT CONCAT_WS(' ', RfqId, MemberId, MsgTo) FROM AuctionMessage WHERE Message = 'q4_All lines are open'"));

@@ -361,7 +361,7 @@ public partial class Forward_Supplier_MultilineSellerView : System.Web.UI.Page
             GridView1ShowHideColumns.Items.Add(new ListItem("-Show Column-", "-1"));
             foreach (int columnIndex in hiddenColumnIndexes)
             {
-                GridView1ShowHideColumns.Items.Add(new ListItem(columnNames[columnIndex], columnIndex.ToString()));
+                GridView1ShowHideColumns.Items.Add(new ListItem(GridView1.Columns[columnIndex].HeaderText, columnIndex.ToString()));
             }
         }
         else
