@@ -171,6 +171,7 @@ public class MisTests
         site.Post(P + "ddlBuyerName", form, true);
         site.Post(P + "btnSubmit", form);
         Assert.Contains("<td>1</td><td>g10_Jharia</td><td>g10_Coal</td><td>5</td>", site.Html);
+        Assert.Matches("1 - Total</td><td></td><td[^>]*>5<", site.Html);   // the month's vendors
         Assert.Contains("2 - Total", site.Html);
         var shown = new[] { Chart(site.Html, "Chart1"), Chart(site.Html, "Chart2") };
         site.Post(P + "btnExportExcel", form);

@@ -951,7 +951,12 @@ public partial class Forward_Marketmaker_olddahboard : System.Web.UI.Page
             int vendorCount = 0;
 
             if (e.Row.DataItem != null)
+            {
+                decimal.TryParse(DataBinder.Eval(e.Row.DataItem, "Total_Savings").ToString(), out saving);
+                decimal.TryParse(DataBinder.Eval(e.Row.DataItem, "total_savingper").ToString(), out savingPct);
+                int.TryParse(DataBinder.Eval(e.Row.DataItem, "total_Vendorcnt").ToString(), out vendorCount);
                 decimal.TryParse(DataBinder.Eval(e.Row.DataItem, "avg_loc_cat_month_percentage").ToString(), out avgSavingPct);
+            }
 
             monthSavingTotal += saving;
             monthSavingPctTotal += savingPct;
