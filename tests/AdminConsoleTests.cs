@@ -297,6 +297,9 @@ public class AdminConsoleTests
         site.Post(row + "lnkDelete", null, true);
         Assert.Contains("alert('Message deleted successfully.')", site.Html);
         Assert.Empty(Site.Query("SELECT MessageId FROM CommonMessage WHERE MessageId = " + id));
+        var anonymous = new Site();   // a postback (?__EVENTTARGET= makes the GET one) without an admin session
+        anonymous.Get("~/Forward/Admin/ManageCommonMessages.aspx?__EVENTTARGET=");
+        Assert.Equal("/Forward/Admin/adminlogout.aspx", anonymous.Hops.First());
     }
 
     [Fact]

@@ -13,15 +13,15 @@ public partial class Forward_Admin_ManageCommonMessages : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
             ibtnUpdate.Visible = false;
             ibtnAddMessage.Visible = true;
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
             BindGrid();
             if (grvMessages.Rows.Count > 0)
             {
