@@ -186,6 +186,9 @@ public class AdminMembersTests
         site.Post("ImageButton1");
         Assert.StartsWith("MemberId\tICName\tIELoginName", site.Html);
         Assert.Contains("\tA1 Bidder One Co\ta1_bidone\tAnil One\ta1_bidone@example.test\t9711100001\t", site.Html);
+        var anonymous = new Site();
+        anonymous.Get("~/Forward/Admin/TotalBidders.aspx");
+        Assert.Equal("/Forward/Admin/adminlogout.aspx", anonymous.Hops.First());
     }
 
     [Fact]

@@ -19,6 +19,11 @@ public partial class Forward_Admin_TotalBidders : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         GetBidderDetails();
     }
 
