@@ -48,6 +48,9 @@ public class AdminCategoriesTests
         site.Post("ibtnAddMore");
         Assert.Equal("/Forward/Admin/NewPGCreation.aspx?Flag=1&memberid=" + owner, site.Url.PathAndQuery);
         Assert.Contains("B1 North PG", site.Html);
+        var anonymous = new Site();
+        anonymous.Get("~/Forward/Admin/buyerDetail.aspx?memid=" + owner);
+        Assert.Equal("/Forward/Admin/adminlogout.aspx", anonymous.Hops.First());
     }
 
     [Fact]

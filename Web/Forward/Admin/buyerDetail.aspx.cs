@@ -16,6 +16,11 @@ public partial class Forward_Admin_buyerDetail : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (Request.QueryString["memid"] != string.Empty)
         {
             Int32 userid = Int32.Parse(Request.QueryString["memid"]);
