@@ -107,6 +107,9 @@ public class PrebidTableTests
         Assert.Equal("E2A0004\te2 plate 12\t12 mm plate\t1500.00\t1.00\t9.000\tMT\te2 Nagpur\t12\t9\t9\t-2\te2 Tata\te2 ex-works", lines[1].TrimEnd('\r'));
         Assert.StartsWith("E2A0005\te2 sheet\t2 mm sheet\t1000.00\t10.00\t6.000\tMT\te2 Pune\t18\t", lines[2]);
         Assert.Equal("", lines[3]);
+        var anonymous = new Site();   // a postback (?__EVENTTARGET= makes the GET one) without an admin session
+        anonymous.Get("~/Forward/Admin/UpdateAuctionDetails.aspx?__EVENTTARGET=");
+        Assert.Equal("/Forward/Admin/adminlogout.aspx", anonymous.Hops.First());
     }
 
     [Fact]

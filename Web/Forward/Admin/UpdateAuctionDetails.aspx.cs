@@ -14,7 +14,7 @@ public partial class Forward_Admin_UpdateAuctionDetails : System.Web.UI.Page
     string path;
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack && Session["adminid"] == null)
+        if (Session["adminid"] == null)
         {
             Response.Redirect("adminlogout.aspx");
         }
