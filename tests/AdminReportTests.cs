@@ -135,6 +135,9 @@ public class AdminReportTests
         site.Post("btnExportExcel", Site.Fields("txtaucid", "O6B001"));
         Assert.Contains("Cost Breakup Report - AuctionID: O6B001", site.Html);
         Assert.Contains("10500.00", site.Html);
+        var anonymous = new Site();   // a postback (?__EVENTTARGET= makes the GET one) without an admin session
+        anonymous.Get("~/Forward/Admin/FinaleCostbreakupRpt.aspx?__EVENTTARGET=");
+        Assert.Equal("/Forward/Admin/adminlogout.aspx", anonymous.Hops[0]);
     }
 
     [Fact]

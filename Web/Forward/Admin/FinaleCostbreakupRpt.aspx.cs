@@ -17,13 +17,13 @@ public partial class Forward_Admin_FinaleCostbreakupRpt : System.Web.UI.Page
     AuctionAllOnlinePreview AuctionAllOnlinePreview = new AuctionAllOnlinePreview();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!Page.IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
             gvData.Style.Add("width", "100%");
             gvData.Style.Add("table-layout", "fixed");
         }
