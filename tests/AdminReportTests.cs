@@ -244,6 +244,9 @@ public class AdminReportTests
     public void BidderRegistrationsOfAnAuctionAndRegrets()
     {
         var site = AdminTests.SignIn();
+        site.Get("AuctionBuyerAuctionDetails.aspx?AuctionId=O6A001");   // opened directly: no registration table in the session yet
+        Assert.Contains("<span id=\"lblaucId\">O6A001</span>", site.Html);
+        site.Get("AdminPage.aspx");
         site.Post("ctl00$ContentPlaceHolder1$lblBuyerRegistrationlink", null, true);
         site.Post("lblReportforregister", null, true);
         Assert.EndsWith("/Forward/Admin/auctionBuyerRegisDetail.aspx", site.Url.AbsolutePath);
@@ -254,6 +257,9 @@ public class AdminReportTests
         Assert.Contains("<span id=\"lblaucId\">O6A001</span>", site.Html);
         Assert.Contains("<span id=\"lblBiddersDeposite\">500.00</span>", site.Html);
         Assert.Matches("O6 Beta Metals(.|\n)*O6 Gamma Recyclers(.|\n)*O6 Alpha Traders", site.Html);
+        var anonymous = new Site();
+        anonymous.Get("~/Forward/Admin/AuctionBuyerAuctionDetails.aspx?AuctionId=O6A001");
+        Assert.Equal("/Forward/Admin/adminlogout.aspx", anonymous.Hops[0]);
 
         site.Get("BuyerRegistrationLink.aspx");
         site.Post("lblReportforParticipation", null, true);

@@ -13,6 +13,11 @@ public partial class Forward_Admin_AuctionBuyerAuctionDetails : System.Web.UI.Pa
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
             GetAuctionBuyerAuctionDetails();
@@ -24,7 +29,7 @@ public partial class Forward_Admin_AuctionBuyerAuctionDetails : System.Web.UI.Pa
     {
         BLBuyerRegisDetail BLBuyerRegis = new BLBuyerRegisDetail();
         DataTable dt = new DataTable();
-        dt = (DataTable)Session["dtbuyerregisdet"];
+        dt = (DataTable)Session["dtbuyerregisdet"] ?? BLBuyerRegis.GetBuyerRegisDetail();
         dt = new DataView(dt, "AuctionId = '" + Request.QueryString["AuctionId"] + "'", "", DataViewRowState.CurrentRows).ToTable();
         lblaucId.Text = dt.Rows[0]["AuctionId"].ToString();
         lblAuctionType.Text = dt.Rows[0]["Name"].ToString();
