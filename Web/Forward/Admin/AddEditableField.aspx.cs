@@ -16,21 +16,18 @@ public class Forward_Admin_AddEditableField : System.Web.UI.Page
     String value = "";
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (Session["adminid"] == null)
         {
-            if (Session["adminid"] != null)
-            {
+            Response.Redirect("adminlogout.aspx");
+        }
+        else if (!IsPostBack)
+        {
 
-                int adminid = Convert.ToInt32(Session["adminid"].ToString());
+            int adminid = Convert.ToInt32(Session["adminid"].ToString());
 
-                ImageButton1.Visible = false;
-                txtAuctionId.Text = Request.QueryString["Auctionid"] ?? "";
-                SetupPage();
-            }
-            else
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
+            ImageButton1.Visible = false;
+            txtAuctionId.Text = Request.QueryString["Auctionid"] ?? "";
+            SetupPage();
         }
     }
     private void SetupPage()
