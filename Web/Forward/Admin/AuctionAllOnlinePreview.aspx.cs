@@ -15,16 +15,13 @@ public partial class Forward_Admin_AuctionAllOnlinePreview : System.Web.UI.Page
         try
         {
             ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "refresh", "setTimeout(' document.location=document.location' ,20000);", true);
-            if (!IsPostBack)
+            if (Session["adminid"] == null)
             {
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                }
-                else
-                {
-                    BindOnlineAuctions();
-                }
+                Response.Redirect("adminlogout.aspx");
+            }
+            else if (!IsPostBack)
+            {
+                BindOnlineAuctions();
             }
 
         }
