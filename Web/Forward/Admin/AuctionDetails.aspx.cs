@@ -35,10 +35,10 @@ public class Forward_Admin_AuctionDetails : System.Web.UI.Page, System.Web.Sessi
 
     protected void Page_Load(object sender, System.EventArgs e) {
         try {
+            if ((this.Session["adminid"] == null)) {
+                this.Response.Redirect("adminlogout.aspx");
+            }
             if ((!this.IsPostBack)) {
-                if ((this.Session["adminid"] == null)) {
-                    this.Response.Redirect("adminlogout.aspx");
-                }
                 this.BindauctionItemDetails();
                 this.GetAuctionBuyersCount();
             }
