@@ -141,9 +141,13 @@ public class Forward_Admin_AuctionDutchbidscreen2 : Page, IRequiresSessionState
 		ViewRegisterAuctions viewRegisterAuctions = new ViewRegisterAuctions();
 		if (base.IsPostBack)
 		{
+			if (Session["adminid"] == null || Session["adminid"].ToString().Trim() == "")
+			{
+				Response.Redirect("adminlogout.aspx");
+			}
 			return;
 		}
-		if (Session.Count > 0)
+		if (Session["adminid"] != null && Session["adminid"].ToString().Trim() != "")
 		{
 			if (base.Request.QueryString.Count > 0)
 			{
