@@ -15,18 +15,15 @@ public partial class Forward_Admin_AuctionLinksBidStatus : System.Web.UI.Page
     {
         try
         {
-            if (!Page.IsPostBack) // To load the page initially
+            if (Session["adminid"] == null)
             {
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                    return;
-                }
-                else
-                {
-                    BindData();
-                    BindAucData();
-                }
+                Response.Redirect("adminlogout.aspx");
+                return;
+            }
+            else if (!Page.IsPostBack) // To load the page initially
+            {
+                BindData();
+                BindAucData();
             }
         }
         catch (Exception ex)
