@@ -16,16 +16,13 @@ public partial class Forward_Admin_AuctionLinksPrebidStatus : System.Web.UI.Page
     {
         try
         {
-            if (!IsPostBack)
+            if (Session["adminid"] == null)
             {
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                }
-                else
-                {
-                    BindData();
-                }
+                Response.Redirect("adminlogout.aspx");
+            }
+            else if (!IsPostBack)
+            {
+                BindData();
             }
         }
         catch (Exception ex)
