@@ -22,6 +22,11 @@ public class Forward_Admin_BuyerList : System.Web.UI.Page
     DataTable dt = new DataTable();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         GetBuyerDetails();
     }
 
