@@ -14,6 +14,11 @@ public partial class Forward_Admin_PGDetail : System.Web.UI.Page
     # endregion
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (Request.QueryString["PurchasinggroupId"] != string.Empty)
         {
             string PurchasinggroupId = Convert.ToString(Request.QueryString["PurchasinggroupId"]);
