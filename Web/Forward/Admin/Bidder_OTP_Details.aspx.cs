@@ -12,13 +12,9 @@ public partial class Forward_Admin_Bidder_OTP_Details : System.Web.UI.Page
     {
         try
         {
-            if (!IsPostBack)
+            if (Session["adminid"] == null)
             {
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                }
-
+                Response.Redirect("adminlogout.aspx");
             }
         }
         catch (Exception ex)
