@@ -10,13 +10,13 @@ public partial class Forward_Admin_Buyermaster : Page
     private UserLoginn ulogin = new UserLoginn();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
             bindbuyerdata(); // Load data to populate the GridView
         }
     }
