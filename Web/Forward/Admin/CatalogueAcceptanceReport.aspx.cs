@@ -29,12 +29,12 @@ public partial class Forward_Admin_CatalogueAcceptanceReport : System.Web.UI.Pag
     {
         try
         {
+            if(Session["adminid"] == null)
+            {
+                Response.Redirect("adminlogout.aspx");
+            }
             if(!IsPostBack)
             {
-                if(Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                }
                 BindALLSeller();
                 BindGrid();
             }
