@@ -9,6 +9,11 @@ public partial class Forward_Admin_Categoriesaddtobidder : System.Web.UI.Page
     BusinessLayer.BLBidderDetails biddetail = new BusinessLayer.BLBidderDetails();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
             LoadCategories();
