@@ -10,6 +10,11 @@ public partial class Forward_Admin_CategorywiseBidder : System.Web.UI.Page
     #endregion
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
             SetPageValues();
