@@ -15,17 +15,16 @@ public partial class Forward_Admin_Counter_Offer_Report : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         AuctionAllOnlinePreview.AuctionId = Request.QueryString["AuctionId"].ToString();
         if (!IsPostBack)
         {
             if (!IsPostBack)
             {
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                    return;
-                }
-
                 BindCounterOffer();
             }
         }
