@@ -15,16 +15,16 @@ public partial class Forward_Admin_Counter_Offer_Report_Selvaro : System.Web.UI.
     AuctionAllOnlinePreview AuctionAllOnlinePreview = new AuctionAllOnlinePreview();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         AuctionAllOnlinePreview.Rfqid = Request.QueryString["AuctionID"].ToString();
         if (!Page.IsPostBack)
         {
             if (!IsPostBack)
             {
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                    return;
-                }
                 BindCounterOffer();
 
             }
