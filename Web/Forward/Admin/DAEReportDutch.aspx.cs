@@ -28,24 +28,21 @@ public class Forward_Admin_DAEReportDutch : System.Web.UI.Page
     {
         try
         {
-            if (!IsPostBack)
+            //Retreiving value(s) from Session
+            if (Session["adminid"] == null)
             {
-                //Retreiving value(s) from Session
-                if (Session["adminid"] == null)
+                Response.Redirect("adminlogout.aspx");
+            }
+            else if (!IsPostBack)
+            {
+                dt = getsellername();
+                if (dt.Rows.Count > 0)
                 {
-                    Response.Redirect("adminlogout.aspx");
-                }
-                else
-                {
-                    dt = getsellername();
-                    if (dt.Rows.Count > 0)
-                    {
-                        DdlSeller.DataSource = dt;
-                        DdlSeller.DataTextField = "icname";
-                        DdlSeller.DataValueField = "accountcd";
-                        DdlSeller.DataBind();
-                        DdlSeller.Items.Insert(0, new ListItem("Select Seller Name"));
-                    }
+                    DdlSeller.DataSource = dt;
+                    DdlSeller.DataTextField = "icname";
+                    DdlSeller.DataValueField = "accountcd";
+                    DdlSeller.DataBind();
+                    DdlSeller.Items.Insert(0, new ListItem("Select Seller Name"));
                 }
             }
         }
