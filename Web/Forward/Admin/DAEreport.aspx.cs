@@ -30,6 +30,11 @@ public class Forward_Admin_DAEreport : System.Web.UI.Page
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         // Any exception while binding or exporting is caught here, and the page renders whatever
         // state it reached.
         try
