@@ -45,6 +45,11 @@ public class Forward_Admin_DisplayAuctionReport : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         try
         {
             if (!IsPostBack)
