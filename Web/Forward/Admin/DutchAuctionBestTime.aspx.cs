@@ -23,16 +23,9 @@ public class Forward_Admin_DutchAuctionBestTime : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (Session["adminid"] == null)
         {
-            if (Session["adminid"] != null)
-            {
-
-            }
-            else
-            {
-                Response.Redirect("~/Admin.aspx");
-            }
+            Response.Redirect("~/Admin.aspx");
         }
     }
 
