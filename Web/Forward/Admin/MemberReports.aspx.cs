@@ -19,6 +19,11 @@ public partial class Forward_Admin_MemberReports : System.Web.UI.Page
     private AdminMemberReport adminMemberReports;
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         { }
     }
