@@ -16,16 +16,13 @@ public partial class Forward_Admin_Miscolumnsetting : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (Session["adminid"] == null)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
-            else
-            {
-                CurrentstatusAll();
-            }
+            Response.Redirect("adminlogout.aspx");
+        }
+        else if (!IsPostBack)
+        {
+            CurrentstatusAll();
         }
     }
 
