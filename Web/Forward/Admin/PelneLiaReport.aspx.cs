@@ -25,12 +25,9 @@ public partial class Forward_Admin_PelneLiaReport : System.Web.UI.Page, System.W
         try
         {
 
-            if (!IsPostBack)
+            if (Session["adminid"] == null)
             {
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                }
+                Response.Redirect("adminlogout.aspx");
             }
         }
         catch (Exception ex)
