@@ -12,12 +12,9 @@ public partial class Forward_Admin_SetFixextention : System.Web.UI.Page
   protected void Page_Load(object sender, EventArgs e)
   {
     
-    if (!IsPostBack)
+    if (Session["adminid"] == null)
     {
-      if (Session["adminid"] == null)
-      {
-        Response.Redirect("adminlogout.aspx");
-      }
+      Response.Redirect("adminlogout.aspx");
     }
   }
 
