@@ -13,11 +13,8 @@ public partial class Forward_Admin_RankVisibleflag : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
-        {
-            if (Session["adminid"] == null)
-                Response.Redirect("adminlogout.aspx");
-        }
+        if (Session["adminid"] == null)
+            Response.Redirect("adminlogout.aspx");
     }
 
     public string GetMACAddress()
