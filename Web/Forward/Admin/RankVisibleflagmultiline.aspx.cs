@@ -13,13 +13,10 @@ public partial class Forward_Admin_RankVisibleflagmultiline : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        // If Session is Expired
+        if (Session["adminid"] == null)
         {
-            // If Session is Expired
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
+            Response.Redirect("adminlogout.aspx");
         }
 
     }
