@@ -37,13 +37,12 @@ public partial class Forward_Admin_mycurrentbidhideon : System.Web.UI.Page
     #region Pageload Event
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+        }
         if (!Page.IsPostBack)
         {
-
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
 
             currentstatus.Text = "";
 
