@@ -14,12 +14,12 @@ public partial class Forward_Admin_Supplierdtauditrail : System.Web.UI.Page
     AuctionBidTimeStamps auctionBidTimeStamps = new AuctionBidTimeStamps();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
             reporttable.Visible = false;
         }
     }
