@@ -81,23 +81,20 @@ public partial class Forward_Admin_PostAuctionStatus : System.Web.UI.Page
     {
         try
         {
+            if (Session["adminid"] == null)
+            {
+               
+                Response.Redirect("adminlogout.aspx");
+
+            }
             Auctionid = Request.QueryString["AuctionId"].ToString();
             if (!IsPostBack)
             {
-                if (Session["adminid"] == null)
-                {
-                   
-                    Response.Redirect("adminlogout.aspx");
-
-                }
-                else
-                {
-                    GetPurchaseOrder();
-                    GetTimeStamp();
-                    GetPostAuctionStatus();
-                    GetBidRank();
-                    GetPostStatus();
-                }
+                GetPurchaseOrder();
+                GetTimeStamp();
+                GetPostAuctionStatus();
+                GetBidRank();
+                GetPostStatus();
             }
         }
         catch (Exception ex)
