@@ -15,7 +15,7 @@ public partial class Forward_Admin_Prebidlock : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        if (!IsPostBack && Session["adminid"] == null)
+        if (Session["adminid"] == null)
         {
             Response.Redirect("adminlogout.aspx");
         }
