@@ -7,6 +7,11 @@ public partial class Forward_Admin_PurchaseOrder : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
             GetPurchaseOrder();
