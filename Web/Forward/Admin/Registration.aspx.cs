@@ -34,16 +34,16 @@ public partial class Forward_Admin_Registration : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        // Without an admin session, the page redirects to the admin login before binding any
+        // list.
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("~/admin.aspx");
+            return;
+        }
         if (this.IsPostBack == false)
         {
 
-            // Without an admin session, the page redirects to the admin login before binding any
-            // list.
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("~/admin.aspx");
-                return;
-            }
             this.SetupPage();
             BindMatCat();
             BindDesignation();
