@@ -38,17 +38,16 @@ public partial class Forward_Admin_SetAuctionfield : System.Web.UI.Page
     #region Pageload & functions
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] != null)
+        {
+            int mid = System.Convert.ToInt32(Session["adminid"].ToString());
+        }
+        else
+        {
+            Response.Redirect("adminlogout.aspx");
+        }
         if (!Page.IsPostBack)
         {
-            if (Session["adminid"] != null)
-            {
-                int mid = System.Convert.ToInt32(Session["adminid"].ToString());
-            }
-            else
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
-
             if (Session["adminid"] == null)
             {
                 Response.Redirect("~/admin.aspx");
