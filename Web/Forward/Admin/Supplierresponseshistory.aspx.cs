@@ -10,7 +10,10 @@ public partial class Forward_Admin_Supplierresponseshistory : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+        }
     }
 
     protected void submit_Click(object sender, EventArgs e)
