@@ -18,16 +18,13 @@ public class Forward_Admin_UpdateCategory : System.Web.UI.Page
     BusinessLayer.BidderDetails bidderDetails = new BusinessLayer.BidderDetails();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (Session["adminid"] == null)
         {
-            if (Session["adminid"] != null)
-            {
-                GetCategory();
-            }
-            else
-            {
-                Response.Redirect("adminlogout.aspx");
-            }
+            Response.Redirect("adminlogout.aspx");
+        }
+        else if (!IsPostBack)
+        {
+            GetCategory();
         }
     }
 
