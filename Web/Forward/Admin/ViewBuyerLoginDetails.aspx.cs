@@ -21,13 +21,13 @@ public partial class Forward_Admin_ViewBuyerLoginDetails : System.Web.UI.Page, S
     BusinessLayer.GetBuyerLoginDetails getBuyerLoginDetails;
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack)
         {
-            if (Session["adminid"] == null)
-            {
-                Response.Redirect("adminlogout.aspx");
-                return;
-            }
             bindBuyerLoginData();
         }
     }
