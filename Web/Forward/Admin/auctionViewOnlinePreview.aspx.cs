@@ -22,28 +22,25 @@ public partial class Forward_Admin_auctionViewOnlinePreview : System.Web.UI.Page
         try
         {
             System.Web.UI.ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "refresh", "setTimeout(' document.location=document.location' ,25000);", true);
-            if (!IsPostBack)
+            if (Session["adminid"] == null)
             {
-                if (Session["adminid"] == null)
-                {
-                    Response.Redirect("adminlogout.aspx");
-                }
-                else
-                {
-                    PageSetupValue();
-                    btnOpeningAmount.Attributes.Add("onclick", "return CheckBlank('" + txtOpeningAmount.ClientID + "','Amount');");
-                    btnBidIncrement.Attributes.Add("onclick", "return CheckBlank('" + txtBidIncrement.ClientID + "','Amount');");
-                    btnReservePrice.Attributes.Add("onclick", "return CheckBlank('" + txtReservePrice.ClientID + "','Amount');");
+                Response.Redirect("adminlogout.aspx");
+            }
+            else if (!IsPostBack)
+            {
+                PageSetupValue();
+                btnOpeningAmount.Attributes.Add("onclick", "return CheckBlank('" + txtOpeningAmount.ClientID + "','Amount');");
+                btnBidIncrement.Attributes.Add("onclick", "return CheckBlank('" + txtBidIncrement.ClientID + "','Amount');");
+                btnReservePrice.Attributes.Add("onclick", "return CheckBlank('" + txtReservePrice.ClientID + "','Amount');");
 
-                    btnExtend.Attributes.Add("onclick", "return CheckSelect('" + ddTime.ClientID + "','Amount');");
-                    btnBroadcast.Attributes.Add("onclick", "return CheckBlank('" + txtMessage.ClientID + "','Message');");
+                btnExtend.Attributes.Add("onclick", "return CheckSelect('" + ddTime.ClientID + "','Amount');");
+                btnBroadcast.Attributes.Add("onclick", "return CheckBlank('" + txtMessage.ClientID + "','Message');");
 
-                    txtMessage.Attributes.Add("onkeydown", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
-                    txtMessage.Attributes.Add("onkeyup", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
-                    txtMessage.Attributes.Add("onmousedown", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
-                    txtMessage.Attributes.Add("onmouseup", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
-                    txtMessage.Attributes.Add("onblur", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
-                }
+                txtMessage.Attributes.Add("onkeydown", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
+                txtMessage.Attributes.Add("onkeyup", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
+                txtMessage.Attributes.Add("onmousedown", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
+                txtMessage.Attributes.Add("onmouseup", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
+                txtMessage.Attributes.Add("onblur", "textCounter(this,'" + lblcharrem.ClientID + "', 180)");
             }
         }
         catch (Exception)
