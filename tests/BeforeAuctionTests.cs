@@ -208,6 +208,7 @@ public class BeforeAuctionTests
         site.Get("~/Forward/Buyer/MultilinePrebidold.aspx?AuctionId=M8R06");
         Assert.Matches("<input type=\"text\" value=\"m8 valve\" readonly=\"ReadOnly\" name=\"gvRegisterAuction\\$ctl03\\$txtboxname1\"", site.Html);
         Assert.Matches("<input type=\"text\" value=\"0\" onkeypress=\"[^\"]*\" onchange=\"[^\"]*\" name=\"gvRegisterAuction\\$ctl03\\$txtboxname3\"", site.Html);
+        Assert.DoesNotContain("alert(", site.Html); // its lines' totals are still blank: no failure to report
     }
 
     [Fact]

@@ -118,13 +118,16 @@ public partial class Forward_Buyer_MultilinePrebidold : System.Web.UI.Page
                     e.Row.Cells[i].Controls.Add(txtBox);
                 }
 
-                GrandTotal += Convert.ToDecimal(DataBinder.Eval(e.Row.DataItem, totfieldname));
+                // A line whose total is still blank counts as 0, as its cell shows.
+                string total = Convert.ToString(DataBinder.Eval(e.Row.DataItem, totfieldname));
+                GrandTotal += total == "" ? 0 : Convert.ToDecimal(total);
             }
             if( e.Row.RowType == System.Web.UI.WebControls.DataControlRowType.Footer)
                 e.Row.Cells[totfieldnumber].Text =  string.Format("{0:0}", "<b>" + GrandTotal + "</b>");
         }
         catch(Exception ex)
         {
+            ClientScript.RegisterStartupScript(this.GetType(), "temp", "<script type='text/javascript'> alert(" + HttpUtility.JavaScriptStringEncode(ex.Message, true) + ");</script>");
         }
     }
     protected void gvRegisterAuction_RowCreated(object sender, GridViewRowEventArgs e)
