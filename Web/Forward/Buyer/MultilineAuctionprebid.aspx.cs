@@ -176,7 +176,7 @@ public partial class Forward_Buyer_MultilineAuctionprebid : System.Web.UI.Page, 
         try
         {
             // CommandArgument carries the grid row index. A value that is not a number throws
-            // here, and the catch below ends the command quietly, followed by a rebind.
+            // here, and the catch below tells the bidder the bid was not saved, followed by a rebind.
             int Index = Convert.ToInt32(e.CommandArgument);
             {
                 // The chosen row index is kept in a hidden field and in ViewState for later
@@ -394,13 +394,14 @@ public partial class Forward_Buyer_MultilineAuctionprebid : System.Web.UI.Page, 
             }
 
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert(" + HttpUtility.JavaScriptStringEncode("Bid not saved: " + ex.Message, true) + ");</script>", false);
         }
         finally
         {
 
-            // The grid is rebound on every outcome, including early returns and swallowed
+            // The grid is rebound on every outcome, including early returns and reported
             // exceptions. Rebinding recreates the row controls, which shows the submit button
             // again.
             bindRegisterAuctionDataSeller();
