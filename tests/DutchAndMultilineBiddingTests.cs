@@ -152,6 +152,17 @@ public class DutchAndMultilineBiddingTests
     }
 
     [Fact]
+    public void OlderMultilineScreenReportsANonNumericBid()
+    {
+        var one = new Site().SignIn("k7_bid1", "K7bid@123");
+        one.Get("~/Forward/Buyer/withprebidmultilineorig.aspx?Rfqid=K7M01");
+        string bids = Site.One("SELECT COUNT(*) FROM Bid WHERE AuctionId = 'K7M0102'");
+        one.Post(Button(one, "btnSubmit", 1), new Dictionary<string, string> { { "txtHide", "Yes" }, { Button(one, "TxtBid", 1), "19OO" } });
+        Assert.Contains("alert(\"Bid not saved: ", one.Html);
+        Assert.Equal(bids, Site.One("SELECT COUNT(*) FROM Bid WHERE AuctionId = 'K7M0102'"));
+    }
+
+    [Fact]
     public void ShellPagesNeedASignedInBidder()
     {
         var anonymous = new Site();

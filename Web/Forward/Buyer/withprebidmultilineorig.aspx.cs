@@ -524,6 +524,7 @@ public partial class Forward_Buyer_withprebidmultilineorig : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert(" + HttpUtility.JavaScriptStringEncode("Bid not saved: " + ex.Message, true) + ");</script>", false);
         }
         finally
         {
