@@ -200,7 +200,7 @@ public partial class Forward_Buyer_MultilinePrebid : System.Web.UI.Page
                 txt1.ClientIDMode = System.Web.UI.ClientIDMode.Static;
                 txt1.ID = "TxtGrandTotal";
 
-                GridViewRow row1 = gvRegisterAuction.FooterRow;
+                GridViewRow row1 = e.Row;
                 Button btn1 = new Button();
                 btn1.Text = "Calculate Grand Total :";
                 btn1.Attributes.Add("OnClick", "javascript:return CalTotal(" + gvRegisterAuction.Rows.Count + "," + txt1.ClientID + ");return false;");
