@@ -157,6 +157,16 @@ public class BeforeAuctionTests
     }
 
     [Fact]
+    public void OlderPerLotPrebidReportsANonNumericBid()
+    {
+        var site = Bidder();
+        site.Get("~/Forward/Buyer/multillineauctionprebidorig.aspx?rfqid=M8R02");
+        site.Post("gvRegisterAuction$ctl03$btnSubmit", new Dictionary<string, string> { { "txtHide", "Yes" }, { "gvRegisterAuction$ctl03$TxtBid", "58O" } });
+        Assert.Contains("alert(\"Bid not saved: ", site.Html);
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0202'"));
+    }
+
+    [Fact]
     public void SinglePrebidForALot()
     {
         var site = Bidder();

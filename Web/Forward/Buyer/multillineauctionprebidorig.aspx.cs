@@ -154,7 +154,7 @@ public partial class Forward_Buyer_multillineauctionprebidorig : System.Web.UI.P
                 viewRegisterAuctions.MemberId = Session["Supplierid"].ToString();
                 dtRegisterAuction1 = viewRegisterAuctions.GetRegiteredAuctionPreviewDetailssinglebid();
                 // Cell 4 holds the opening price that the pre-bid is checked against. It is parsed
-                // as a double below, so a non-numeric cell throws and the catch swallows it.
+                // as a double below, so a non-numeric cell throws and the catch reports it.
                 string prebidAmount = row.Cells[4].Text;
 
 
@@ -355,8 +355,9 @@ public partial class Forward_Buyer_multillineauctionprebidorig : System.Web.UI.P
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert(" + HttpUtility.JavaScriptStringEncode("Bid not saved: " + ex.Message, true) + ");</script>", false);
             }
             finally
             {
