@@ -200,6 +200,25 @@ public class AdminCategoriesTests
     }
 
     [Fact]
+    public void BidderCategoryEditDeletesABidOnTheSecondPageAndFoundByName()
+    {
+        var site = Admin();
+        site.Get("BidderCategoryEdit.aspx");
+        var auction = new Dictionary<string, string> { { "txtAuctionId", "B1A0002" } };
+        site.Post("ibtnSubmit", auction);
+        site.Event("gvBidEdit", "Page$2", auction);
+        Command(site, "Delete bid", ">221.00</td>", auction);
+        Assert.Contains("alert('Bid deleted successfully.!')", site.Html);
+        Assert.Equal("B1A0002 221.00 Delete", Site.One("SELECT CONCAT_WS(' ', AuctionId, NewBidAmount, Status) FROM BidTrack ORDER BY TrackId DESC LIMIT 1"));
+
+        var name = new Dictionary<string, string> { { "txtAuctionId", "" }, { "Txticname", "B1 Bidder Two" } };
+        site.Post("ibtnSubmit", name);
+        Command(site, "Delete bid", ">201.00</td>", name);
+        Assert.Contains("alert('Bid deleted successfully.!')", site.Html);
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Bid WHERE AuctionId = 'B1A0002' AND BidAmount = 201"));
+    }
+
+    [Fact]
     public void AgreementTextIsEditedForTheBidders()
     {
         var site = Admin();

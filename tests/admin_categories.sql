@@ -32,3 +32,7 @@ INSERT INTO Bid (AuctionId, BuyerRegId, BidAmount, BidTime)
     UNION SELECT 'b1_bidtwo', 105.00, '2001-04-01 10:01:00' UNION SELECT 'b1_bidone', 110.00, '2001-04-01 10:02:00') b ON b.l = m.IELoginName;
 INSERT INTO AdminMessage (MessageId, Name, Message) VALUES
   (101, 'b1_Tender', 'B1 tenders close at noon'), (102, 'b1_Closing', 'B1 bidding closes');
+-- Auction B1A0002: bidder two bid 21 times (201.00 ... 221.00), a row more than a page of BidderCategoryEdit's grid.
+INSERT INTO AuctionBidder (AuctionId, BuyerRegId) SELECT 'B1A0002', MemberId FROM Member WHERE IELoginName = 'b1_bidtwo';
+INSERT INTO Bid (AuctionId, BuyerRegId, BidAmount, BidTime)
+  SELECT 'B1A0002', m.MemberId, 200 + s.seq, '2001-04-02 10:00:00' + INTERVAL s.seq MINUTE FROM Member m, seq_1_to_21 s WHERE m.IELoginName = 'b1_bidtwo';

@@ -58,11 +58,10 @@ public partial class Forward_Admin_BidderCategoryEdit : System.Web.UI.Page
             BindBidAmount();
             bgetbiddetails.Memberid = Convert.ToInt32(gvBidEdit.DataKeys[e.RowIndex].Value);
             DataTable dtdata = new DataTable();
-            // The bid amount is read from the session table BindBidAmount keeps (memberidforcat) by
-            // the grid's row index, which only lines up for a search by auction id, and only on the
-            // first page of a paged grid.
+            // The bid amount is read from the session table BindBidAmount keeps (memberidforcat), the
+            // rows the grid shows, at the clicked row's place among them (earlier pages before it).
             dtdata = (DataTable)Session["memberidforcat"];
-            bgetbiddetails.bidAmount = Convert.ToDecimal(dtdata.Rows[e.RowIndex]["BidAmount"]);
+            bgetbiddetails.bidAmount = Convert.ToDecimal(dtdata.Rows[gvBidEdit.PageIndex * gvBidEdit.PageSize + e.RowIndex]["BidAmount"]);
             bgetbiddetails.IP = Request.ServerVariables["REMOTE_ADDR"];
             bgetbiddetails.New = "Delete";
             // The member id is captured before the delete, because the grid is rebound straight
@@ -83,8 +82,9 @@ public partial class Forward_Admin_BidderCategoryEdit : System.Web.UI.Page
             // The change is logged whether the delete succeeded or not.
             bgetbiddetails.AuctionTrack();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "<script>alert(" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message, true) + ")</script>", false);
         }
     }
 #endregion
@@ -187,7 +187,7 @@ public partial class Forward_Admin_BidderCategoryEdit : System.Web.UI.Page
         {
             gvBidEdit.DataSource = bgetbiddetails.getBidderDetailsbyname(Txticname.Text);
         }
-        Session["memberidforcat"] = bgetbiddetails.getBidderDetails(txtAuctionId.Text);
+        Session["memberidforcat"] = gvBidEdit.DataSource;
         // The "No Record Present" alert appears only when both the id lookup and the name lookup
         // come back empty.
         if (bgetbiddetails.getBidderDetails(txtAuctionId.Text).Rows.Count == 0 && bgetbiddetails.getBidderDetailsbyname(Txticname.Text).Rows.Count == 0)
