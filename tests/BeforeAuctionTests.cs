@@ -157,6 +157,16 @@ public class BeforeAuctionTests
     }
 
     [Fact]
+    public void OlderPerLotPrebidReportsANonNumericBid()
+    {
+        var site = Bidder();
+        site.Get("~/Forward/Buyer/multillineauctionprebidorig.aspx?rfqid=M8R02");
+        site.Post("gvRegisterAuction$ctl03$btnSubmit", new Dictionary<string, string> { { "txtHide", "Yes" }, { "gvRegisterAuction$ctl03$TxtBid", "58O" } });
+        Assert.Contains("alert(\"Bid not saved: ", site.Html);
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0202'"));
+    }
+
+    [Fact]
     public void SinglePrebidForALot()
     {
         var site = Bidder();
@@ -208,6 +218,7 @@ public class BeforeAuctionTests
         site.Get("~/Forward/Buyer/MultilinePrebidold.aspx?AuctionId=M8R06");
         Assert.Matches("<input type=\"text\" value=\"m8 valve\" readonly=\"ReadOnly\" name=\"gvRegisterAuction\\$ctl03\\$txtboxname1\"", site.Html);
         Assert.Matches("<input type=\"text\" value=\"0\" onkeypress=\"[^\"]*\" onchange=\"[^\"]*\" name=\"gvRegisterAuction\\$ctl03\\$txtboxname3\"", site.Html);
+        Assert.DoesNotContain("alert(", site.Html); // its lines' totals are still blank: no failure to report
     }
 
     [Fact]
@@ -375,6 +386,16 @@ public class BeforeAuctionTests
         site.Get("~/Forward/Buyer/MultilineAuctionprebid.aspx?rfqid=M8R02");
         site.Post("gvRegisterAuction$ctl03$btnSubmit", new Dictionary<string, string> { { "txtHide", "Yes" }, { "gvRegisterAuction$ctl03$TxtBid", "" } });
         Assert.Equal("Bid should not be blank", Alert(site));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0202'"));
+    }
+
+    [Fact]
+    public void NonNumericPerLotPrebidIsReported()
+    {
+        var site = Bidder();
+        site.Get("~/Forward/Buyer/MultilineAuctionprebid.aspx?rfqid=M8R02");
+        site.Post("gvRegisterAuction$ctl03$btnSubmit", new Dictionary<string, string> { { "txtHide", "Yes" }, { "gvRegisterAuction$ctl03$TxtBid", "75O" } });
+        Assert.Contains("alert(\"Bid not saved: ", site.Html);
         Assert.Equal("0", Site.One("SELECT COUNT(*) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0202'"));
     }
 
