@@ -155,6 +155,12 @@ public class AdminMembersTests
         site.Post(P + "ibtndelete");
         Assert.Contains("alert('Bidder deleted successfully.')", site.Html);
         Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Buyer WHERE MemberId = " + member));
+
+        var bidder = new Site().SignIn("a1_bidone", "A1one@123");   // a member's session is no admin's
+        bidder.Get("~/Forward/Admin/bidderupdate.aspx?memid=" + member);
+        Assert.Equal("/Forward/Admin/adminlogout.aspx", bidder.Hops.First());
+        bidder.Get("~/Forward/Admin/Reg_admin.aspx");
+        Assert.Equal("/Forward/Admin/adminlogout.aspx", bidder.Hops.First());
     }
 
     [Fact]

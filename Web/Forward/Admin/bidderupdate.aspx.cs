@@ -11,6 +11,11 @@ public partial class Forward_Admin_bidderupdate : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {   
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
         if (!IsPostBack) LoadStates();
         if (!IsPostBack && !string.IsNullOrEmpty(Request.QueryString["memid"]))
         {
