@@ -51,8 +51,11 @@ public partial class Forward_Admin_BidderDetailsLogin : System.Web.UI.Page
     #region Page Load Event
     protected void Page_Load(object sender, EventArgs e)
     {
-       
-
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
     }
     #endregion
 
