@@ -21,7 +21,11 @@ public partial class Forward_Admin_EnableDisableBidderRange : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
     }
     protected void ibtnReject_click(object sender, ImageClickEventArgs e)
     {
