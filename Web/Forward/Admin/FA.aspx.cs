@@ -16,7 +16,11 @@ public partial class Forward_Admin_FA : System.Web.UI.Page
     #region Events
     protected void Page_Load(object sender, EventArgs e)
     {
-       
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
     }
 
     protected void btnSubmit_Click(object sender, EventArgs e)
