@@ -8,7 +8,11 @@ public partial class Forward_Admin_Reg_admin : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        if (Session["adminid"] == null)
+        {
+            Response.Redirect("adminlogout.aspx");
+            return;
+        }
     }
 
     protected void lbtnChkavailable_Click(object sender, EventArgs e)
