@@ -157,16 +157,6 @@ public class BeforeAuctionTests
     }
 
     [Fact]
-    public void OlderPerLotPrebidReportsANonNumericBid()
-    {
-        var site = Bidder();
-        site.Get("~/Forward/Buyer/multillineauctionprebidorig.aspx?rfqid=M8R02");
-        site.Post("gvRegisterAuction$ctl03$btnSubmit", new Dictionary<string, string> { { "txtHide", "Yes" }, { "gvRegisterAuction$ctl03$TxtBid", "58O" } });
-        Assert.Contains("alert(\"Bid not saved: ", site.Html);
-        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0202'"));
-    }
-
-    [Fact]
     public void SinglePrebidForALot()
     {
         var site = Bidder();
@@ -393,10 +383,13 @@ public class BeforeAuctionTests
     public void NonNumericPerLotPrebidIsReported()
     {
         var site = Bidder();
-        site.Get("~/Forward/Buyer/MultilineAuctionprebid.aspx?rfqid=M8R02");
-        site.Post("gvRegisterAuction$ctl03$btnSubmit", new Dictionary<string, string> { { "txtHide", "Yes" }, { "gvRegisterAuction$ctl03$TxtBid", "75O" } });
-        Assert.Contains("alert(\"Bid not saved: ", site.Html);
-        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0202'"));
+        foreach (string page in new[] { "MultilineAuctionprebid.aspx", "multillineauctionprebidorig.aspx" })   // the page and its older copy
+        {
+            site.Get("~/Forward/Buyer/" + page + "?rfqid=M8R02");
+            site.Post("gvRegisterAuction$ctl03$btnSubmit", new Dictionary<string, string> { { "txtHide", "Yes" }, { "gvRegisterAuction$ctl03$TxtBid", "75O" } });
+            Assert.Contains("alert(\"Bid not saved: ", site.Html);
+            Assert.Equal("0", Site.One("SELECT COUNT(*) FROM PreBid p JOIN Member m ON m.MemberId = p.BuyerRegId WHERE m.IELoginName = 'm8_bidder' AND p.AuctionId = 'M8A0202'"));
+        }
     }
 
     [Fact]
