@@ -48,6 +48,16 @@ public class AdminMembersTests
             Assert.Equal("1", Site.One("SELECT COUNT(*) FROM Buyer b JOIN BuyerCategory c ON c.MemberId = b.MemberId WHERE b.MemberId = " + member));
             string password = Site.One("SELECT IEPassword FROM Member WHERE MemberId = " + member);
             Assert.Contains("message: USER ID : a1_newbuyer, PASSWORD : " + password + " Please Don't Share", Sms("9722200001"));
+
+            string link = Site.One("SELECT APIlink FROM SmsApi LIMIT 1");
+            Site.Query("UPDATE SmsApi SET APIlink = 'http://127.0.0.1:9/send?mobile='");   // the gateway is down
+            try
+            {
+                site.Get("~/Forward/Admin/Registration.aspx");
+                site.PostCaptcha("btnSubmit", "txtCaptcha", Form("a1_nosmsbuyer", "9722200005", "Bidder"));
+                Assert.EndsWith("/Forward/Buyer/RegistrationThankyou.aspx", site.Url.AbsolutePath);
+            }
+            finally { Site.Query("UPDATE SmsApi SET APIlink = '" + link + "'"); }
         }
         finally { Site.Query("UPDATE SiteSetting SET SendMsgOnOff = 'N' WHERE SettingId = 1"); }
     }
@@ -66,10 +76,14 @@ public class AdminMembersTests
         Assert.Contains("alert('You must have to accept agreement...!')", site.Html);
         site.Post("btnSubmit", Form("a1_nomobile", "", "Buyer"));
         Assert.Contains("alert('Please enter valid mobile number')", site.Html);
+        form = Form("a1_nostate", "9722200004", "Buyer");
+        form["ddlState"] = "-1";   // India with the "Select State" entry left
+        site.PostCaptcha("btnSubmit", "txtCaptcha", form);
+        Assert.Contains("alert('Please  select valid state')", site.Html);
         site.PostCaptcha("btnSubmit", "txtCaptcha", Form("a1_dupmobile", "9711100001", "Buyer"));
         Assert.Contains("alert('Mobile No. already Registered , Try Different mobile No.')", site.Html);
         Assert.Equal("Mobile", Site.One("SELECT Reason FROM FailedRegistration WHERE Comp_name = 'a1_dupmobile Co'"));
-        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Member WHERE IELoginName IN ('a1_noagree', 'a1_nomobile', 'a1_dupmobile')"));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Member WHERE IELoginName IN ('a1_noagree', 'a1_nomobile', 'a1_nostate', 'a1_dupmobile')"));
 
         form = Form("a1_newseller", "9722200003", "Buyer");
         form["txtFax"] = "0201234570";   // a fax number without dashes

@@ -129,11 +129,16 @@ public class RegistrationTests
         site.Post("btnSubmit", Form("reg_nomobile", "", false));
         Assert.Contains("alert('Please enter valid mobile number')", site.Html);
 
+        form = Form("reg_nostate", "9866666667", false);
+        form["ddlState"] = "-1";   // India with the "Select State" entry left
+        site.PostCaptcha("btnSubmit", "txtCaptcha", form);
+        Assert.Contains("alert('Please  select valid state')", site.Html);
+
         form = Form("reg_wrongcap", "9866666666", false);
         form["txtCaptcha"] = "zzzzz";
         site.Post("btnSubmit", form);
         Assert.Contains("alert('Invalid captcha code!')", site.Html);
-        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Member WHERE IELoginName IN ('reg_noagree', 'reg_nomobile', 'reg_wrongcap')"));
+        Assert.Equal("0", Site.One("SELECT COUNT(*) FROM Member WHERE IELoginName IN ('reg_noagree', 'reg_nomobile', 'reg_nostate', 'reg_wrongcap')"));
     }
 
     [Fact]

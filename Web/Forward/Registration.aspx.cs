@@ -276,7 +276,7 @@ public partial class Forward_Registration : System.Web.UI.Page
                 return;
             }
             // For India
-            if (ddlCountry.SelectedItem.Value == "54" && ddlState.SelectedItem.Value == "0")
+            if (ddlCountry.SelectedItem.Value == "54" && (ddlState.SelectedItem.Value == "0" || ddlState.SelectedItem.Value == "-1"))
             {
                 //Please select state for India
                 ScriptManager.RegisterStartupScript(this.Page, GetType(), "temp",

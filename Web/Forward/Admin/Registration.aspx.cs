@@ -182,8 +182,8 @@ public partial class Forward_Admin_Registration : System.Web.UI.Page
                 ddlState.Focus();
                 return;
             }
-            // For country "54", the state "0" is rejected and a real state must be picked.
-            if (ddlCountry.SelectedItem.Value == "54" && ddlState.SelectedItem.Value == "0")
+            // For country "54", the state "0" and the "Select State" entry ("-1") are rejected and a real state must be picked.
+            if (ddlCountry.SelectedItem.Value == "54" && (ddlState.SelectedItem.Value == "0" || ddlState.SelectedItem.Value == "-1"))
             {
                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Please  select valid state');</script>", false);
                 ddlState.Focus();
@@ -611,17 +611,14 @@ public partial class Forward_Admin_Registration : System.Web.UI.Page
         myReq.Method = "post";
         myReq.ContentType = "application/x-www-form-urlencoded";
         myReq.ContentLength = bytes.Length;
-        // Failures while writing the body are caught, but GetResponse below is not guarded. A
-        // failed SMS call therefore throws out of SetPageValues after the member has been saved.
+        // Failures while writing the body or reading the answer are caught, so a failed SMS call
+        // does not stop the registration after the member has been saved.
         try
         {
             using (Stream stream = myReq.GetRequestStream())
             {
                 stream.Write(bytes, 0, bytes.Length);
             }
-        }
-        catch (Exception ex)
-        { string errmsg = ex.Message; }
         using (HttpWebResponse httpWebResponse = (HttpWebResponse)myReq.GetResponse())
         {
             using (StreamReader httpWebStreamReader = new StreamReader(httpWebResponse.GetResponseStream()))
@@ -634,6 +631,9 @@ public partial class Forward_Admin_Registration : System.Web.UI.Page
                 httpWebStreamReader.Close();
             }
         }
+        }
+        catch (Exception ex)
+        { string errmsg = ex.Message; }
     }
 
     /// <summary>
