@@ -176,7 +176,7 @@ public class AuctionSetupTests
         site.Get("~/Forward/Supplier/DynamicAuctionUpload.aspx");
         var f = new Dictionary<string, string> { { "txtItemDesc", "c2_surplus paper rolls" }, { "ddlIndustry", "Paper" }, { "AuctionKind", "rdbFeatured" },
             { "ddlFeatured", "5" }, { "txtTentativeDate", DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy") },
-            { "txtContatDate", DateTime.Today.AddDays(2).ToString("dd/MM/yyyy") }, { "ddlHours", "11" }, { "ddlMin", "00" }, { "ddlAmPm", "AM" }, { "ddlCity", "2" } };
+            { "txtContatDate", DateTime.Today.AddDays(2).ToString("dd/MM/yyyy") }, { "ddlHours", "03" }, { "ddlMin", "30" }, { "ddlAmPm", "PM" }, { "ddlCity", "2" } };
         site.Post("imgbtnPreview", f);
         Assert.Contains("alert('Auction date should be greater than todays date!')", site.Html);
         f["txtTentativeDate"] = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy");
@@ -187,8 +187,8 @@ public class AuctionSetupTests
         Assert.Contains("imgbtnSubmit", site.Html);
         site.Post("imgbtnSubmit");
         Assert.Equal("/forward/Homepage.aspx", site.Hops.First());
-        Assert.Equal("5 Paper 2 " + DateTime.Today.AddDays(10).ToString("yyyy-MM-dd") + " " + DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"), Site.One(
-            "SELECT CONCAT_WS(' ', r.AuctionTypeId, r.Category, r.CityId, DATE(r.TentativeDate), DATE(r.ContactDateTime)) FROM AuctionRequest r " +
+        Assert.Equal("5 Paper 2 " + DateTime.Today.AddDays(10).ToString("yyyy-MM-dd") + " " + DateTime.Today.AddDays(2).ToString("yyyy-MM-dd") + " 15:30:00", Site.One(
+            "SELECT CONCAT_WS(' ', r.AuctionTypeId, r.Category, r.CityId, DATE(r.TentativeDate), r.ContactDateTime) FROM AuctionRequest r " +
             "JOIN Member m ON m.MemberId = r.AccountCd WHERE m.IELoginName = 'c2_seller' AND r.ItemDescription = 'c2_surplus paper rolls'"));
     }
 }

@@ -119,10 +119,10 @@ public partial class Forward_Supplier_DynamicAuctionUpload : System.Web.UI.Page
             objClub.ItemDescription = txtItemDesc.Text.ToString();
             objClub.Category = ddlIndustry.SelectedItem.Text.ToString();
             objClub.CityId = Convert.ToInt32(ddlCity.SelectedValue);
-            // The dates are saved at day precision; the ddlHours, ddlMin and ddlAmPm choices are
-            // not part of the saved values.
+            // The tentative date is saved at day precision; the contact date takes the ddlHours,
+            // ddlMin and ddlAmPm choices as its time.
             objClub.TentativeDate = Convert.ToDateTime(objmain.CovertToMMDDYY(txtTentativeDate.Text));
-            objClub.ContactDateTime = Convert.ToDateTime(objmain.CovertToMMDDYY(txtContatDate.Text));           
+            objClub.ContactDateTime = Convert.ToDateTime(objmain.CovertToMMDDYY(txtContatDate.Text) + " " + ddlHours.SelectedItem.Text + ":" + ddlMin.SelectedItem.Text + ":00 " + ddlAmPm.SelectedItem.Text);           
             objClub.InsertdynamicauctionDetails();           
         }
 
