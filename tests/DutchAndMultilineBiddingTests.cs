@@ -144,6 +144,8 @@ public class DutchAndMultilineBiddingTests
         Assert.Equal(new List<string> { "1950.00 N", "1930.00 Y" }, Site.Query("SELECT CONCAT(BidAmount, ' ', AutoBid) FROM Bid WHERE AuctionId = 'K7M0102' ORDER BY BidId"));
         one.Post(submit, new Dictionary<string, string> { { "txtHide", "Yes" }, { bid, "" }, { Button(one, "ddlBidValues", 1), "1890.00" } });
         Assert.Contains("alert('Your bid match with autobid kindly bid more than current bid')", one.Html);
+        one.Post(submit, new Dictionary<string, string> { { "txtHide", "Yes" }, { bid, "1890" } });   // typed, not picked
+        Assert.Contains("alert('Your bid match with autobid kindly bid more than current bid')", one.Html);
 
         one.Post(Regex.Match(one.Html, "__doPostBack\\(&#39;(gvRegisterAuction\\$ctl03\\$lnkAuctionID)&#39;").Groups[1].Value, null, true);
         Assert.Contains("AuctionDetails.aspx?AuctionId=K7M0102", one.Html);

@@ -398,6 +398,7 @@ public partial class Forward_Buyer_withprebidmultilineorig : System.Web.UI.Page
                         else if (Txtbid.Text != "")//for my bidding
                         {
                             Bidamount = Convert.ToDouble(Txtbid.Text);
+                            getAuctionBiddingDetails.Bidamount = Bidamount;
                             if (Bidamount > Convert.ToDouble(strreBidAmnt))
                             {
                                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert('Bid Value must be greater than opening price');</script>", false);
