@@ -123,8 +123,9 @@ public partial class Forward_Admin_BidderCategoryEdit : System.Web.UI.Page
             gvBidEdit.EditIndex = -1;
             BindBidAmount();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "<script>alert(" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message, true) + ")</script>", false);
         }
     }
 #endregion
