@@ -236,6 +236,9 @@ public class BiddingScreenTests
     [Fact]
     public void MultiLotPagesBidAndShowClosedLots()
     {
+        var seller = new Site().SignIn("j7_seller", "J7sel@123");   // a session with no bidder in it
+        seller.Get("~/Forward/Buyer/AuctionPreviewMultibid.aspx");
+        Assert.Equal("/Index.aspx", seller.Url.AbsolutePath, ignoreCase: true);
         var site = Bidder("j7_multi", "J7mul@123");
         site.Get("AuctionPreviewMultibid.aspx");
         Assert.Matches(">J7A08<[\\s\\S]*>J7A10<[\\s\\S]*Closed lots[\\s\\S]*>J7A09<[\\s\\S]*>2900.0<", site.Html);

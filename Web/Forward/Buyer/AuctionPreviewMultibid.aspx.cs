@@ -29,7 +29,7 @@ public partial class Forward_Buyer_AuctionPreviewMultibid : System.Web.UI.Page
         {
             if (Session.Count > 1)
             {
-                if (Session["Supplierid"].ToString() != null)
+                if (Session["Supplierid"] != null)
                 {
                     AuctionMessages();
                     bindRegisterAuctionData();
@@ -88,7 +88,7 @@ public partial class Forward_Buyer_AuctionPreviewMultibid : System.Web.UI.Page
 
         if (Session.Count > 0)
         {
-            if (Session["Supplierid"].ToString() != null)
+            if (Session["Supplierid"] != null)
             {
                 viewRegisterAuctions.MemberId = Session["Supplierid"].ToString();
                 viewRegisterAuctions.MemberIdto = Convert.ToInt32(Session["Supplierid"].ToString());
