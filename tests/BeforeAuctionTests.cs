@@ -184,6 +184,7 @@ public class BeforeAuctionTests
         var site = Bidder();
         site.Get("~/Forward/Buyer/MultilinePrebid.aspx?AuctionId=M8R06");
         Assert.Contains("value=\"m8 valve\"", site.Html);
+        Assert.DoesNotContain("alert(", site.Html); // its lines' totals are still blank: no failure to report
         string submit = Regex.Match(site.Html, "name=\"([^\"]*)\" value=\"Submit Prebid \"").Groups[1].Value;
         var rates = new Dictionary<string, string> { { "gvRegisterAuction$ctl02$txtRate0", "250" }, { "gvRegisterAuction$ctl03$txtRate1", "40" } };
         site.Post(submit, rates);

@@ -191,7 +191,9 @@ public partial class Forward_Buyer_MultilinePrebid : System.Web.UI.Page
                     e.Row.Cells[j].Controls.Add(tb);
                 }
 
-                result += Convert.ToDecimal(DataBinder.Eval(e.Row.DataItem, totfieldname));
+                // A line whose total is still blank counts as 0, as its cell shows.
+                string total = Convert.ToString(DataBinder.Eval(e.Row.DataItem, totfieldname));
+                result += total == "" ? 0 : Convert.ToDecimal(total);
 
             } // end of ROW   Databound
             if (e.Row.RowType == DataControlRowType.Footer)
@@ -227,6 +229,7 @@ public partial class Forward_Buyer_MultilinePrebid : System.Web.UI.Page
         }
         catch (Exception e1)
         {
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert(" + HttpUtility.JavaScriptStringEncode(e1.Message, true) + ");</script>", false);
         }
 
     }
@@ -301,7 +304,7 @@ public partial class Forward_Buyer_MultilinePrebid : System.Web.UI.Page
                     TextBox aa = (TextBox)gvrow.Cells[k].Controls[0];
                     if (aa.ID.Contains("Total"))
                     {
-                        if (totarry11.Length > 0)
+                        if (totarry11.Length > index)
                         {
                             valuestyped = totarry11[index].ToString();
                         }
