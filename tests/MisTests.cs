@@ -148,7 +148,7 @@ public class MisTests
         form = With(form, "ddlBuyerName", Buyer(site, "g10_Buyer One"));
         site.Post(P + "ddlBuyerName", form, true);
         site.Post(P + "btnSubmit", form);
-        Assert.Contains("3 - Total", site.Html);
+        Assert.Matches("3 - Total</td><td>-</td><td[^>]*>[1-9]", site.Html);   // the month's vendors
         Assert.Contains("<td>50000.00</td><td>50000</td>", site.Html);   // April: saving, annualised
         site.Post(P + "btngrp", With(form, "savingtype", "rdoAnnualized"));
         Assert.Contains("Annualized Saving Analysis", site.Html);

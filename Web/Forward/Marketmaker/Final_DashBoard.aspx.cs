@@ -824,6 +824,9 @@ public partial class Forward_Marketmaker_Final_DashBoard : System.Web.UI.Page
 
             if (e.Row.DataItem != null)
             {
+                decimal.TryParse(DataBinder.Eval(e.Row.DataItem, "Total_Savings").ToString(), out total);
+                decimal.TryParse(DataBinder.Eval(e.Row.DataItem, "total_savingper").ToString(), out per);
+                int.TryParse(DataBinder.Eval(e.Row.DataItem, "total_Vendorcnt").ToString(), out totalVendor);
                 // A missing or unparsable avgmonth leaves avgMonth at 0, and that 0 still counts
                 // toward rowCount and lowers the month average.
                 decimal.TryParse(DataBinder.Eval(e.Row.DataItem, "avgmonth").ToString(), out avgMonth);
