@@ -156,6 +156,8 @@ public class Forward_Admin_AuctionItemDetailsUpdate : System.Web.UI.Page
         var mypath = dt.Rows[0]["photos"].ToString();
 
         txtLocation.Text = dt.Rows[0]["Location"].ToString();
+        txtSize.Text = dt.Rows[0]["Size"].ToString();
+        txtWeight.Text = dt.Rows[0]["Weight"].ToString();
 
         txtQuantity.Text = dt.Rows[0]["Quantity"].ToString();
         txtUnitOfMeasurement.Text = dt.Rows[0]["UnitOfMeasurement"].ToString();
