@@ -99,6 +99,8 @@ public class LotReviewTests
         Assert.Contains("You have not specified a file.", site.Html);
         Upload(site, RowField(site, "D2A0003", "ibtnUpload"), RowField(site, "D2A0003", "fuAdditionalInfo"), "crane.pdf");
         Assert.Equal("1 Attachments/d2_seller/crane.pdf", Site.One("SELECT CONCAT(UploadFileId, ' ', REPLACE(FileName, CHAR(92), '/')) FROM AuctionAttachment WHERE AuctionId = 'D2A0003'"));
+        Upload(site, RowField(site, "D2A0003", "ibtnUpload"), RowField(site, "D2A0003", "fuPhoto2"), "crane2.jpg");   // a second photo alone
+        Assert.Equal("3 Attachments/d2_seller/crane2.jpg", Site.One("SELECT CONCAT(UploadFileId, ' ', REPLACE(FileName, CHAR(92), '/')) FROM AuctionAttachment WHERE AuctionId = 'D2A0003' AND UploadFileId = 3"));
 
         site.Post(RowField(site, "D2A0003", "lnkAuctionId"), linkButton: true);
         Assert.Equal("?AuctionID=D2A0003&FLAG=OFF", site.Url.Query);
@@ -179,7 +181,7 @@ public class LotReviewTests
         site.Post(site.Field("btnSubmit"), Form(site, new Dictionary<string, string> {
             { "txtItemName", "D2 Copper Coil Grade A" }, { "txtReservePrice", "80" }, { "txtemd", "3000" }, { "txtExcise", "10%" } }));
         Assert.EndsWith("/Forward/Admin/SellerItemsPreview.aspx", site.Url.AbsolutePath);
-        Assert.Equal("D2 Copper Coil Grade A 80.00 3000.00 %", Site.One("SELECT CONCAT_WS(' ', ItemName, ReservePrice, EMD, ValueType) FROM Auction WHERE AuctionId = 'D2A0007'"));
+        Assert.Equal("D2 Copper Coil Grade A 80.00 3000.00 % 2x2 m 500 kg", Site.One("SELECT CONCAT_WS(' ', ItemName, ReservePrice, EMD, ValueType, Size, Weight) FROM Auction WHERE AuctionId = 'D2A0007'"));
         Assert.Equal(new[] { "4 10", "5 -1", "6 12.5" }, Site.Query("SELECT CONCAT(TaxId, ' ', TaxAmount) FROM AuctionTax WHERE AuctionId = 'D2A0007' ORDER BY TaxId"));
     }
 

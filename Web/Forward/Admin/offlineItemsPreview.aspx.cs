@@ -53,7 +53,7 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
         TextBox txtdescription5 = (TextBox)gvAuctionDetails.Rows[Row].FindControl("txtDescription5");
        try
         {
-            if (fu1.HasFile || fu2.HasFile || fu3.HasFile )
+            if (fu1.HasFile || fu2.HasFile || fu3.HasFile || fu4.HasFile || fu5.HasFile || fu6.HasFile || fu7.HasFile)
             {
                 System.IO.Directory.CreateDirectory(Server.MapPath("Attachments\\" + lblSellerLoginName.Text.ToString()));
                 if (fu1.HasFile && fu1.PostedFile.ContentLength > 0)
@@ -111,7 +111,7 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                     {
                         fu4.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu4.FileName));
                         PhotoPath1 = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu4.FileName);
-                        getauctiondetails.insertFilePath(Auctionid, "3", PhotoPath1.ToString(), txtdescription2.Text.ToString());
+                        getauctiondetails.insertFilePath(Auctionid, "3", "Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu4.FileName, txtdescription2.Text.ToString());
 
                     }
                     catch (Exception ex)
@@ -126,7 +126,7 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                     {
                         fu5.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu5.FileName));
                         PhotoPath2 = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu5.FileName);
-                        getauctiondetails.insertFilePath(Auctionid, "3", PhotoPath2.ToString(), txtdescription3.Text.ToString());
+                        getauctiondetails.insertFilePath(Auctionid, "3", "Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu5.FileName, txtdescription3.Text.ToString());
 
                     }
                     catch (Exception ex)
@@ -141,7 +141,7 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                     {
                         fu6.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu6.FileName));
                         PhotoPath3 = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu6.FileName);
-                        getauctiondetails.insertFilePath(Auctionid, "3", PhotoPath3.ToString(), txtdescription4.Text.ToString());
+                        getauctiondetails.insertFilePath(Auctionid, "3", "Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu6.FileName, txtdescription4.Text.ToString());
 
                     }
                     catch (Exception ex)
@@ -156,7 +156,7 @@ public partial class Forward_Admin_offlineItemsPreview : System.Web.UI.Page
                     {
                         fu7.SaveAs(Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu7.FileName));
                         PhotoPath4 = Server.MapPath("~/Forward/Admin/Attachments/" + lblSellerLoginName.Text.ToString() + "\\" + fu7.FileName);
-                        getauctiondetails.insertFilePath(Auctionid, "3", PhotoPath4.ToString(), txtdescription5.Text.ToString());
+                        getauctiondetails.insertFilePath(Auctionid, "3", "Attachments\\" + lblSellerLoginName.Text.ToString() + "\\" + fu7.FileName, txtdescription5.Text.ToString());
 
                     }
                     catch (Exception ex)
