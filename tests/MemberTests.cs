@@ -58,6 +58,8 @@ public class MemberTests
         both.Get("~/Forward/Home.aspx");
         both.Post("imapsupplier");
         Assert.Equal("/Forward/Supplier/Requestedauctionpreview.aspx", both.Hops.First());
+        both.Get("~/Forward/Buyer/ViewProfile.aspx");   // now a seller: the seller's master, which redirects one without a seller name
+        Assert.Equal("/IndexLogout.aspx", both.Hops.FirstOrDefault());
     }
 
     [Fact]

@@ -28,15 +28,15 @@ public partial class Forward_Home : System.Web.UI.Page
     }
     protected void imapsupplier_Click1(object sender, ImageClickEventArgs e)
     {
-        Response.Redirect("Supplier/Requestedauctionpreview.aspx");
         HttpContext.Current.Session["UserType"] = "fasupplier";
+        Response.Redirect("Supplier/Requestedauctionpreview.aspx");
         Response.Redirect("Requestedauctionpreview.aspx");
     }
     protected void ibtnbuyer_Click(object sender, ImageClickEventArgs e)
     {
 
-        Response.Redirect("Buyer/Message.aspx");
         HttpContext.Current.Session["UserType"] = "fabuyer";
+        Response.Redirect("Buyer/Message.aspx");
         Response.Redirect("ViewRegisteredAuctions.aspx");
 
     }
