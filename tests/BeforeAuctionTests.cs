@@ -243,6 +243,7 @@ public class BeforeAuctionTests
     {
         var site = Bidder("m8_other", "M8oth@123");
         site.Get("~/Forward/Buyer/costbreakup.aspx?AuctionId=M8R06");
+        Assert.DoesNotContain("alert(", site.Html); // its lines' totals are still blank: no failure to report
         site.Post("gvRegisterAuction$ctl04$cmdSubmit", new Dictionary<string, string> {
             { "gvRegisterAuction$ctl02$txtRate0", "300" }, { "gvRegisterAuction$ctl03$txtRate1", "55" } });
         Assert.Contains("alert('Matched Price successfully!!'); window.location='Finalecostbreakup.aspx';", site.Html);

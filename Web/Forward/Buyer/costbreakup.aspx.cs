@@ -161,7 +161,9 @@ public partial class Forward_Buyer_costbreakup : System.Web.UI.Page
                     e.Row.Cells[i].Controls.Add(t);
 
                 }
-                grandgotal += Convert.ToDecimal(DataBinder.Eval(e.Row.DataItem, columntotvaluename));
+                // A line whose total is still blank counts as 0, as its cell shows.
+                string total = Convert.ToString(DataBinder.Eval(e.Row.DataItem, columntotvaluename));
+                grandgotal += total == "" ? 0 : Convert.ToDecimal(total);
 
             }
            
@@ -189,7 +191,7 @@ public partial class Forward_Buyer_costbreakup : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-
+            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "temp", "<script type='text/javascript'> alert(" + HttpUtility.JavaScriptStringEncode(ex.Message, true) + ");</script>", false);
         }
     }
     public void txtName_TextChanged(object sender, EventArgs e)
