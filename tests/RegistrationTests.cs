@@ -6,8 +6,8 @@ using Xunit;
 
 /// <summary>
 /// Self-registration (Forward/Registration.aspx) as buyer or seller, the seller's product form, the thank-you pages,
-/// the audio captcha and the static pages. Registration.aspx slows down an IP after 20 requests a minute (RateLimiter):
-/// these tests make about 15.
+/// the audio captcha and the static pages. Registration.aspx slows down an IP after 20 requests a minute (RateLimiter, which
+/// counts forgotPassword's too): these tests make about 16, and Site waits out a refusal.
 /// </summary>
 public class RegistrationTests
 {

@@ -32,7 +32,7 @@ public class Site
 
     public string Get(string path)
     {
-        return Read(http.GetAsync(Resolve(path)).Result);
+        return Read(Send(() => http.GetAsync(Resolve(path)).Result));
     }
 
     /// <summary>Posts the page's form back as a click on <paramref name="control"/> (a button, image button or link button);
@@ -48,15 +48,28 @@ public class Site
         else if (Regex.IsMatch(Html, "<input[^>]*type=\"image\"[^>]*name=\"" + Regex.Escape(control) + "\"")) { form[control + ".x"] = "5"; form[control + ".y"] = "5"; }
         else form[control] = Attr(Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(control) + "\"[^>]*>").Value, "value") ?? control;
         string action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
-        HttpContent content = new FormUrlEncodedContent(form);
-        if (files != null)
+        return Read(Send(() =>
         {
-            var multipart = new MultipartFormDataContent();
-            foreach (var f in form) multipart.Add(new StringContent(f.Value), f.Key);
-            foreach (var f in files) multipart.Add(new ByteArrayContent(f.Value.Item2), f.Key, f.Value.Item1);
-            content = multipart;
-        }
-        return Read(http.PostAsync(new Uri(Url, action), content).Result);
+            HttpContent content = new FormUrlEncodedContent(form);
+            if (files != null)
+            {
+                var multipart = new MultipartFormDataContent();
+                foreach (var f in form) multipart.Add(new StringContent(f.Value), f.Key);
+                foreach (var f in files) multipart.Add(new ByteArrayContent(f.Value.Item2), f.Key, f.Value.Item1);
+                content = multipart;
+            }
+            return http.PostAsync(new Uri(Url, action), content).Result;
+        }));
+    }
+
+    /// <summary>Sends a request; when the site refuses it as too many (Registration answers 429 and forgotPassword an error page
+    /// after 20 requests a minute from one address, counted together), waits the minute out and sends it once more, as a user would.</summary>
+    HttpResponseMessage Send(Func<HttpResponseMessage> request)
+    {
+        var response = request();
+        if ((int)response.StatusCode != 429 && !response.Content.ReadAsStringAsync().Result.Contains("Too many requests")) return response;
+        System.Threading.Thread.Sleep(TimeSpan.FromSeconds(61));
+        return request();
     }
 
     /// <summary>Signs a member in on Index.aspx.</summary>
